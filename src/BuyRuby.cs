@@ -1,0 +1,60 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class BuyRuby : MonoBehaviour
+{
+    public Button button;
+    public Image buttonBgImage;
+    public Image discountImage;
+    public Image rubyLogoBg;
+    public Text rubyText;
+    public RubyOffers rubyOffer;
+
+    bool isPlayPressed;
+
+    private void Reset()
+    {
+        button = GetComponent<Button>();
+    }
+    private void OnEnable()
+    {
+        // Removed again in OnDisable, so repeated enables never stack listeners and one tap buys
+        // once.
+        button.onClick.AddListener(ButtonAction);
+    }
+    private void OnDisable()
+    {
+        button.onClick.RemoveListener(ButtonAction);
+    }
+    public void ButtonAction()
+    {
+        if (!isPlayPressed)
+        {
+            // Cleared again before returning, so this only blocks a nested call made during Buy or
+            // ClosePopup.
+            isPlayPressed = true;
+
+            SoundManager.PlayButtonSound();
+
+            if (rubyOffer==RubyOffers.Offer1)
+            {
+                IAPStore.Buy(IAPStoreIDS.VIRTUAL_CURRENCY_PACK_250);
+            }
+            else if (rubyOffer == RubyOffers.Offer2)
+            {
+                IAPStore.Buy(IAPStoreIDS.VIRTUAL_CURRENCY_PACK_550);
+            }
+            else if (rubyOffer == RubyOffers.Offer3)
+            {
+                IAPStore.Buy(IAPStoreIDS.VIRTUAL_CURRENCY_PACK_900);
+            }
+
+            else if (rubyOffer==RubyOffers.Close)
+            {
+                RubyPurchase.ClosePopup();
+            }
+
+            isPlayPressed = false;
+        }
+    }
+}

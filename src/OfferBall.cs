@@ -1,0 +1,117 @@
+using UnityEngine;
+using UnityEngine.UI;
+using System.Collections.Generic;
+using Soomla.Store;
+using System;
+
+/// <summary>
+/// Offers a random locked ball skin once the player holds at least 25 rubies.
+/// </summary>
+public class OfferBall : MonoBehaviour {
+
+	/// <summary>
+	/// Skins ball_2 through ball_14 are candidates. ball_1 is never offered.
+	/// </summary>
+	int totalBall = 14;
+	string characterFirstName = "ball_";
+
+	public Sprite[] characters;
+	public GameObject Offer;
+	public ParticleSystem particle;
+	public GameObject success;
+	public AudioSource celebration;
+
+	void OnEnable() {
+		StoreEvents.OnCurrencyBalanceChanged += onCurrencyBalanceChanged;
+	}
+
+	void OnDisable() {
+		StoreEvents.OnCurrencyBalanceChanged -= onCurrencyBalanceChanged;
+	}
+
+	/// <summary>
+	/// Re-checks on every balance change, so earning rubies can bring up the offer mid-screen.
+	/// </summary>
+	public void onCurrencyBalanceChanged(VirtualCurrency vc, int balance, int amountAdded) {
+		CheckToOfferBall();
+	}
+
+	// Use this for initialization
+	void Start () {
+		CheckToOfferBall ();
+	}
+
+	void CheckToOfferBall() {
+		// If the store is not ready yet and the call throws, the check retries every 0.2 s until
+		// it succeeds.
+		try {
+			int Ruby = StoreInventory.GetItemBalance("currency_ruby");
+			if(Ruby >= 25 && IsCharacterAvailable()){
+				Offer.SetActive (true);
+			}
+		} catch (Exception) {
+			Invoke ("CheckToOfferBall", 0.2f);
+		}
+	}
+
+	/// <summary>
+	/// Returns null when every candidate skin is owned.
+	/// </summary>
+	string GetUniqueCharacterId() {
+		List<string> characters = new List<string> ();
+		for (int i = 2; i <= totalBall; i++) {
+			string Cid = characterFirstName + i;
+			if (!IAPStore.IsPurchased (Cid)) {
+				characters.Add (Cid);
+			}
+		}
+		if(characters.Count > 0) {
+			int id = UnityEngine.Random.Range (0, characters.Count);
+			return characters [id];
+		}
+		return null;
+	}
+
+	bool IsCharacterAvailable(){
+		for (int i = 2; i <= totalBall; i++) {
+			string Cid = characterFirstName + i;
+			if (!IAPStore.IsPurchased (Cid)) {
+				return true;
+			}
+		}
+		return false;
+	}
+
+	public void UnlockCharacter() {
+		Offer.SetActive (false);
+		// The pick is random among locked skins only. IsCharacterAvailable gated the offer, so one
+		// should exist.
+		string characterID = GetUniqueCharacterId ();
+		IAPStore.Buy (characterID);
+
+		// The sprite index is zero-based: "ball_7" gives index 6.
+		int Cid = GetNumber (characterID);
+		success.SetActive (true);
+		success.transform.Find ("Image").GetComponent<Image> ().sprite = characters [Cid];
+		SetCustomizeBall (Cid);
+		// A stored Sound value of 0 means sound is on. Stopping first restarts the clip if it is
+		// already playing.
+		if (PlayerPrefs.GetInt ("Sound") == 0) {
+			celebration.Stop ();
+			celebration.Play ();
+		}
+	}
+
+	int GetNumber(string item_id) {
+		// Trims these characters from both ends: "ball_12" becomes "12", so the method returns 11.
+		char[] charsToTrim = { 'b', 'a', 'l', '_' };
+		item_id = item_id.Trim (charsToTrim);
+		return Int32.Parse (item_id) - 1;
+	}
+
+	void SetCustomizeBall(int item_id) {
+		// The index is converted back to a one-based name: index 6 is stored as "Item (7)".
+		string Pid = "Item (" + (item_id+1) + ")";
+		PlayerPrefs.SetString (CONSTENT.CUSTOMIZE_BALL, Pid);
+	}
+}

@@ -1,0 +1,61 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Soomla.Store;
+
+/// <summary>
+/// Hides itself once the ad-removal item is owned, checked at Start, on store initialization and
+/// after a matching purchase.
+/// </summary>
+public class RemoveAd : MonoBehaviour
+{
+    public Button button;
+    private bool isPlayPressed = false;
+
+    void OnEnable()
+    {
+        StoreEvents.OnSoomlaStoreInitialized += CheckToSetButton;
+        StoreEvents.OnItemPurchased += OnItemPurchased;
+        button.onClick.AddListener(ButtonAction);
+    }
+
+    void OnDisable()
+    {
+        StoreEvents.OnSoomlaStoreInitialized -= CheckToSetButton;
+        StoreEvents.OnItemPurchased -= OnItemPurchased;
+        button.onClick.RemoveListener(ButtonAction);
+    }
+
+    void Start()
+    {
+        CheckToSetButton();
+    }
+
+    private void OnItemPurchased(PurchasableVirtualItem pv, string item_id)
+    {
+        if (pv.ID == IAPStoreIDS.REMOVE_AD)
+        {
+            CheckToSetButton();
+        }
+    }
+
+    private void CheckToSetButton()
+    {
+        if (IAPStore.IsPurchased(IAPStoreIDS.REMOVE_AD))
+        {
+            this.gameObject.SetActive(false);
+        }
+    }
+
+    public void ButtonAction()
+    {
+        // Guards re-entry only while Buy runs synchronously; the flag is cleared right after the
+        // call returns.
+        if (isPlayPressed == false)
+        {
+            isPlayPressed = true;
+            SoundManager.PlayButtonSound();
+            IAPStore.Buy(IAPStoreIDS.REMOVE_AD);
+            isPlayPressed = false;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class ResetPlayerPrefs : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		PlayerPrefs.DeleteAll();
+	}
+
+}
