@@ -9,13 +9,14 @@ public class AchivementHandler : MonoBehaviour
 	/// </summary>
 	void Start ()
 	{
-		if (GameManager.Instance.currentLevelName == CONSTENT.LVL_CIRCLE)
+		string level = Levels.Bypass (GameManager.Instance.currentLevelName);
+		if (level == CONSTENT.LVL_CIRCLE)
 			GetComponent<CircleAchievement> ().enabled = true;
-		else if (GameManager.Instance.currentLevelName == CONSTENT.LVL_RECTANGLE)
+		else if (level == CONSTENT.LVL_RECTANGLE)
 			GetComponent<SquareAchievement> ().enabled = true;
-		else if (GameManager.Instance.currentLevelName == CONSTENT.LVL_TRIANGLE)
+		else if (level == CONSTENT.LVL_TRIANGLE)
 			GetComponent<TriangleAchievement> ().enabled = true;
-		else if (GameManager.Instance.currentLevelName == CONSTENT.LVL_HEXAGON)
+		else if (level == CONSTENT.LVL_HEXAGON)
 			GetComponent<SixPanelAchievement> ().enabled = true;
 	}
 

@@ -131,13 +131,14 @@ public class BonusRoundOver : MonoBehaviour
     {
         if (PlayerPrefs.GetInt(CONSTENT.PEARL_COUNT) > 0)
         {
-            IAPStore.GiveRuby(PlayerPrefs.GetInt(CONSTENT.PEARL_COUNT));
+            IABilling.GiveRuby(PlayerPrefs.GetInt(CONSTENT.PEARL_COUNT));
             PlayerPrefs.SetInt(CONSTENT.PEARL_COUNT, 0);
         }
     }
 
     private void ShowDoubleBonus()
     {
+        Notification.OpenPopUp(Localize.GetTextValue(LANGUAGE_KEY.DOUBLE_YOUR_RUBIE), string.Empty, NotificationType.DoubleRuby);
     }
 
     public static void DoubleRuby()
@@ -154,6 +155,6 @@ public class BonusRoundOver : MonoBehaviour
         // While not doubling, mirrors the global count each frame; the total reflects the store
         // balance.
         if (!isDouble) currentRuby.text = GlobalData.countCurrentRuby.ToString();
-        totalRuby.text = IAPStore.GetTotalRuby().ToString();
+        totalRuby.text = IABilling.GetTotalRuby().ToString();
     }
 }

@@ -8,6 +8,7 @@ using UnityEngine;
 /// </summary>
 public class BorderHitCheck : MonoBehaviour
 {
+    public static event System.Action OnGameOver;
     private GameObject spike, spikeSprite;
 
     private void Start()
@@ -29,6 +30,7 @@ public class BorderHitCheck : MonoBehaviour
             {
                 SoundManager.PlaySound(SoundManager.Instance.destroyBallSound);
                 GameManager.Instance.isGameOver = true;
+                if (OnGameOver != null) OnGameOver();
             }
         }
     }

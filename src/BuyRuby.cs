@@ -38,15 +38,15 @@ public class BuyRuby : MonoBehaviour
 
             if (rubyOffer==RubyOffers.Offer1)
             {
-                IAPStore.Buy(IAPStoreIDS.VIRTUAL_CURRENCY_PACK_250);
+                IAPPActions.BuyItem(IACONSTENT.ITEM_RUBY_250);
             }
             else if (rubyOffer == RubyOffers.Offer2)
             {
-                IAPStore.Buy(IAPStoreIDS.VIRTUAL_CURRENCY_PACK_550);
+                IAPPActions.BuyItem(IACONSTENT.ITEM_RUBY_550);
             }
             else if (rubyOffer == RubyOffers.Offer3)
             {
-                IAPStore.Buy(IAPStoreIDS.VIRTUAL_CURRENCY_PACK_900);
+                IAPPActions.BuyItem(IACONSTENT.ITEM_RUBY_900);
             }
 
             else if (rubyOffer==RubyOffers.Close)

@@ -60,9 +60,8 @@ public class ChristmasEffect : MonoBehaviour {
 
     void PlayBackGroundSound()
     {
-        // A stored 0 means sound is on here. Stop before Play restarts the track from the
-        // beginning.
-        if (PlayerPrefs.GetInt("Sound") == 0)
+        // Follows the music switch. Stop before Play restarts the track from the beginning.
+        if (SoundManager.isMusicOn)
         {
             christmasBG.Stop();
             christmasBG.Play();

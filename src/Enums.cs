@@ -45,7 +45,8 @@ public enum RubyOffers
     None,
     Offer1,
     Offer2,
-    Offer3
+    Offer3,
+    Close
 }
 
 /// <summary>

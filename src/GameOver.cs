@@ -21,7 +21,7 @@ public class GameOver : MonoBehaviour
     public GameObject rectangleShape;
     public GameObject hexagonShape;
 
-    public HighScoreHandler scoreHandler;
+    public ScoreHandler scoreHandler;
 
     public RectTransform gameOverTitleText;
     public RectTransform gameOverScoreText;
@@ -68,7 +68,7 @@ public class GameOver : MonoBehaviour
 
         // With the thumbnail shown, the texts are pushed higher to make room for it. The early
         // return skips the default layout below.
-        if (CrossPromotion.IsToShowThumbnail() && !IAPStore.IsPurchased(IAPStoreIDS.REMOVE_AD))
+        if (CrossPromotion.IsToShowThumbnail() && !IABilling.CheckPurchaseStatus(IACONSTENT.ITEM_ID_NO_AD))
         {
             CrossPromotion.ShowThumbnail();
 

@@ -54,7 +54,7 @@ public class HalloweenEffect : MonoBehaviour
         }
         // Night theme is forced whenever this effect is enabled.
         ThemeManager.currentTheme = Theme.Night;
-        CheckHit.OnGameOver += onGameOver;
+        BorderHitCheck.OnGameOver += onGameOver;
     }
 
     private void OnDisable()
@@ -63,7 +63,7 @@ public class HalloweenEffect : MonoBehaviour
         {
             ThemeManager.currentTheme = Theme.Day;
         }
-        CheckHit.OnGameOver -= onGameOver;
+        BorderHitCheck.OnGameOver -= onGameOver;
     }
 
     private void onGameOver()

@@ -27,14 +27,14 @@ public class LevelHandler : MonoBehaviour
     {
         isClickable = true;
         // Paired with the removals in OnDisable so a disabled screen gets no purchase events.
-        IAPStoreEvents.OnPurchaseSuccess += OnPurchaseSuccess;
-        IAPStoreEvents.OnPurchaseFailed += OnPurchaseFailed;
+        IABilling.OnPurchaseSuccess += OnPurchaseSuccess;
+        IABilling.OnPurchaseFailed += OnPurchaseFailed;
     }
 
     private void OnDisable()
     {
-        IAPStoreEvents.OnPurchaseSuccess -= OnPurchaseSuccess;
-        IAPStoreEvents.OnPurchaseFailed -= OnPurchaseFailed;
+        IABilling.OnPurchaseSuccess -= OnPurchaseSuccess;
+        IABilling.OnPurchaseFailed -= OnPurchaseFailed;
     }
 
     private void OnPurchaseSuccess()
@@ -55,15 +55,15 @@ public class LevelHandler : MonoBehaviour
     {
         txt_unlockThisLevelNow.text = Localize.GetTextValue("unlock_level_now");
         // A total of 0 or 1 uses the singular "ruby" text; 2 or more uses "rubies".
-        if (IAPStore.GetTotalRuby() <= 1)
+        if (IABilling.GetTotalRuby() <= 1)
         {
-            txt_youNeed10Achievement.text = Localize.GetTextValue("you_have") + " " + IAPStore.GetTotalRuby() + " "
+            txt_youNeed10Achievement.text = Localize.GetTextValue("you_have") + " " + IABilling.GetTotalRuby() + " "
                                             + Localize.GetTextValue("ruby") + " " + Localize.GetTextValue("you.can.unlock") + " "
                                             + Localize.GetTextValue("you.can.unlock2");
         }
         else
         {
-            txt_youNeed10Achievement.text = Localize.GetTextValue("you_have") + " " + IAPStore.GetTotalRuby() + " "
+            txt_youNeed10Achievement.text = Localize.GetTextValue("you_have") + " " + IABilling.GetTotalRuby() + " "
                                             + Localize.GetTextValue("rubies") + " " + Localize.GetTextValue("you.can.unlock") + " "
                                             + Localize.GetTextValue("you.can.unlock2");
         }
@@ -77,15 +77,15 @@ public class LevelHandler : MonoBehaviour
     public void Buy()
     {
         buyLevelPopUp.GetComponent<BuyLevelPopUp>().Close();
-        IAPStore.Buy(activeLevelItem);
+        IAPPActions.BuyItem(activeLevelItem);
     }
 
     public void BuyWithRuby()
     {
         buyLevelPopUp.GetComponent<BuyLevelPopUp>().Close();
-        if (IAPStore.GetTotalRuby() >= _cost)
+        if (IABilling.GetTotalRuby() >= _cost)
         {
-            IAPStore.Buy(activeLevelItem);
+            IAPPActions.BuyItem(activeLevelItem);
         }
         else
         {
@@ -146,7 +146,7 @@ public class LevelHandler : MonoBehaviour
     {
         // "ok" marks that the player can't afford it; BuyWithRuby then opens the ruby purchase
         // popup instead.
-        if (IAPStore.GetTotalRuby() < _cost)
+        if (IABilling.GetTotalRuby() < _cost)
         {
             txt_buYWithRuby.text = Localize.GetTextValue("ok");
         }
@@ -173,7 +173,7 @@ public class LevelHandler : MonoBehaviour
             {
                 GameObject level = levels[i];
                 GameObject levelL = level.GetComponent<Level>().levelLock;
-                if (IAPStore.IsPurchased(Levels.Bypass(levels[i].name)))
+                if (IABilling.CheckPurchaseStatus(Levels.Bypass(levels[i].name)))
                 {
                     levelL.SetActive(false);
                 }

@@ -61,7 +61,7 @@ public class OfferBall : MonoBehaviour {
 		List<string> characters = new List<string> ();
 		for (int i = 2; i <= totalBall; i++) {
 			string Cid = characterFirstName + i;
-			if (!IAPStore.IsPurchased (Cid)) {
+			if (!IABilling.CheckPurchaseStatus (Cid)) {
 				characters.Add (Cid);
 			}
 		}
@@ -75,7 +75,7 @@ public class OfferBall : MonoBehaviour {
 	bool IsCharacterAvailable(){
 		for (int i = 2; i <= totalBall; i++) {
 			string Cid = characterFirstName + i;
-			if (!IAPStore.IsPurchased (Cid)) {
+			if (!IABilling.CheckPurchaseStatus (Cid)) {
 				return true;
 			}
 		}
@@ -87,16 +87,15 @@ public class OfferBall : MonoBehaviour {
 		// The pick is random among locked skins only. IsCharacterAvailable gated the offer, so one
 		// should exist.
 		string characterID = GetUniqueCharacterId ();
-		IAPStore.Buy (characterID);
+		IAPPActions.BuyItem (characterID);
 
 		// The sprite index is zero-based: "ball_7" gives index 6.
 		int Cid = GetNumber (characterID);
 		success.SetActive (true);
 		success.transform.Find ("Image").GetComponent<Image> ().sprite = characters [Cid];
 		SetCustomizeBall (Cid);
-		// A stored Sound value of 0 means sound is on. Stopping first restarts the clip if it is
-		// already playing.
-		if (PlayerPrefs.GetInt ("Sound") == 0) {
+		// Follows the sound switch. Stopping first restarts the clip if it is already playing.
+		if (SoundManager.isFxOn) {
 			celebration.Stop ();
 			celebration.Play ();
 		}
@@ -110,8 +109,8 @@ public class OfferBall : MonoBehaviour {
 	}
 
 	void SetCustomizeBall(int item_id) {
-		// The index is converted back to a one-based name: index 6 is stored as "Item (7)".
-		string Pid = "Item (" + (item_id+1) + ")";
+		// The index is converted back to the one-based ball id: index 6 is stored as "ball_7".
+		string Pid = "ball_" + (item_id+1);
 		PlayerPrefs.SetString (CONSTENT.CUSTOMIZE_BALL, Pid);
 	}
 }

@@ -32,7 +32,7 @@ public class RemoveAd : MonoBehaviour
 
     private void OnItemPurchased(PurchasableVirtualItem pv, string item_id)
     {
-        if (pv.ID == IAPStoreIDS.REMOVE_AD)
+        if (pv.ID == IACONSTENT.ITEM_ID_NO_AD)
         {
             CheckToSetButton();
         }
@@ -40,7 +40,7 @@ public class RemoveAd : MonoBehaviour
 
     private void CheckToSetButton()
     {
-        if (IAPStore.IsPurchased(IAPStoreIDS.REMOVE_AD))
+        if (IABilling.CheckPurchaseStatus(IACONSTENT.ITEM_ID_NO_AD))
         {
             this.gameObject.SetActive(false);
         }
@@ -54,7 +54,7 @@ public class RemoveAd : MonoBehaviour
         {
             isPlayPressed = true;
             SoundManager.PlayButtonSound();
-            IAPStore.Buy(IAPStoreIDS.REMOVE_AD);
+            IAPPActions.BuyItem(IACONSTENT.ITEM_ID_NO_AD);
             isPlayPressed = false;
         }
     }

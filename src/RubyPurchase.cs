@@ -29,13 +29,13 @@ public class RubyPurchase : MonoBehaviour
     }
     private void OnEnable()
     {
-        IAPStoreEvents.OnPurchaseSuccess += OnPurchaseSuccess;
-        IAPStoreEvents.OnPurchaseFailed += OnPurchaseFailed;
+        IABilling.OnPurchaseSuccess += OnPurchaseSuccess;
+        IABilling.OnPurchaseFailed += OnPurchaseFailed;
     }
     private void OnDisable()
     {
-        IAPStoreEvents.OnPurchaseSuccess -= OnPurchaseSuccess;
-        IAPStoreEvents.OnPurchaseFailed -= OnPurchaseFailed;
+        IABilling.OnPurchaseSuccess -= OnPurchaseSuccess;
+        IABilling.OnPurchaseFailed -= OnPurchaseFailed;
     }
     void Start()
     {

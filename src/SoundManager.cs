@@ -85,6 +85,9 @@ public class SoundManager : MonoBehaviour
 
     private static void CheckBackgroundMusic()
     {
+        if (Instance == null || Instance.bgSound == null) return;
+        if (isMusicOn) Instance.bgSound.Play();
+        else Instance.bgSound.Stop();
     }
 
     public static void ToggleFX()

@@ -26,7 +26,7 @@ public class VideoForBall : MonoBehaviour
     {
         currentItemID = itemID;
         int currency_rubyBalance = StoreInventory.GetItemBalance("currency_ruby");
-        if(!IAPStore.IsPurchased(currentItemID) && currency_rubyBalance<25 &&  
+        if(!IABilling.CheckPurchaseStatus(currentItemID) && currency_rubyBalance<25 &&  
             currentItemID!="ball_1" && AdService.IsVideoAdAvailable()&&!AdExpert.IsRemovedAd())
         {
             VideoForBallButton.SetActive(true);

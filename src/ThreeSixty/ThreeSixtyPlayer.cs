@@ -176,7 +176,7 @@ namespace ThreeSixty
             {
                 // Outside the circle shape, an impulse on leaving the wall nudges the ball toward
                 // the centre to avoid repeating paths.
-                if (ThreeSixtyManager.shapeType != ParticleShapeType.CIRCLE)
+                if (ThreeSixtyManager.shapeType != ShapeType.Circle)
                 {
                     RandomnessInForce();
                 }

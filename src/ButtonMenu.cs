@@ -2,8 +2,16 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
-public class Button : MonoBehaviour
+public class ButtonMenu : MonoBehaviour
 {		
+	public static ButtonMenu Instance;
+	public GameObject achivement, leaderboard, gpglogin, gpglogout;
+
+	void Awake ()
+	{
+		Instance = this;
+	}
+
 	/// <summary>
 	/// The button sound.
 	/// </summary>
@@ -15,7 +23,7 @@ public class Button : MonoBehaviour
 		if (buttonSound != null)
 						SoundHandler.Play (this.buttonSound, "Sound");
 	
-		image.color = Colors.RGB (255, 255, 255, 150);
+		image.color = Colors.RGBA (255, 255, 255, 150);
 	}
 	
 	public void ButtonDown (Image image)
@@ -23,13 +31,13 @@ public class Button : MonoBehaviour
 		if (buttonSound != null)
 						SoundHandler.Play (this.buttonSound);
 		
-		image.color = Colors.RGB (255, 255, 255, 150);
+		image.color = Colors.RGBA (255, 255, 255, 150);
 	}
 	
 	public void ButtonPressedEnded (Image image)
 	{
 	
-		image.color = Colors.RGB (255, 255, 255, 255);
+		image.color = Colors.RGBA (255, 255, 255, 255);
 	}
 
 	public void DoubleBonus()
@@ -39,18 +47,18 @@ public class Button : MonoBehaviour
 	
 	public void GoToMenu (GameObject obj)
 	{
-		Navigation.Instance.LoadLevel (CONSTENT.LVL_MENU);
+		Navigation.LoadScene (Scenes.Menu, 0);
 	}
 
 	public void GoToPurchase (GameObject obj)
 	{
 		
-		Navigation.Instance.LoadLevel ("Purchase");
+		Navigation.LoadScene (Scenes.Purchase, 0);
 	}
 	
 	public void Play (GameObject obj)
 	{	
-		Navigation.Instance.LoadLevel (CONSTENT.LVL_LEVELES);
+		Navigation.LoadScene (Scenes.Levels, 0);
 		
 	}
 	
@@ -61,7 +69,7 @@ public class Button : MonoBehaviour
 	
 	public void PlayBonusRound ()
 	{
-		Navigation.Instance.LoadLevel (CONSTENT.LVL_BONUS);
+		Navigation.LoadScene (Scenes.Bonus, 0);
 	}
 
 	public void PauseGame ()
@@ -79,7 +87,7 @@ public class Button : MonoBehaviour
 		if (Vungle.isAdvertAvailable ())
 			Vungle.playAd (false, string.Empty, 6);
 		else {
-			Application.LoadLevel (CONSTENT.LVL_BONUS);
+			Navigation.LoadScene (Scenes.Bonus, 0);
 		}
 	}
 
