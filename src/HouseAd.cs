@@ -448,4 +448,6 @@ public struct HouseAdInfo {
 		}
 	}
 }
+public struct FeaturedAdInfo { public Texture2D texture; public bool isBroken; }
+public struct Url { public string android, ios; }
 #endregion

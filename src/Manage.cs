@@ -66,7 +66,7 @@ public class Manage : MonoBehaviour
 	void Start ()
 	{
 		// Resets per-run counters in Start, after every Awake in the scene has run.
-		GlobalData_v2.hit = 0;
+		GlobalData.hit = 0;
 		GlobalData.score = 0;
 		GlobalData.bounces = 0;
 

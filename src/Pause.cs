@@ -59,7 +59,7 @@ public class Pause : MonoBehaviour
 				Time.timeScale = 1;
 				Manage.instance.isGameOver = true;
 				GlobalData.score = 0;
-				GlobalData_v2.hit = 0;
+				GlobalData.hit = 0;
 				Application.LoadLevelAsync ("Menu");
 			} 
 			
