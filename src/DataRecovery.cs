@@ -81,11 +81,9 @@ public class DataRecovery : MonoBehaviour {
         int highscore = GetInt(LVL_CIRCLE);
         int GamePlayed = GetInt(key_GamePlayed_PV);
         int TotalScore = GetInt(key_TotalScore_PV);
-        // Guards against division by zero. Integer division truncates, so a total of 25 over 4
-        // games gives 6.
-        if (GamePlayed == 0)
-            GamePlayed = 1;
-        int AvgScore = TotalScore / GamePlayed;
+        // The divisor guards against division by zero without changing the moved count. Integer
+        // division truncates, so a total of 25 over 4 games gives 6.
+        int AvgScore = TotalScore / System.Math.Max(GamePlayed, 1);
         int TimeSpent = GetInt(key_TimeSpent_PV);
 
         GameStats.SetStat(Keys.GetKey("ClassicCircle", "BestScore"), highscore);

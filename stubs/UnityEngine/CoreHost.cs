@@ -97,6 +97,7 @@ namespace UnityEngine
         static void OneFrame()
         {
             inFrame = true;
+            if (pendingScene != null) { var p = pendingScene; pendingScene = null; LoadNow(p); }
             Time.frameCount++;
             Time.ut += Time.Step;
             Time.t += Time.Step * Time.timeScale;
@@ -217,7 +218,8 @@ namespace UnityEngine
 
         internal static void RequestLoad(string name, AsyncOperation op = null)
         {
-            if (!inFrame) { LoadNow(name); if (op != null) op.isDone = true; return; }
+            // As in the engine, the load happens at the end of the frame (a request made outside a
+            // frame, e.g. from Host.Click, at the start of the next one).
             pendingScene = name;
             pendingOp = op;
         }

@@ -1,0 +1,260 @@
+// The host's part that scene files would do: the service prefab and the Menu, Levels, ClassicCircle and GameOver scenes, built from code.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+
+public static class GameScenes
+{
+    static readonly Dictionary<string, GameObject> assets = new Dictionary<string, GameObject>();
+
+    /// <summary>Registers the four scenes; the build order is the Scenes enum, so buildIndex matches.</summary>
+    public static void RegisterAll()
+    {
+        Host.SetBuildOrder(Enum.GetNames(typeof(Scenes)));
+        Host.RegisterScene(nameof(Scenes.Menu), Menu);
+        Host.RegisterScene(nameof(Scenes.Levels), Levels);
+        Host.RegisterScene(nameof(Scenes.ClassicCircle), ClassicCircle);
+        Host.RegisterScene(nameof(Scenes.GameOver), GameOver);
+    }
+
+    /// <summary>The service object's prefab (made once per Host.Reset): the services every scene relies on.</summary>
+    public static GameObject ServicePrefab() => Asset("ServicePrefab", s =>
+    {
+        s.AddComponent<Navigation>();
+        var sound = s.AddComponent<SoundManager>();
+        foreach (var f in typeof(SoundManager).GetFields())
+            if (f.FieldType == typeof(AudioSource)) f.SetValue(sound, Add<AudioSource>(f.Name, s.transform));
+        s.AddComponent<VibrationManager>();
+        s.AddComponent<IABilling>();
+        s.AddComponent<AdService>();
+        s.AddComponent<SocialService>();
+        s.AddComponent<Localization>();
+        s.AddComponent<DataRecovery>();
+        s.AddComponent<GiftManager>();
+        // Every round's Ball takes its skin from the shop's first ball unless another is chosen.
+        var ball = Add<BallPurchase>("Item (1)", s.transform);
+        ball.ballId = IACONSTENT.ITEM_BALL_1_ID;
+        ball.ballImage = Add<Image>("Ball", ball.transform);
+        ball.ignoreColors = ball.ballImage.gameObject.AddComponent<IgnoreColors>();
+        ball.ignoreColors.numbers = new int[0];
+        ball.explossionParticle = Add<ParticleSystem>("ExplossionParticle", ball.transform);
+        s.AddComponent<PurchaseManager>().characterPrefabs = new[] { ball };
+        NotificationCanvas(s);
+    });
+
+    static void NotificationCanvas(GameObject s)
+    {
+        var n = s.AddComponent<Notification>();
+        n.canvas = Obj("Canvas", s.transform);
+        n.canvas.AddComponent<Canvas>();
+        var c = n.canvas.transform;
+        n.notificationPanel = Add<Image>("Panel", c);
+        n.parentPopUp = Add<RectTransform>("PopUp", c);
+        var p = n.parentPopUp.transform;
+        n.successPopup = Popup<SuccessPopup>(p);
+        n.errorPopup = Popup<ErrorPopup>(p);
+        n.exitPopup = Popup<ExitPopup>(p);
+        n.pausePopup = Popup<PausePopup>(p);
+        n.doubleRubyPopup = Popup<DoubleRubyPopup>(p);
+        n.ratePopup = Popup<RatePopup>(p);
+        n.ratePopup.yesButton = n.ratePopup.transform.Find("Submit").GetComponent<Button>();
+        n.ratePopup.noButton = PopupButton(n.ratePopup.transform, "Cancel", NotificationButtonType.Negetive);
+        n.ratePopup.rateImages = Enumerable.Range(1, 5).Select(i => Add<Image>("Star" + i, n.ratePopup.transform)).ToArray();
+        n.giftPopup = Popup<GiftPopup>(p);
+        n.giftPopup.starActiveSprite = new Sprite();
+        n.giftPopup.starDeactiveSprite = new Sprite();
+        n.giftPopup.giftBoxs = Enumerable.Range(1, 7).Select(day =>
+        {
+            var box = Add<GiftBox>("Day" + day, n.giftPopup.transform);
+            box.giftBoxBgImage = box.gameObject.AddComponent<Image>();
+            box.giftDoneImage = Add<Image>("Done", box.transform);
+            box.giftBoxStarIcon = Add<Image>("Star", box.transform);
+            box.giftBoxDayText = Add<Text>("Day", box.transform);
+            return box;
+        }).ToArray();
+        n.popupCross = PopupButton(c, "Cross", NotificationButtonType.Negetive).gameObject;
+        n.popupCrossImage = n.popupCross.AddComponent<Image>();
+        n.pauseCountDownText = Add<Text>("PauseCountDown", c);
+        n.parentProgressBar = Obj("ProgressBar", c);
+        n.progressBarPanel = n.parentProgressBar.AddComponent<Image>();
+        n.progressBarLoading = Add<RectTransform>("Loading", n.parentProgressBar.transform);
+    }
+
+    // A pop-up set: title, description, background (all but the gift's) and its Submit button.
+    static T Popup<T>(Transform parent) where T : MonoBehaviour
+    {
+        var popup = Add<T>(typeof(T).Name, parent);
+        Set(popup, "titleText", Add<Text>("Title", popup.transform));
+        Set(popup, "descriptionText", Add<Text>("Description", popup.transform));
+        if (!(popup is GiftPopup)) Set(popup, "popupBgImage", popup.gameObject.AddComponent<Image>());
+        PopupButton(popup.transform, "Submit", NotificationButtonType.Positive);
+        return popup;
+    }
+
+    static Button PopupButton(Transform parent, string name, NotificationButtonType type)
+    {
+        var button = Add<Button>(name, parent);
+        var handler = button.gameObject.AddComponent<NotificationButton>();
+        handler.button = button;
+        handler.buttonType = type;
+        return button;
+    }
+
+    /// <summary>Menu: MenuUI's panels and fade, ButtonMenu with the Play button.</summary>
+    public static void Menu()
+    {
+        Services();
+        var ui = Add<MenuUI>("MenuUI");
+        ui.menuPanel = Obj("MenuPanel", ui.transform);
+        ui.settingsPanel = Obj("SettingsPanel", ui.transform);
+        Set(ui, "loadingPanel", Add<Image>("LoadingPanel", ui.transform));
+        var menu = ui.gameObject.AddComponent<ButtonMenu>();
+        var play = Add<Button>("Play", ui.menuPanel.transform);
+        play.onClick.AddListener(() => menu.Play(play.gameObject));
+    }
+
+    /// <summary>Levels: the 16 mode/shape tiles (named as Levels.LEVELS), LevelHandler, LevelBgSetter and the buy-level pop-up.</summary>
+    public static void Levels()
+    {
+        Services();
+        var handler = Add<LevelHandler>("LevelHandler");
+        var popup = Add<BuyLevelPopUp>("BuyLevelPopUp", handler.transform);
+        popup.levelNameText = Add<Text>("LevelName", popup.transform);
+        popup.costText = Add<Text>("Cost", popup.transform);
+        handler.txt_unlockThisLevelNow = Add<Text>("UnlockThisLevelNow", popup.transform);
+        handler.txt_youNeed10Achievement = Add<Text>("YouHave", popup.transform);
+        handler.txt_buYWithRuby = Add<Text>("BuyWithRubyText", popup.transform);
+        Add<Button>("BuyWithRuby", popup.transform).onClick.AddListener(handler.BuyWithRuby);
+        popup.gameObject.SetActive(false);
+        handler.buyLevelPopUp = popup.gameObject;
+
+        var modes = Enumerable.Range(0, 4).Select(m => Enumerable.Range(0, 4)
+            .Select(k => Tile(handler, global::Levels.LEVELS[m * 4 + k], k == 0 ? null : global::Levels.LEVELS[m * 4 + k - 1])).ToArray()).ToArray();
+        handler.levels = modes.SelectMany(x => x).ToArray();
+        var bg = handler.gameObject.AddComponent<LevelBgSetter>();
+        bg.classicLevels = modes[0];
+        bg.blinkLevels = modes[1];
+        bg.colourLevels = modes[2];
+        bg.modernLevels = modes[3];
+    }
+
+    static GameObject Tile(LevelHandler handler, string name, string previous)
+    {
+        var level = Add<Level>(name, handler.transform);
+        level.levelBgImage = Add<Image>("Background", level.transform);
+        level.levelSelectedImage = Add<Image>("SelectedImage", level.transform);
+        level.levelLock = Obj("Lock", level.transform);
+        level.levelLock.SetActive(!global::Levels.IsDefaultLevel(name));
+        var id = level.gameObject.AddComponent<AchievementID>();
+        id.prevLevelName = previous;
+        id.cost = 50;
+        id.costS = "50";
+        level.gameObject.AddComponent<Button>().onClick.AddListener(() => handler.LevelButton(level.gameObject));
+        return level.gameObject;
+    }
+
+    /// <summary>ClassicCircle: camera, GameManager, Controller, the circle (border, 40 spike cells), Ball, ColorPoint,
+    /// BorderHitCheck, the score and GamePlayUI (shield notice, pause button).</summary>
+    public static void ClassicCircle()
+    {
+        Services();
+        var cam = Obj("Main Camera");
+        cam.tag = "MainCamera";
+        cam.AddComponent<Camera>();
+        var gm = Add<GameManager>("GameManager");
+        gm.circle = Obj("Circle");
+        gm.circle.AddComponent<Rigidbody2D>().isKinematic = true;
+        var border = Obj("Border", gm.circle.transform);
+        border.tag = CONSTENT.BORDER;
+        border.AddComponent<EdgeCollider2D>();
+        gm.circleBorder = border.AddComponent<SpriteRenderer>();
+        gm.spike = Obj("Spike", gm.circle.transform);
+        var cells = Obj("SpikeCells", gm.spike.transform);
+        for (int i = 0; i < 40; i++)
+        {
+            var cell = Obj("SpikeCell", cells.transform);
+            cell.tag = CONSTENT.SPIKE_CELL_TAG;
+            cell.transform.rotation = Quaternion.Euler(0, 0, i * 9);
+            cell.transform.position = cell.transform.rotation * new Vector3(0, 2.4f, 0);
+            cell.AddComponent<PolygonCollider2D>();
+            Obj("Sprite", cell.transform).transform.localScale = new Vector3(1, 0, 1);
+        }
+        border.AddComponent<CircleBorder>().spike = gm.spike.AddComponent<Spike>();
+
+        var ctl = Add<Controller>("Controller");
+        ctl.circle = gm.circle;
+        ctl.spike = gm.spike;
+
+        gm.ball = Obj("Ball");
+        gm.ball.tag = CONSTENT.BALL_TAG;
+        gm.ball.AddComponent<Rigidbody2D>();
+        gm.ball.AddComponent<SpriteRenderer>();
+        gm.ball.AddComponent<Collider2D>();
+        Obj("Shield", gm.ball.transform).AddComponent<SpriteRenderer>().gameObject.SetActive(false);
+        gm.ball.AddComponent<Ball>();
+
+        gm.circlePoint = Add<ColorPoint>("ColorPoint");
+        gm.circlePoint.transform.position = new Vector3(0, 1.2f, 0);
+        gm.circlePoint.gameObject.AddComponent<Collider2D>();
+        gm.circlePoint.point = Obj("Point", gm.circlePoint.transform);
+
+        Obj("BorderHitCheck").AddComponent<EdgeCollider2D>().gameObject.AddComponent<BorderHitCheck>();
+
+        gm.hitParticle = Asset("HitParticle", g => g.AddComponent<ParticleSystem>());
+        gm.explossionParticle = Asset("ExplossionParticle", g => g.AddComponent<ParticleSystem>());
+        gm.pearl = Asset("Pearl", g => Obj("Point", g.transform).AddComponent<SpriteRenderer>());
+        gm.shield = Asset("ShieldPickup", g =>
+        {
+            g.AddComponent<Collider2D>();
+            g.AddComponent<Shield>();
+            Obj("Body", g.transform);
+        });
+
+        var ui = Add<GamePlayUI>("GamePlayUI");
+        ui.shieldInfo = Obj("ShieldInfo", ui.transform);
+        ui.shieldInfo.SetActive(false);
+        Add<Button>("Pause", ui.transform).onClick.AddListener(ui.PauseButton);
+        Add<ScoreHandler>("Score", ui.transform).score = Add<Text>("ScoreText", ui.transform);
+    }
+
+    /// <summary>GameOver: GameOver with its score texts' positions and bonus button, ScoreHandler (score, best, party).</summary>
+    public static void GameOver()
+    {
+        Services();
+        var over = Add<GameOver>("GameOver");
+        over.bonusRoundButton = Obj("BonusRound", over.transform);
+        over.bonusRoundButton.SetActive(false);
+        over.gameOverTitleText = Add<RectTransform>("Title", over.transform);
+        over.gameOverScoreText = Add<RectTransform>("ScoreText", over.transform);
+        over.gameOverHighScoreText = Add<RectTransform>("HighScoreText", over.transform);
+        over.gameOverHighScoreBadge = Add<RectTransform>("HighScoreBadge", over.transform);
+        over.scoreHandler = over.gameObject.AddComponent<ScoreHandler>();
+        over.scoreHandler.score = over.gameOverScoreText.gameObject.AddComponent<Text>();
+        over.scoreHandler.highScore = over.gameOverHighScoreText.gameObject.AddComponent<Text>();
+        over.scoreHandler.highScoreParty = Obj("HighScoreParty", over.transform);
+        over.scoreHandler.highScoreParty.SetActive(false);
+    }
+
+    // Each scene holds the ServiceInstantiator with the prefab, as the real scenes do.
+    static void Services() => Add<ServiceInstantiator>("ServiceInstantiator").servicePrefab = ServicePrefab();
+
+    // A prefab asset made once per Host.Reset (Reset destroys assets too).
+    static GameObject Asset(string name, Action<GameObject> fill) =>
+        assets.TryGetValue(name, out var a) && a ? a : assets[name] = Host.Prefab(name, fill);
+
+    static GameObject Obj(string name, Transform parent = null)
+    {
+        var g = new GameObject(name);
+        if (parent != null) g.transform.SetParent(parent, false);
+        return g;
+    }
+
+    static T Add<T>(string name, Transform parent = null) where T : Component => Obj(name, parent).AddComponent<T>();
+
+    // Inspector fields that are private ([SerializeField]) or named alike on unrelated pop-up types.
+    static void Set(object target, string field, object value) =>
+        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
+}

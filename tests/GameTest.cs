@@ -1,0 +1,69 @@
+// Shared base for the job tests: a fresh engine, data folder, stand-ins and game statics per test; no script errors allowed.
+using System;
+using System.IO;
+using System.Reflection;
+using GoogleMobileAds.Api;
+using Soomla.Store;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.SocialPlatforms;
+using Xunit;
+
+public abstract class GameTest : IDisposable
+{
+    protected readonly string DataDir = Path.Combine(Path.GetTempPath(), "gametest-" + Guid.NewGuid().ToString("N"));
+
+    protected GameTest()
+    {
+        Host.Quiet = true;
+        Host.Reset(DataDir);
+        PlayerPrefs.DeleteAll();
+        StoreMarketStandIn.Reset();
+        SocialStandIn.Reset();
+        AdsStandIn.Reset();
+        DeviceStandIn.Reset();
+        ResetGameStatics();
+        UnityEngine.Random.InitState(360);
+        GameScenes.RegisterAll();
+    }
+
+    // Game statics that outlive Host.Reset and would carry one test's state into the next.
+    static void ResetGameStatics()
+    {
+        Zero(typeof(ServiceInstantiator), "isServiceInstantiated");
+        Zero(typeof(IABilling), "isInitialized", "OnPurchaseSuccess", "OnPurchaseFailed");
+        Zero(typeof(StoreEvents), "OnSoomlaStoreInitialized", "OnItemPurchased", "OnMarketPurchaseCancelled", "OnCurrencyBalanceChanged");
+        Zero(typeof(AdService), "isInitialized", "bannerView", "OnIncentivizeAdFinished");
+        Zero(RewardBasedVideoAd.Instance, "loaded", "OnAdLoaded", "OnAdClosed", "OnAdRewarded");
+        Zero(typeof(Notification), "isNotificationOpened", "isProgressbarOpened", "isClicked", "isPauseCoundownActive", "currentNotificationType");
+        Zero(typeof(GiftManager), "giftType", "pendingDate");
+        Zero(typeof(GlobalData), "score", "isInGamePlay", "isInPause", "lastPlayedLevel");
+        GlobalData.isThereWillBeAd = true;
+        ThemeManager.currentTheme = Theme.Day;
+        GameOver.BONUS_OFFER_COUNT = 1;
+        Stat.secondsPlayed = 0;
+    }
+
+    /// <summary>Sets the named fields (static when owner is a Type, else the owner's; private ones too) to their default.</summary>
+    protected static void Zero(object owner, params string[] fields)
+    {
+        var type = owner as Type ?? owner.GetType();
+        foreach (var name in fields)
+        {
+            var f = type.GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance)
+                ?? throw new MissingFieldException(type.Name, name);
+            f.SetValue(f.IsStatic ? null : owner, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+        }
+    }
+
+    protected static T Find<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectOfType<T>();
+    protected static GameObject Obj(string name) => GameObject.Find(name);
+    protected static string Scene => SceneManager.GetActiveScene().name;
+
+    public virtual void Dispose()
+    {
+        var errors = string.Join(Environment.NewLine, Host.Errors);
+        try { Directory.Delete(DataDir, true); } catch (IOException) { }
+        Assert.True(Host.Errors.Count == 0, "script errors:" + Environment.NewLine + errors);
+    }
+}
