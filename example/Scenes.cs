@@ -6,7 +6,7 @@ using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
-public static class GameScenes
+public static partial class GameScenes
 {
     static readonly Dictionary<string, GameObject> assets = new Dictionary<string, GameObject>();
 
@@ -18,6 +18,7 @@ public static class GameScenes
         Host.RegisterScene(nameof(Scenes.Levels), Levels);
         Host.RegisterScene(nameof(Scenes.ClassicCircle), ClassicCircle);
         Host.RegisterScene(nameof(Scenes.GameOver), GameOver);
+        RegisterStore();
     }
 
     /// <summary>The service object's prefab (made once per Host.Reset): the services every scene relies on.</summary>
@@ -42,6 +43,7 @@ public static class GameScenes
         ball.ignoreColors.numbers = new int[0];
         ball.explossionParticle = Add<ParticleSystem>("ExplossionParticle", ball.transform);
         s.AddComponent<PurchaseManager>().characterPrefabs = new[] { ball };
+        StoreServices(s);
         NotificationCanvas(s);
     });
 
@@ -134,6 +136,7 @@ public static class GameScenes
         var modes = Enumerable.Range(0, 4).Select(m => Enumerable.Range(0, 4)
             .Select(k => Tile(handler, global::Levels.LEVELS[m * 4 + k], k == 0 ? null : global::Levels.LEVELS[m * 4 + k - 1])).ToArray()).ToArray();
         handler.levels = modes.SelectMany(x => x).ToArray();
+        BumpyWheelTiles(handler);
         var bg = handler.gameObject.AddComponent<LevelBgSetter>();
         bg.classicLevels = modes[0];
         bg.blinkLevels = modes[1];

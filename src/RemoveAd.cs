@@ -42,7 +42,7 @@ public class RemoveAd : MonoBehaviour
     {
         if (IABilling.CheckPurchaseStatus(IACONSTENT.ITEM_ID_NO_AD))
         {
-            this.gameObject.SetActive(false);
+            IAPPActions.RemoveAds(gameObject);
         }
     }
 
