@@ -6,7 +6,7 @@ using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
-public static class GameScenes
+public static partial class GameScenes
 {
     static readonly Dictionary<string, GameObject> assets = new Dictionary<string, GameObject>();
 
@@ -18,6 +18,7 @@ public static class GameScenes
         Host.RegisterScene(nameof(Scenes.Levels), Levels);
         Host.RegisterScene(nameof(Scenes.ClassicCircle), ClassicCircle);
         Host.RegisterScene(nameof(Scenes.GameOver), GameOver);
+        RegisterMenuScenes();
     }
 
     /// <summary>The service object's prefab (made once per Host.Reset): the services every scene relies on.</summary>
@@ -28,6 +29,7 @@ public static class GameScenes
         foreach (var f in typeof(SoundManager).GetFields())
             if (f.FieldType == typeof(AudioSource)) f.SetValue(sound, Add<AudioSource>(f.Name, s.transform));
         s.AddComponent<VibrationManager>();
+        SettingsIcons(s);
         s.AddComponent<IABilling>();
         s.AddComponent<AdService>();
         s.AddComponent<SocialService>();
@@ -111,6 +113,7 @@ public static class GameScenes
         ui.menuPanel = Obj("MenuPanel", ui.transform);
         ui.settingsPanel = Obj("SettingsPanel", ui.transform);
         Set(ui, "loadingPanel", Add<Image>("LoadingPanel", ui.transform));
+        Settings(ui);
         var menu = ui.gameObject.AddComponent<ButtonMenu>();
         var play = Add<Button>("Play", ui.menuPanel.transform);
         play.onClick.AddListener(() => menu.Play(play.gameObject));

@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 public static class ThemeManager {
 
-	public static Theme currentTheme = PlayerPrefs.GetInt(CONSTENT.NIGHT_MODE) == 1 ? Theme.Night : Theme.Day;
+	public static Theme currentTheme = SavedTheme();
 
 	/// <summary>
 	/// Raised after the theme flips, so every open themed screen recolours.
@@ -16,6 +16,10 @@ public static class ThemeManager {
 
 	private static Color dayCameraColor = Colors.RGB(255, 255, 255);
 	private static Color nightCameraColor = Colors.RGB(46, 45, 59);
+
+	static Theme SavedTheme() {
+		return PlayerPrefs.GetInt(CONSTENT.NIGHT_MODE) == 1 ? Theme.Night : Theme.Day;
+	}
 
 	public static void ToggelDayNightMode() {
 		currentTheme = currentTheme == Theme.Night ? Theme.Day : Theme.Night;

@@ -27,6 +27,19 @@ public abstract class GameTest : IDisposable
         GameScenes.RegisterAll();
     }
 
+    /// <summary>A new run of the program on the same data folder: engine, stand-ins and game statics start afresh, the saved data stays.</summary>
+    protected void Restart()
+    {
+        Assert.Empty(Host.Errors);
+        Host.Reset(DataDir);
+        StoreMarketStandIn.Reset();
+        SocialStandIn.Reset();
+        AdsStandIn.Reset();
+        DeviceStandIn.Reset();
+        ResetGameStatics();
+        GameScenes.RegisterAll();
+    }
+
     // Game statics that outlive Host.Reset and would carry one test's state into the next.
     static void ResetGameStatics()
     {
@@ -39,7 +52,8 @@ public abstract class GameTest : IDisposable
         Zero(typeof(GiftManager), "giftType", "pendingDate");
         Zero(typeof(GlobalData), "score", "isInGamePlay", "isInPause", "lastPlayedLevel");
         GlobalData.isThereWillBeAd = true;
-        ThemeManager.currentTheme = Theme.Day;
+        // Read back from the saved data as a new run's first use does (day after DeleteAll).
+        ThemeManager.currentTheme = (Theme)typeof(ThemeManager).GetMethod("SavedTheme", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
         GameOver.BONUS_OFFER_COUNT = 1;
         Stat.secondsPlayed = 0;
     }
