@@ -19,6 +19,7 @@ public static partial class GameScenes
         Host.RegisterScene(nameof(Scenes.ClassicCircle), ClassicCircle);
         Host.RegisterScene(nameof(Scenes.GameOver), GameOver);
         RegisterStore();
+        RegisterMenuScenes();
     }
 
     /// <summary>The service object's prefab (made once per Host.Reset): the services every scene relies on.</summary>
@@ -29,6 +30,7 @@ public static partial class GameScenes
         foreach (var f in typeof(SoundManager).GetFields())
             if (f.FieldType == typeof(AudioSource)) f.SetValue(sound, Add<AudioSource>(f.Name, s.transform));
         s.AddComponent<VibrationManager>();
+        SettingsIcons(s);
         s.AddComponent<IABilling>();
         s.AddComponent<AdService>();
         s.AddComponent<SocialService>();
@@ -113,6 +115,7 @@ public static partial class GameScenes
         ui.menuPanel = Obj("MenuPanel", ui.transform);
         ui.settingsPanel = Obj("SettingsPanel", ui.transform);
         Set(ui, "loadingPanel", Add<Image>("LoadingPanel", ui.transform));
+        Settings(ui);
         var menu = ui.gameObject.AddComponent<ButtonMenu>();
         var play = Add<Button>("Play", ui.menuPanel.transform);
         play.onClick.AddListener(() => menu.Play(play.gameObject));
