@@ -6,17 +6,19 @@ using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
-public static class GameScenes
+public static partial class GameScenes
 {
     static readonly Dictionary<string, GameObject> assets = new Dictionary<string, GameObject>();
 
-    /// <summary>Registers the four scenes; the build order is the Scenes enum, so buildIndex matches.</summary>
+    /// <summary>Registers the scenes (the four classic ones share one builder); the build order is the Scenes enum, so buildIndex matches.</summary>
     public static void RegisterAll()
     {
         Host.SetBuildOrder(Enum.GetNames(typeof(Scenes)));
         Host.RegisterScene(nameof(Scenes.Menu), Menu);
         Host.RegisterScene(nameof(Scenes.Levels), Levels);
         Host.RegisterScene(nameof(Scenes.ClassicCircle), ClassicCircle);
+        foreach (var classic in new[] { Scenes.ClassicHexagon, Scenes.ClassicRectangle, Scenes.ClassicTriangle })
+            Host.RegisterScene(classic.ToString(), ClassicCircle);
         Host.RegisterScene(nameof(Scenes.GameOver), GameOver);
     }
 
@@ -156,6 +158,14 @@ public static class GameScenes
         return level.gameObject;
     }
 
+    /// <summary>The pearl that ColorPoint shows: its "Point" sprite and the pick-up (Pearl) with its trigger.</summary>
+    public static GameObject PearlPrefab() => Asset("Pearl", g =>
+    {
+        g.AddComponent<Collider2D>();
+        g.AddComponent<Pearl>();
+        Obj("Point", g.transform).AddComponent<SpriteRenderer>();
+    });
+
     /// <summary>ClassicCircle: camera, GameManager, Controller, the circle (border, 40 spike cells), Ball, ColorPoint,
     /// BorderHitCheck, the score and GamePlayUI (shield notice, pause button).</summary>
     public static void ClassicCircle()
@@ -180,7 +190,11 @@ public static class GameScenes
             cell.transform.rotation = Quaternion.Euler(0, 0, i * 9);
             cell.transform.position = cell.transform.rotation * new Vector3(0, 2.4f, 0);
             cell.AddComponent<PolygonCollider2D>();
-            Obj("Sprite", cell.transform).transform.localScale = new Vector3(1, 0, 1);
+            // The spike itself: a trigger that ends the round (BorderHitCheck) once shown.
+            var spike = Obj("Sprite", cell.transform);
+            spike.transform.localScale = new Vector3(1, 0, 1);
+            spike.AddComponent<PolygonCollider2D>();
+            spike.AddComponent<BorderHitCheck>();
         }
         border.AddComponent<CircleBorder>().spike = gm.spike.AddComponent<Spike>();
 
@@ -205,7 +219,12 @@ public static class GameScenes
 
         gm.hitParticle = Asset("HitParticle", g => g.AddComponent<ParticleSystem>());
         gm.explossionParticle = Asset("ExplossionParticle", g => g.AddComponent<ParticleSystem>());
-        gm.pearl = Asset("Pearl", g => Obj("Point", g.transform).AddComponent<SpriteRenderer>());
+        gm.pearl = PearlPrefab();
+        gm.bonusPoint = Asset("BonusPoint", g =>
+        {
+            g.AddComponent<BonusPoint>();
+            Obj("Point", g.transform).AddComponent<SpriteRenderer>();
+        });
         gm.shield = Asset("ShieldPickup", g =>
         {
             g.AddComponent<Collider2D>();
@@ -220,7 +239,8 @@ public static class GameScenes
         Add<ScoreHandler>("Score", ui.transform).score = Add<Text>("ScoreText", ui.transform);
     }
 
-    /// <summary>GameOver: GameOver with its score texts' positions and bonus button, ScoreHandler (score, best, party).</summary>
+    /// <summary>GameOver: GameOver with its score texts' positions and bonus button, ScoreHandler (score, best, party),
+    /// the tier and shape achievements (AchievementUnlock, AchivementHandler with its four disabled parts), GameOverTheme.</summary>
     public static void GameOver()
     {
         Services();
@@ -236,6 +256,17 @@ public static class GameScenes
         over.scoreHandler.highScore = over.gameOverHighScoreText.gameObject.AddComponent<Text>();
         over.scoreHandler.highScoreParty = Obj("HighScoreParty", over.transform);
         over.scoreHandler.highScoreParty.SetActive(false);
+
+        over.gameObject.AddComponent<AchievementUnlock>();
+        over.gameObject.AddComponent<AchivementHandler>();
+        over.gameObject.AddComponent<CircleAchievement>().enabled = false;
+        over.gameObject.AddComponent<SquareAchievement>().enabled = false;
+        over.gameObject.AddComponent<TriangleAchievement>().enabled = false;
+        over.gameObject.AddComponent<SixPanelAchievement>().enabled = false;
+        var theme = over.gameObject.AddComponent<GameOverTheme>();
+        foreach (var f in typeof(GameOverTheme).GetFields())
+            f.SetValue(theme, f.FieldType == typeof(Sprite) ? new Sprite() : f.FieldType == typeof(Camera)
+                ? Add<Camera>("Main Camera") : Obj(f.Name, over.transform).AddComponent(f.FieldType));
     }
 
     // Each scene holds the ServiceInstantiator with the prefab, as the real scenes do.

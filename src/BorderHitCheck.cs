@@ -20,6 +20,9 @@ public class BorderHitCheck : MonoBehaviour
     {
         if (collider.gameObject.tag == CONSTENT.BALL_TAG)
         {
+            // A ready shield takes a spike's hit and breaks instead of the ball.
+            Ball ball = collider.GetComponent<Ball>();
+            if (ball.isShieldReady && GetComponentInParent<Spike>() != null) { ball.OnDestroyShieldMode(); return; }
             // Hiding the ball first keeps it from hitting anything else during the one-second
             // delay before the scene change.
             collider.gameObject.SetActive(false);

@@ -103,6 +103,7 @@ public class GameOver : MonoBehaviour
         if (BONUS_OFFER_COUNT > BONUS_OFFER_FREQ)
         {
             BONUS_OFFER_COUNT = 1;
+            isBonusOfferShowing = true;
             bonusRoundButton.SetActive(true);
         }
     }
