@@ -227,6 +227,8 @@ public class MenuTests : GameTest
         Assert.Contains("¿Listo para la ronda extra?", log.ToString());
 
         Levels.SetLastPlayedLevel(Levels.CLASSIC_CIRCLE);
+        Host.LoadScene(nameof(Scenes.ClassicCircle));
+        Host.Step();
         Host.LoadScene(nameof(Scenes.GameOver));
         Host.Step();
         Assert.Equal("Mejor 0", Find<ScoreHandler>().highScore.text);
