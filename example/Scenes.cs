@@ -6,7 +6,7 @@ using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
-public static class GameScenes
+public static partial class GameScenes
 {
     static readonly Dictionary<string, GameObject> assets = new Dictionary<string, GameObject>();
 

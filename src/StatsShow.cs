@@ -76,14 +76,14 @@ public class StatsShow : MonoBehaviour
     }
 
     /// <summary>
-    /// Hours component only, so days are dropped: 90061 seconds shows "1h 1m 1s". 3725 gives "1h 2m
-    /// 5s", 65 gives "1m 5s".
+    /// Whole hours, days included: 86430 seconds shows "24h 0m 30s". 3725 gives "1h 2m 5s", 65 gives
+    /// "1m 5s".
     /// </summary>
     string GetTimeString(int seconds)
     {
         var time_span = System.TimeSpan.FromSeconds(seconds);
-        if (time_span.Hours >= 1)
-            return time_span.Hours + "h " + time_span.Minutes + "m " + time_span.Seconds + "s";
+        if (time_span.TotalHours >= 1)
+            return (int)time_span.TotalHours + "h " + time_span.Minutes + "m " + time_span.Seconds + "s";
         else if (time_span.Minutes >= 1 && time_span.Hours < 1)
             return time_span.Minutes + "m " + time_span.Seconds + "s";
         else

@@ -88,8 +88,8 @@ public class StatsTotal : MonoBehaviour
     string GetTimeString(int seconds)
     {
         var time_span = System.TimeSpan.FromSeconds(seconds);
-        if (time_span.Hours >= 1)
-            return time_span.Hours + "h " + time_span.Minutes + "m " + time_span.Seconds + "s";
+        if (time_span.TotalHours >= 1)
+            return (int)time_span.TotalHours + "h " + time_span.Minutes + "m " + time_span.Seconds + "s";
         else if (time_span.Minutes >= 1 && time_span.Hours < 1)
             return time_span.Minutes + "m " + time_span.Seconds + "s";
         else
