@@ -6,7 +6,7 @@ using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
-public static class GameScenes
+public static partial class GameScenes
 {
     static readonly Dictionary<string, GameObject> assets = new Dictionary<string, GameObject>();
 
@@ -58,6 +58,7 @@ public static class GameScenes
         n.errorPopup = Popup<ErrorPopup>(p);
         n.exitPopup = Popup<ExitPopup>(p);
         n.pausePopup = Popup<PausePopup>(p);
+        PauseButtons(n.pausePopup.transform);
         n.doubleRubyPopup = Popup<DoubleRubyPopup>(p);
         n.ratePopup = Popup<RatePopup>(p);
         n.ratePopup.yesButton = n.ratePopup.transform.Find("Submit").GetComponent<Button>();
