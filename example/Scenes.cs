@@ -64,6 +64,7 @@ public static partial class GameScenes
         n.errorPopup = Popup<ErrorPopup>(p);
         n.exitPopup = Popup<ExitPopup>(p);
         n.pausePopup = Popup<PausePopup>(p);
+        PauseButtons(n.pausePopup.transform);
         n.doubleRubyPopup = Popup<DoubleRubyPopup>(p);
         n.ratePopup = Popup<RatePopup>(p);
         n.ratePopup.yesButton = n.ratePopup.transform.Find("Submit").GetComponent<Button>();
