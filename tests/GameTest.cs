@@ -43,6 +43,10 @@ public abstract class GameTest : IDisposable
     // Game statics that outlive Host.Reset and would carry one test's state into the next.
     static void ResetGameStatics()
     {
+        // Singletons (Instance fields) of the last test's scenes.
+        foreach (var t in typeof(GameManager).Assembly.GetTypes())
+            foreach (var f in t.GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static))
+                if (!f.IsInitOnly && !f.IsLiteral && typeof(UnityEngine.Object).IsAssignableFrom(f.FieldType)) f.SetValue(null, null);
         Zero(typeof(ServiceInstantiator), "isServiceInstantiated");
         Zero(typeof(IABilling), "isInitialized", "OnPurchaseSuccess", "OnPurchaseFailed");
         Zero(typeof(StoreEvents), "OnSoomlaStoreInitialized", "OnItemPurchased", "OnMarketPurchaseCancelled", "OnCurrencyBalanceChanged");

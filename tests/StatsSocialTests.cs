@@ -34,8 +34,10 @@ public class StatsSocialTests : GameTest
     // The game-over screen after the given number of games in all.
     static void OpenGameOver(int gamesPlayed)
     {
-        PlayerPrefs.SetInt(CONSTENT.GAME_PLAYED, gamesPlayed);
+        PlayerPrefs.SetInt(CONSTENT.GAME_PLAYED, gamesPlayed - 1);
         Levels.SetLastPlayedLevel(Levels.CLASSIC_CIRCLE);
+        Host.LoadScene(nameof(Scenes.ClassicCircle));
+        Host.Step();
         Host.LoadScene(nameof(Scenes.GameOver));
         Host.Run(0.5f);
     }
