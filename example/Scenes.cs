@@ -20,6 +20,7 @@ public static partial class GameScenes
         foreach (var classic in new[] { Scenes.ClassicHexagon, Scenes.ClassicRectangle, Scenes.ClassicTriangle })
             Host.RegisterScene(classic.ToString(), ClassicCircle);
         Host.RegisterScene(nameof(Scenes.GameOver), GameOver);
+        RegisterBonus();
     }
 
     /// <summary>The service object's prefab (made once per Host.Reset): the services every scene relies on.</summary>
@@ -166,6 +167,13 @@ public static partial class GameScenes
         Obj("Point", g.transform).AddComponent<SpriteRenderer>();
     });
 
+    /// <summary>The "+1" that pops up where the ball takes a pearl.</summary>
+    public static GameObject BonusPointPrefab() => Asset("BonusPoint", g =>
+    {
+        g.AddComponent<BonusPoint>();
+        Obj("Point", g.transform).AddComponent<SpriteRenderer>();
+    });
+
     /// <summary>ClassicCircle: camera, GameManager, Controller, the circle (border, 40 spike cells), Ball, ColorPoint,
     /// BorderHitCheck, the score and GamePlayUI (shield notice, pause button).</summary>
     public static void ClassicCircle()
@@ -220,11 +228,7 @@ public static partial class GameScenes
         gm.hitParticle = Asset("HitParticle", g => g.AddComponent<ParticleSystem>());
         gm.explossionParticle = Asset("ExplossionParticle", g => g.AddComponent<ParticleSystem>());
         gm.pearl = PearlPrefab();
-        gm.bonusPoint = Asset("BonusPoint", g =>
-        {
-            g.AddComponent<BonusPoint>();
-            Obj("Point", g.transform).AddComponent<SpriteRenderer>();
-        });
+        gm.bonusPoint = BonusPointPrefab();
         gm.shield = Asset("ShieldPickup", g =>
         {
             g.AddComponent<Collider2D>();
@@ -246,6 +250,7 @@ public static partial class GameScenes
         Services();
         var over = Add<GameOver>("GameOver");
         over.bonusRoundButton = Obj("BonusRound", over.transform);
+        BonusButton(over.bonusRoundButton);
         over.bonusRoundButton.SetActive(false);
         over.gameOverTitleText = Add<RectTransform>("Title", over.transform);
         over.gameOverScoreText = Add<RectTransform>("ScoreText", over.transform);

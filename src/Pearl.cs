@@ -18,7 +18,9 @@ public class Pearl : MonoBehaviour
             Instantiate(GameManager.Instance.bonusPoint, transform.position, GameManager.Instance.bonusPoint.transform.rotation);
             SoundManager.PlaySound(SoundManager.Instance.rubySound);
             ColorPoint point = GameManager.Instance.circlePoint;
-            point.StartCoroutine(point.HidePearl());
+            // The bonus round's pearls lie in the scene, with no ColorPoint showing them: the taken one goes.
+            if (point == null) Destroy(gameObject);
+            else point.StartCoroutine(point.HidePearl());
         }
     }
 }

@@ -1,0 +1,71 @@
+// The host's part for the bonus round: the game-over screen's bonus button and the Bonus and BonusRoundOver scenes, built from code.
+using UnityEngine;
+using UnityEngine.UI;
+
+public static partial class GameScenes
+{
+    static void RegisterBonus()
+    {
+        Host.RegisterScene(nameof(Scenes.Bonus), Bonus);
+        Host.RegisterScene(nameof(Scenes.BonusRoundOver), BonusRoundOver);
+    }
+
+    // The game-over screen's bonus offer: watch an ad, then play the bonus round.
+    static void BonusButton(GameObject offer)
+    {
+        var menu = offer.AddComponent<ButtonMenu>();
+        offer.AddComponent<Button>().onClick.AddListener(menu.WatchAdPlayBonusRound);
+    }
+
+    /// <summary>Bonus: camera, GameManager, Controller, the circle with its border, Ball, pearls around the circle and the Timer.</summary>
+    public static void Bonus()
+    {
+        Services();
+        var cam = Obj("Main Camera");
+        cam.tag = "MainCamera";
+        cam.AddComponent<Camera>();
+        var gm = Add<GameManager>("GameManager");
+        gm.circle = Obj("Circle");
+        gm.circle.AddComponent<Rigidbody2D>().isKinematic = true;
+        var border = Obj("Border", gm.circle.transform);
+        border.tag = CONSTENT.BORDER;
+        border.AddComponent<EdgeCollider2D>();
+        gm.circleBorder = border.AddComponent<SpriteRenderer>();
+        var ctl = Add<Controller>("Controller");
+        ctl.circle = gm.circle;
+
+        gm.ball = Obj("Ball");
+        gm.ball.tag = CONSTENT.BALL_TAG;
+        gm.ball.AddComponent<Rigidbody2D>();
+        gm.ball.AddComponent<SpriteRenderer>();
+        gm.ball.AddComponent<Collider2D>();
+        Obj("Shield", gm.ball.transform).SetActive(false);
+        gm.ball.AddComponent<Ball>();
+        gm.hitParticle = Asset("HitParticle", g => g.AddComponent<ParticleSystem>());
+        gm.bonusPoint = BonusPointPrefab();
+        // Eight pearls on a ring inside the circle, turning with it.
+        for (int i = 0; i < 8; i++)
+            Object.Instantiate(PearlPrefab(), Quaternion.Euler(0, 0, i * 45) * new Vector3(0, 1.5f, 0), Quaternion.identity, gm.circle.transform).name = "Pearl";
+
+        Add<Timer>("Timer").counterText = Add<Text>("TimerText");
+    }
+
+    /// <summary>BonusRoundOver: camera, the circle and the texts BonusRoundOver colours and fills.</summary>
+    public static void BonusRoundOver()
+    {
+        Services();
+        var cam = Obj("Main Camera");
+        cam.tag = "MainCamera";
+        var over = Add<BonusRoundOver>("BonusRoundOver");
+        over.mainCamera = cam.AddComponent<Camera>();
+        over.circleBody = Add<Image>("CircleBody", over.transform);
+        over.circleBorder = Add<Image>("CircleBorder", over.transform);
+        over.dayCircleBorderSprite = new Sprite();
+        over.nightCircleBorderSprite = new Sprite();
+        over.labelText = Add<Text>("Label", over.transform);
+        over.currentRuby = Add<Text>("CurrentRuby", over.transform);
+        over.gameText = Add<Text>("Game", over.transform);
+        over.overText = Add<Text>("Over", over.transform);
+        over.totalRuby = Add<Text>("TotalRuby", over.transform);
+    }
+}
