@@ -6,7 +6,7 @@ using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
-public static class GameScenes
+public static partial class GameScenes
 {
     static readonly Dictionary<string, GameObject> assets = new Dictionary<string, GameObject>();
 
@@ -43,6 +43,7 @@ public static class GameScenes
         ball.explossionParticle = Add<ParticleSystem>("ExplossionParticle", ball.transform);
         s.AddComponent<PurchaseManager>().characterPrefabs = new[] { ball };
         NotificationCanvas(s);
+        AdServices(s);
     });
 
     static void NotificationCanvas(GameObject s)
@@ -114,6 +115,7 @@ public static class GameScenes
         var menu = ui.gameObject.AddComponent<ButtonMenu>();
         var play = Add<Button>("Play", ui.menuPanel.transform);
         play.onClick.AddListener(() => menu.Play(play.gameObject));
+        MenuAds(ui);
     }
 
     /// <summary>Levels: the 16 mode/shape tiles (named as Levels.LEVELS), LevelHandler, LevelBgSetter and the buy-level pop-up.</summary>

@@ -104,6 +104,7 @@ public class CrossPromotion : MonoBehaviour
 
             ResetInterstitial();
             CloseThumbnail();
+            DownloadContents(delegate(bool done) { });
         }
     }
 
@@ -116,7 +117,7 @@ public class CrossPromotion : MonoBehaviour
         {
             Instance.GetJSON((bool done) =>
             {
-                Instance.StartCoroutine(Instance.DownloadThumbnail());
+                if (done) Instance.StartCoroutine(Instance.DownloadThumbnail());
                 downloaded(done);
             });
         }

@@ -232,7 +232,7 @@ public sealed class HouseAd : MonoBehaviour
 				tempPath.Length = 0;
 				tempPath.Append(persistentPath).Append(buildId).Append(".png");
 				Texture2D texture = null;
-				if(IsInImageDirectory(tempPath.ToString())) {
+				if(IsInImageDirectory(tempPath.ToString()) && File.Exists(tempPath.ToString())) {
 					byte[] _bytes = System.IO.File.ReadAllBytes(tempPath.ToString());
 					texture = new Texture2D(1,1);
 					texture.LoadImage(_bytes);
@@ -249,7 +249,7 @@ public sealed class HouseAd : MonoBehaviour
 				if(node[GAMES][i][FEATURED].AsBool) {
 					tempPath.Length = 0;
 					tempPath.Append(persistentPath).Append(buildId).Append(FEATURED_STRING).Append(".png");
-					if(IsInImageDirectory(tempPath.ToString())) {
+					if(IsInImageDirectory(tempPath.ToString()) && File.Exists(tempPath.ToString())) {
 						byte[] bytes = System.IO.File.ReadAllBytes(tempPath.ToString());
 						Texture2D featuredTexture = new Texture2D(1,1);
 						featuredTexture.LoadImage(bytes);
@@ -312,7 +312,7 @@ public sealed class HouseAd : MonoBehaviour
 				HouseAdInfo[] _allPerfectFeaturedAd = new HouseAdInfo[totalPerfectFeaturedAd-1];
 				int j = 0;
 				for(int i = 0;i <totalPerfectFeaturedAd; i++) {
-					if(allPerfectFeaturedAd[i].updated != lastShowedAdUpdateTime) {
+					if(allPerfectFeaturedAd[i].updated != lastShowedAdUpdateTime && j < _allPerfectFeaturedAd.Length) {
 						_allPerfectFeaturedAd[j] = allPerfectFeaturedAd[i];
 						j++;
 					}

@@ -13,6 +13,7 @@ namespace UnityEngine
     {
         public TextAsset(string text) { this.text = text; }
         public string text { get; }
+        public override string ToString() => text;
     }
 
     public class Texture : Object
