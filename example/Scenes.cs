@@ -50,6 +50,7 @@ public static partial class GameScenes
         s.AddComponent<PurchaseManager>().characterPrefabs = new[] { ball };
         StoreServices(s);
         NotificationCanvas(s);
+        AdServices(s);
     });
 
     static void NotificationCanvas(GameObject s)
@@ -123,6 +124,7 @@ public static partial class GameScenes
         var menu = ui.gameObject.AddComponent<ButtonMenu>();
         var play = Add<Button>("Play", ui.menuPanel.transform);
         play.onClick.AddListener(() => menu.Play(play.gameObject));
+        MenuAds(ui);
     }
 
     /// <summary>Levels: the 16 mode/shape tiles (named as Levels.LEVELS), LevelHandler, LevelBgSetter and the buy-level pop-up.</summary>
