@@ -63,7 +63,7 @@ public class AdsTests : GameTest
     {
         Host.LoadScene(nameof(Scenes.Menu));
         Wait(CrossPromotion.IsToShowThumbnail);
-        Host.LoadScene(nameof(Scenes.GameOver));
+        LoadGameOverAfterRound();
         Host.Step();
     }
 
@@ -86,7 +86,7 @@ public class AdsTests : GameTest
         Assert.False(video.activeInHierarchy);
         Wait(() => Hit("crosspromo.example/hits/thumbclick/com.example.app01/com.example.app02"));
 
-        Host.LoadScene(nameof(Scenes.GameOver));
+        LoadGameOverAfterRound();
         Host.Step();
         Assert.False(video.activeInHierarchy);
     }
@@ -113,7 +113,7 @@ public class AdsTests : GameTest
         HostMap.Hosts.Remove("crosspromo.example");
         Host.LoadScene(nameof(Scenes.Menu));
         Host.Step(3);
-        Host.LoadScene(nameof(Scenes.GameOver));
+        LoadGameOverAfterRound();
         Host.Step();
         Assert.Null(Obj("ThumbnailRawImage"));
         Assert.Equal(800f, Find<GameOver>().gameOverTitleText.anchoredPosition3D.y);

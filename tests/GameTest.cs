@@ -78,6 +78,14 @@ public abstract class GameTest : IDisposable
     protected static GameObject Obj(string name) => GameObject.Find(name);
     protected static string Scene => SceneManager.GetActiveScene().name;
 
+    /// <summary>Loads GameOver the way the game reaches it: after a round has started.</summary>
+    protected static void LoadGameOverAfterRound()
+    {
+        Host.LoadScene(nameof(Scenes.ClassicCircle));
+        Host.Step();
+        Host.LoadScene(nameof(Scenes.GameOver));
+    }
+
     public virtual void Dispose()
     {
         var errors = string.Join(Environment.NewLine, Host.Errors);

@@ -227,9 +227,7 @@ public class MenuTests : GameTest
         Assert.Contains("¿Listo para la ronda extra?", log.ToString());
 
         Levels.SetLastPlayedLevel(Levels.CLASSIC_CIRCLE);
-        Host.LoadScene(nameof(Scenes.ClassicCircle));
-        Host.Step();
-        Host.LoadScene(nameof(Scenes.GameOver));
+        LoadGameOverAfterRound();
         Host.Step();
         Assert.Equal("Mejor 0", Find<ScoreHandler>().highScore.text);
     }

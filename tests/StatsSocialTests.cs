@@ -36,9 +36,7 @@ public class StatsSocialTests : GameTest
     {
         PlayerPrefs.SetInt(CONSTENT.GAME_PLAYED, gamesPlayed - 1);
         Levels.SetLastPlayedLevel(Levels.CLASSIC_CIRCLE);
-        Host.LoadScene(nameof(Scenes.ClassicCircle));
-        Host.Step();
-        Host.LoadScene(nameof(Scenes.GameOver));
+        LoadGameOverAfterRound();
         Host.Run(0.5f);
     }
 
