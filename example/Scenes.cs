@@ -6,7 +6,7 @@ using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
-public static class GameScenes
+public static partial class GameScenes
 {
     static readonly Dictionary<string, GameObject> assets = new Dictionary<string, GameObject>();
 
@@ -18,6 +18,7 @@ public static class GameScenes
         Host.RegisterScene(nameof(Scenes.Levels), Levels);
         Host.RegisterScene(nameof(Scenes.ClassicCircle), ClassicCircle);
         Host.RegisterScene(nameof(Scenes.GameOver), GameOver);
+        RegisterRounds();
     }
 
     /// <summary>The service object's prefab (made once per Host.Reset): the services every scene relies on.</summary>

@@ -240,8 +240,8 @@ public class Blink : MonoBehaviour
 
     public void ReenableBar()
     {
-        SetAllCollidersStatus(true);
         gameObject.SetActive(true);
+        SetAllCollidersStatus(true);
         ResetBlink();
         duration = 0.2f;
         // Reverses the count added when Flicker deactivated the bar.

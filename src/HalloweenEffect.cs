@@ -55,6 +55,7 @@ public class HalloweenEffect : MonoBehaviour
         // Night theme is forced whenever this effect is enabled.
         ThemeManager.currentTheme = Theme.Night;
         BorderHitCheck.OnGameOver += onGameOver;
+        Controller.OnCircleRotate += Animate;
     }
 
     private void OnDisable()
@@ -64,6 +65,7 @@ public class HalloweenEffect : MonoBehaviour
             ThemeManager.currentTheme = Theme.Day;
         }
         BorderHitCheck.OnGameOver -= onGameOver;
+        Controller.OnCircleRotate -= Animate;
     }
 
     private void onGameOver()

@@ -68,6 +68,7 @@ namespace ThreeSixty
             {
                 ThreeSixtyPlayer.Instance.DestroyPlayer();
             }
+            noOfSegmentsToDeduct = 0;
         }
         public void Animate()
         {
