@@ -23,6 +23,7 @@ public static partial class GameScenes
         RegisterStore();
         RegisterMenuScenes();
         RegisterBonus();
+        RegisterRounds();
     }
 
     /// <summary>The service object's prefab (made once per Host.Reset): the services every scene relies on.</summary>
