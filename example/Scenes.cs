@@ -184,50 +184,12 @@ public static partial class GameScenes
         Obj("Point", g.transform).AddComponent<SpriteRenderer>();
     });
 
-    /// <summary>ClassicCircle: camera, GameManager, Controller, the circle (border, 40 spike cells), Ball, ColorPoint,
-    /// BorderHitCheck, the score and GamePlayUI (shield notice, pause button).</summary>
+    /// <summary>ClassicCircle: the round's base with its 40 spike cells, ColorPoint, BorderHitCheck, the score and GamePlayUI
+    /// (shield notice, pause button).</summary>
     public static void ClassicCircle()
     {
         Services();
-        var cam = Obj("Main Camera");
-        cam.tag = "MainCamera";
-        cam.AddComponent<Camera>();
-        var gm = Add<GameManager>("GameManager");
-        gm.circle = Obj("Circle");
-        gm.circle.AddComponent<Rigidbody2D>().isKinematic = true;
-        var border = Obj("Border", gm.circle.transform);
-        border.tag = CONSTENT.BORDER;
-        border.AddComponent<EdgeCollider2D>();
-        gm.circleBorder = border.AddComponent<SpriteRenderer>();
-        gm.spike = Obj("Spike", gm.circle.transform);
-        var cells = Obj("SpikeCells", gm.spike.transform);
-        for (int i = 0; i < 40; i++)
-        {
-            var cell = Obj("SpikeCell", cells.transform);
-            cell.tag = CONSTENT.SPIKE_CELL_TAG;
-            cell.transform.rotation = Quaternion.Euler(0, 0, i * 9);
-            cell.transform.position = cell.transform.rotation * new Vector3(0, 2.4f, 0);
-            cell.AddComponent<PolygonCollider2D>();
-            // The spike itself: a trigger that ends the round (BorderHitCheck) once shown.
-            var spike = Obj("Sprite", cell.transform);
-            spike.transform.localScale = new Vector3(1, 0, 1);
-            spike.AddComponent<PolygonCollider2D>();
-            spike.AddComponent<BorderHitCheck>();
-        }
-        border.AddComponent<CircleBorder>().spike = gm.spike.AddComponent<Spike>();
-
-        var ctl = Add<Controller>("Controller");
-        ctl.circle = gm.circle;
-        ctl.spike = gm.spike;
-
-        gm.ball = Obj("Ball");
-        gm.ball.tag = CONSTENT.BALL_TAG;
-        gm.ball.AddComponent<Rigidbody2D>();
-        gm.ball.AddComponent<SpriteRenderer>();
-        gm.ball.AddComponent<Collider2D>();
-        Obj("Shield", gm.ball.transform).AddComponent<SpriteRenderer>().gameObject.SetActive(false);
-        gm.ball.AddComponent<Ball>();
-
+        var gm = RoundBase(spikes: true);
         gm.circlePoint = Add<ColorPoint>("ColorPoint");
         gm.circlePoint.transform.position = new Vector3(0, 1.2f, 0);
         gm.circlePoint.gameObject.AddComponent<Collider2D>();
@@ -251,6 +213,64 @@ public static partial class GameScenes
         ui.shieldInfo.SetActive(false);
         Add<Button>("Pause", ui.transform).onClick.AddListener(ui.PauseButton);
         Add<ScoreHandler>("Score", ui.transform).score = Add<Text>("ScoreText", ui.transform);
+    }
+
+    // A round's base: the main camera, GameManager, the kinematic circle with its border (and the spike cells when asked),
+    // the Controller that turns it, and the ball (its shield's sprite only where spikes offer shields).
+    static GameManager RoundBase(bool spikes)
+    {
+        MainCamera();
+        var gm = Add<GameManager>("GameManager");
+        gm.circle = Obj("Circle");
+        gm.circle.AddComponent<Rigidbody2D>().isKinematic = true;
+        var border = Obj("Border", gm.circle.transform);
+        border.tag = CONSTENT.BORDER;
+        border.AddComponent<EdgeCollider2D>();
+        gm.circleBorder = border.AddComponent<SpriteRenderer>();
+        if (spikes) SpikeCells(gm, border);
+
+        var ctl = Add<Controller>("Controller");
+        ctl.circle = gm.circle;
+        ctl.spike = gm.spike;
+
+        gm.ball = Obj("Ball");
+        gm.ball.tag = CONSTENT.BALL_TAG;
+        gm.ball.AddComponent<Rigidbody2D>();
+        gm.ball.AddComponent<SpriteRenderer>();
+        gm.ball.AddComponent<Collider2D>();
+        var shield = Obj("Shield", gm.ball.transform);
+        if (spikes) shield.AddComponent<SpriteRenderer>();
+        shield.SetActive(false);
+        gm.ball.AddComponent<Ball>();
+        return gm;
+    }
+
+    // The spike under the circle: 40 cells around the rim, each with its hidden spike, and the border's CircleBorder.
+    static void SpikeCells(GameManager gm, GameObject border)
+    {
+        gm.spike = Obj("Spike", gm.circle.transform);
+        var cells = Obj("SpikeCells", gm.spike.transform);
+        for (int i = 0; i < 40; i++)
+        {
+            var cell = Obj("SpikeCell", cells.transform);
+            cell.tag = CONSTENT.SPIKE_CELL_TAG;
+            cell.transform.rotation = Quaternion.Euler(0, 0, i * 9);
+            cell.transform.position = cell.transform.rotation * new Vector3(0, 2.4f, 0);
+            cell.AddComponent<PolygonCollider2D>();
+            // The spike itself: a trigger that ends the round (BorderHitCheck) once shown.
+            var spike = Obj("Sprite", cell.transform);
+            spike.transform.localScale = new Vector3(1, 0, 1);
+            spike.AddComponent<PolygonCollider2D>();
+            spike.AddComponent<BorderHitCheck>();
+        }
+        border.AddComponent<CircleBorder>().spike = gm.spike.AddComponent<Spike>();
+    }
+
+    static Camera MainCamera()
+    {
+        var cam = Obj("Main Camera");
+        cam.tag = "MainCamera";
+        return cam.AddComponent<Camera>();
     }
 
     /// <summary>GameOver: GameOver with its score texts' positions and bonus button, ScoreHandler (score, best, party),

@@ -17,30 +17,11 @@ public static partial class GameScenes
         offer.AddComponent<Button>().onClick.AddListener(menu.WatchAdPlayBonusRound);
     }
 
-    /// <summary>Bonus: camera, GameManager, Controller, the circle with its border, Ball, pearls around the circle and the Timer.</summary>
+    /// <summary>Bonus: the round's base without spikes, pearls around the circle and the Timer.</summary>
     public static void Bonus()
     {
         Services();
-        var cam = Obj("Main Camera");
-        cam.tag = "MainCamera";
-        cam.AddComponent<Camera>();
-        var gm = Add<GameManager>("GameManager");
-        gm.circle = Obj("Circle");
-        gm.circle.AddComponent<Rigidbody2D>().isKinematic = true;
-        var border = Obj("Border", gm.circle.transform);
-        border.tag = CONSTENT.BORDER;
-        border.AddComponent<EdgeCollider2D>();
-        gm.circleBorder = border.AddComponent<SpriteRenderer>();
-        var ctl = Add<Controller>("Controller");
-        ctl.circle = gm.circle;
-
-        gm.ball = Obj("Ball");
-        gm.ball.tag = CONSTENT.BALL_TAG;
-        gm.ball.AddComponent<Rigidbody2D>();
-        gm.ball.AddComponent<SpriteRenderer>();
-        gm.ball.AddComponent<Collider2D>();
-        Obj("Shield", gm.ball.transform).SetActive(false);
-        gm.ball.AddComponent<Ball>();
+        var gm = RoundBase(spikes: false);
         gm.hitParticle = Asset("HitParticle", g => g.AddComponent<ParticleSystem>());
         gm.bonusPoint = BonusPointPrefab();
         // Eight pearls on a ring inside the circle, turning with it.
@@ -54,10 +35,9 @@ public static partial class GameScenes
     public static void BonusRoundOver()
     {
         Services();
-        var cam = Obj("Main Camera");
-        cam.tag = "MainCamera";
+        var cam = MainCamera();
         var over = Add<BonusRoundOver>("BonusRoundOver");
-        over.mainCamera = cam.AddComponent<Camera>();
+        over.mainCamera = cam;
         over.circleBody = Add<Image>("CircleBody", over.transform);
         over.circleBorder = Add<Image>("CircleBorder", over.transform);
         over.dayCircleBorderSprite = new Sprite();

@@ -88,11 +88,4 @@ public static partial class GameScenes
         foreach (var text in new[] { "Tap", "LeftRight", "ToRotate" }) Add<Text>(text, panel.transform);
         help.in_Instructions = new[] { panel };
     }
-
-    static Camera MainCamera()
-    {
-        var cam = Obj("Main Camera");
-        cam.tag = "MainCamera";
-        return cam.AddComponent<Camera>();
-    }
 }

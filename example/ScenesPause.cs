@@ -17,9 +17,7 @@ public static partial class GameScenes
     public static void OlderRound()
     {
         Services();
-        var cam = Obj("Main Camera");
-        cam.tag = "MainCamera";
-        cam.AddComponent<Camera>();
+        MainCamera();
         var manage = Add<Manage>("Manage");
         manage.statusLayer = Obj("StatusLayer");
         manage.pause = Asset("PauseOverlay", g =>

@@ -154,10 +154,9 @@ public static partial class GameScenes
     public static void BumpyWheel()
     {
         Services();
-        var cam = Obj("Main Camera");
-        cam.tag = "MainCamera";
-        var shake = cam.AddComponent<ThreeSixtyCamera>();
-        shake.mainCamera = cam.AddComponent<Camera>();
+        var cam = MainCamera();
+        var shake = cam.gameObject.AddComponent<ThreeSixtyCamera>();
+        shake.mainCamera = cam;
         shake.mainCameraTransform = cam.transform;
         var gm = Add<GameManager>("GameManager");
         gm.explossionParticle = Asset("ExplossionParticle", g => g.AddComponent<ParticleSystem>());
