@@ -35,10 +35,8 @@ public class AdsTests : GameTest
     // A new start of the program on the same data folder.
     void Relaunch()
     {
-        Host.Reset(DataDir);
-        Zero(typeof(ServiceInstantiator), "isServiceInstantiated");
+        Restart();
         ResetAdStatics();
-        GameScenes.RegisterAll();
         lock (server.Hits) server.Hits.Clear();
     }
 

@@ -1,6 +1,5 @@
 // Job 13, the bonus round: the game-over bonus button, pearls taken until the Timer runs out, then BonusRoundOver credits
 // the rubies and its double offer's watched video doubles them.
-using System;
 using System.Linq;
 using GoogleMobileAds.Api;
 using UnityEngine;
@@ -8,21 +7,14 @@ using Xunit;
 
 public class BonusRoundTests : GameTest
 {
-    public BonusRoundTests()
-    {
-        // Today's gift is taken, so the service object's start opens no gift pop-up over these screens.
-        PlayerPrefs.SetString("gift_last_date", DateTime.Today.ToString("yyyy-MM-dd"));
-    }
+    public BonusRoundTests() => GiftTakenToday();
 
     [Fact]
     public void TheBonusButtonPlaysThirteenSecondsAndAWatchedVideoDoublesThePearlsTaken()
     {
         // A classic round ends into the sixth game over, which offers the bonus round.
         GameOver.BONUS_OFFER_COUNT = GameOver.BONUS_OFFER_FREQ;
-        Levels.SetLastPlayedLevel(Levels.CLASSIC_CIRCLE);
-        Host.LoadScene(nameof(Scenes.ClassicCircle));
-        Host.Step();
-        Host.Trigger(Find<Ball>().gameObject, Obj("BorderHitCheck"));
+        Host.Trigger(PlayRound(Levels.CLASSIC_CIRCLE), Obj("BorderHitCheck"));
         Assert.True(Host.RunUntil(() => Scene == nameof(Scenes.GameOver), 2f));
         Host.Step();
         // With a Vungle ad available the button plays it and nothing loads Bonus afterwards (nothing listens for its end).

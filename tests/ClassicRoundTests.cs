@@ -12,13 +12,7 @@ public class ClassicRoundTests : GameTest
 {
     GameObject ball;
 
-    void StartRound(string scene = nameof(Scenes.ClassicCircle))
-    {
-        Levels.SetLastPlayedLevel(scene);
-        Host.LoadScene(scene);
-        Host.Step();
-        ball = Find<Ball>().gameObject;
-    }
+    void StartRound(string scene = Levels.CLASSIC_CIRCLE) => ball = PlayRound(scene);
 
     void Score(int points) { for (int i = 0; i < points; i++) Host.Trigger(ball, Obj("ColorPoint")); }
 
@@ -37,10 +31,7 @@ public class ClassicRoundTests : GameTest
     [Fact]
     public void TwoPointsThenTheBorderScoreTwoAndLoadGameOverOneSecondLater()
     {
-        Levels.SetLastPlayedLevel(Levels.CLASSIC_CIRCLE);
-        Host.LoadScene(nameof(Scenes.ClassicCircle));
-        Host.Step();
-        var ball = Find<Ball>().gameObject;
+        var ball = PlayRound(Levels.CLASSIC_CIRCLE);
 
         Host.Trigger(ball, Obj("ColorPoint"));
         Host.Trigger(ball, Obj("ColorPoint"));

@@ -18,11 +18,7 @@ public abstract class GameTest : IDisposable
         Host.Quiet = true;
         Host.Reset(DataDir);
         PlayerPrefs.DeleteAll();
-        StoreMarketStandIn.Reset();
-        SocialStandIn.Reset();
-        AdsStandIn.Reset();
-        DeviceStandIn.Reset();
-        ResetGameStatics();
+        ResetStatics();
         UnityEngine.Random.InitState(360);
         GameScenes.RegisterAll();
     }
@@ -32,17 +28,17 @@ public abstract class GameTest : IDisposable
     {
         Assert.Empty(Host.Errors);
         Host.Reset(DataDir);
+        ResetStatics();
+        GameScenes.RegisterAll();
+    }
+
+    // The stand-ins' state and the game statics that outlive Host.Reset and would carry one test's state into the next.
+    static void ResetStatics()
+    {
         StoreMarketStandIn.Reset();
         SocialStandIn.Reset();
         AdsStandIn.Reset();
         DeviceStandIn.Reset();
-        ResetGameStatics();
-        GameScenes.RegisterAll();
-    }
-
-    // Game statics that outlive Host.Reset and would carry one test's state into the next.
-    static void ResetGameStatics()
-    {
         // Singletons (Instance fields) of the last test's scenes.
         foreach (var t in typeof(GameManager).Assembly.GetTypes())
             foreach (var f in t.GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static))
@@ -77,6 +73,25 @@ public abstract class GameTest : IDisposable
     protected static T Find<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectOfType<T>();
     protected static GameObject Obj(string name) => GameObject.Find(name);
     protected static string Scene => SceneManager.GetActiveScene().name;
+
+    /// <summary>Starts the level's round as the level screen does (last played level, its scene, one frame); returns the ball.</summary>
+    protected static GameObject PlayRound(string level)
+    {
+        Levels.SetLastPlayedLevel(level);
+        Host.LoadScene(level);
+        Host.Step();
+        return Find<Ball>().gameObject;
+    }
+
+    /// <summary>A press and release on a button (NotificationButton acts once per release).</summary>
+    protected static void Press(GameObject button)
+    {
+        Assert.True(Host.Click(button), button.name + " is not clickable");
+        Host.PointerEvent(button, "up");
+    }
+
+    /// <summary>Today's daily gift already claimed (GiftManager's key), so its pop-up stays shut at start.</summary>
+    protected static void GiftTakenToday() => PlayerPrefs.SetString("gift_last_date", DateTime.Today.ToString("yyyy-MM-dd"));
 
     /// <summary>Loads GameOver the way the game reaches it: after a round has started.</summary>
     protected static void LoadGameOverAfterRound()

@@ -21,12 +21,6 @@ public class MenuTests : GameTest
         return Find<MenuUI>();
     }
 
-    static void Press(GameObject button)
-    {
-        Host.Click(button);
-        Host.PointerEvent(button, "up");
-    }
-
     static Sprite Icon(string button) => Obj(button).transform.Find("Icon").GetComponent<Image>().sprite;
 
     [Fact]

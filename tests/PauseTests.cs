@@ -8,8 +8,7 @@ public class PauseTests : GameTest
 {
     Transform ball, circle;
 
-    // Today's daily gift is taken, so its pop-up does not open at start.
-    public PauseTests() => PlayerPrefs.SetString("gift_last_date", System.DateTime.Today.ToString("yyyy-MM-dd"));
+    public PauseTests() => GiftTakenToday();
 
     void StartRound()
     {
@@ -22,13 +21,6 @@ public class PauseTests : GameTest
     }
 
     static GameObject PopupButton(string name) => Find<PausePopup>().transform.Find(name).gameObject;
-
-    // A press and release on a pop-up button (NotificationButton takes one press per release).
-    static void Press(GameObject button)
-    {
-        Host.Click(button);
-        Host.PointerEvent(button, "up");
-    }
 
     // Whether the ball moves and the circle turns (the pointer is held right of centre) over half a second.
     (bool, bool) Moves()

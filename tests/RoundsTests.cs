@@ -22,10 +22,7 @@ public class RoundsTests : GameTest
     [Fact]
     public void BlinkBarsFadeUnlessHitAndGoOutThenThePowerUpsResetAndBringThemBack()
     {
-        Levels.SetLastPlayedLevel(Levels.BLINK_CIRCLE);
-        Host.LoadScene(nameof(Scenes.BlinkCircle));
-        Host.Step();
-        var ball = Find<Ball>().gameObject;
+        var ball = PlayRound(Levels.BLINK_CIRCLE);
         var bars = BlinkManager.Instance.bars;
         var start = Segment(bars[0]).color;
         Func<Blink, bool> faded = bar => start.g - Segment(bar).color.g > 0.1f;
@@ -70,10 +67,7 @@ public class RoundsTests : GameTest
     [Fact]
     public void ColourHitOnTheBallsColourScoresAndTurnsTheOverlayAnotherOnEndsTheRound()
     {
-        Levels.SetLastPlayedLevel(Levels.COLOUR_CIRCLE);
-        Host.LoadScene(nameof(Scenes.ColourCircle));
-        Host.Step();
-        var ball = Find<Ball>().gameObject;
+        var ball = PlayRound(Levels.COLOUR_CIRCLE);
         var overlay = ball.GetComponent<CollisionEnter>().overloadImageRend;
         var parts = Enumerable.Range(0, 4).Select(i => Obj("Part" + i).GetComponent<CheckColorOnCollision>()).ToArray();
         var first = overlay.color;
@@ -142,9 +136,7 @@ public class RoundsTests : GameTest
     [Fact]
     public void HalloweenForcesNightMovesItsSceneryShowsTheBatWhereTheBallDiedAndGivesDayBack()
     {
-        Levels.SetLastPlayedLevel(Levels.HALLOWEEN_CIRCLE);
-        Host.LoadScene(nameof(Scenes.HalloweenCircle));
-        Host.Step();
+        var ball = PlayRound(Levels.HALLOWEEN_CIRCLE);
         Assert.Equal(Theme.Night, ThemeManager.currentTheme);
         var fx = Find<HalloweenEffect>();
         float house = fx.house.transform.localPosition.y;
@@ -153,7 +145,6 @@ public class RoundsTests : GameTest
         Host.PointerUp();
         Assert.NotEqual(house, fx.house.transform.localPosition.y);
 
-        var ball = Find<Ball>().gameObject;
         Host.Trigger(ball, Obj("BorderHitCheck"));
         Assert.True(fx.batAnim.activeSelf);
         Assert.Equal(ball.transform.position, fx.batAnim.transform.position);

@@ -13,8 +13,7 @@ public class StatsSocialTests : GameTest
         // The plug-in's events outlive a test, and Permission subscribes to them at Start.
         Zero(typeof(NativeActivity), "OnPermissionGranted", "OnPermissionDeniedOnce", "OnPermissionDeniedForever");
         Host.RegisterScene(nameof(Scenes.Menu), GameScenes.StatsMenu);
-        // Today's daily gift already claimed (GiftManager's key), so its pop-up stays shut.
-        PlayerPrefs.SetString("gift_last_date", System.DateTime.Today.ToString("yyyy-MM-dd"));
+        GiftTakenToday();
     }
 
     static void OpenMenu()
@@ -24,12 +23,6 @@ public class StatsSocialTests : GameTest
     }
 
     static string Text(string path) => Obj("Stats").transform.Find(path).GetComponent<Text>().text;
-
-    static void Press(GameObject button)
-    {
-        Assert.True(Host.Click(button), button.name + " is not clickable");
-        Host.PointerEvent(button, "up");
-    }
 
     // The game-over screen after the given number of games in all.
     static void OpenGameOver(int gamesPlayed)
@@ -217,6 +210,7 @@ public class StatsSocialTests : GameTest
         PlayerPrefs.SetInt("Hexagon", 60);
         GameStats.SetStat(Levels.CLASSIC_CIRCLE, Keys.GAME_PLAYED, 9);
         Restart();
+        Host.RegisterScene(nameof(Scenes.Menu), GameScenes.StatsMenu);
         OpenMenu();
         Host.Run(0.3f);
         Assert.Equal(new[] { 40, 9, 100, 12, 3725, 11, 7, 5 }, Moved());
@@ -246,15 +240,6 @@ public class StatsSocialTests : GameTest
         Assert.Equal(1, PlayerPrefs.GetInt("Key_recovery_1"));
         Assert.Equal(0, GameStats.GetStat(Levels.CLASSIC_CIRCLE, Keys.GAME_PLAYED));
         Assert.Equal(0, GameStats.GetStat(Levels.CLASSIC_CIRCLE, Keys.AVERAGE_SCORE));
-    }
-
-    // A second start of the program on the same data folder.
-    static void Restart()
-    {
-        Host.Reset();
-        Zero(typeof(ServiceInstantiator), "isServiceInstantiated");
-        GameScenes.RegisterAll();
-        Host.RegisterScene(nameof(Scenes.Menu), GameScenes.StatsMenu);
     }
 
     // Job 26: the share button asks for the write permission, then hands the screen and the stat message to the share sheet.

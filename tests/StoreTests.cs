@@ -107,10 +107,7 @@ public class StoreTests : GameTest
         Click("Item (3)");
         Assert.Equal("ball_3", SelectedBall);
 
-        Levels.SetLastPlayedLevel(Levels.CLASSIC_CIRCLE);
-        Host.LoadScene(nameof(Scenes.ClassicCircle));
-        Host.Step();
-        Assert.Equal("ball_3", Find<Ball>().GetComponent<SpriteRenderer>().sprite.name);
+        Assert.Equal("ball_3", PlayRound(Levels.CLASSIC_CIRCLE).GetComponent<SpriteRenderer>().sprite.name);
     }
 
     [Fact]
