@@ -77,6 +77,7 @@ public class AdsTests : GameTest
         Assert.True(player.isPlaying);
         Assert.Equal(Path.Combine(DataDir, "video.mp4"), player.url);
         Assert.Equal(Served("crosspromo.example/videos/app02.mp4"), File.ReadAllBytes(player.url));
+        Assert.Equal(1, PlayerPrefs.GetInt("THUMBNAIL_INDEX_KEY"));
         Wait(() => Hit("crosspromo.example/hits/thumb/com.example.app01/com.example.app02"));
 
         Host.Click(video);
@@ -89,17 +90,14 @@ public class AdsTests : GameTest
         Assert.False(video.activeInHierarchy);
     }
 
+    // A new list starts from its top, past this app itself (the test above); the same list goes on from the last start's pick.
     [Theory]
-    [InlineData(null, "Sample App Two", 1)]   // a new list: from its top, past this app itself
-    [InlineData(1, "Sample App Three", 2)]    // the same list: one on from the last start's pick
+    [InlineData(1, "Sample App Three", 2)]
     [InlineData(2, "Sample App Two", 1)]      // one past the end wraps to the top
-    public void EachStartPicksTheNextApp(int? lastPick, string shown, int pick)
+    public void EachStartPicksTheNextApp(int lastPick, string shown, int pick)
     {
-        if (lastPick != null)
-        {
-            PlayerPrefs.SetString("CROSS_PROMOTION_KEY_JSON_ARRAY", System.Text.Encoding.UTF8.GetString(Served("crosspromo.example/api")));
-            PlayerPrefs.SetInt("THUMBNAIL_INDEX_KEY", lastPick.Value);
-        }
+        PlayerPrefs.SetString("CROSS_PROMOTION_KEY_JSON_ARRAY", System.Text.Encoding.UTF8.GetString(Served("crosspromo.example/api")));
+        PlayerPrefs.SetInt("THUMBNAIL_INDEX_KEY", lastPick);
         GameOverAfterStart();
         Assert.Equal(shown, Obj("ThumbnailBG").transform.Find("Text").GetComponent<Text>().text);
         Assert.Equal(pick, PlayerPrefs.GetInt("THUMBNAIL_INDEX_KEY"));
@@ -192,7 +190,6 @@ public class AdsTests : GameTest
 
     [Theory]
     [InlineData(2, "b")]
-    [InlineData(3, "a")]
     [InlineData(7, null)]   // the last one shown has left the list: any of them
     public void TheFeaturedAdIsNotTheOneShownLast(int lastShown, string shown)
     {

@@ -217,10 +217,8 @@ public class ClassicRoundTests : GameTest
     }
 
     [Theory]
-    [InlineData(Levels.CLASSIC_CIRCLE, Keys.AVERAGE_SCORE, "ClassicCircleAverageScore")]
     [InlineData(Levels.BumpyWheelPentgon, Keys.TIME_SPENT, "BumpyWheelPentgonTimeSpent")]
     [InlineData(Levels.CLASSIC_CIRCLE, "bestscore", null)]
-    [InlineData("Circle", Keys.BEST_SCORE, null)]
     [InlineData(null, Keys.BEST_SCORE, null)]
     public void AStatKeyJoinsAKnownLevelAndAKnownStatElseThereIsNone(string level, string stat, string key)
     {

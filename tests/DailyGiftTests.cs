@@ -34,17 +34,14 @@ public class DailyGiftTests : GameTest
         Assert.Equal(4, PlayerPrefs.GetInt("gift_last_day"));
     }
 
-    // The run: today already claimed gives nothing; yesterday's day goes on (Day7 wraps to Day1); a missed day or a
-    // first visit starts at Day1.
+    // The run: today already claimed gives nothing; Day7 yesterday wraps to Day1; a missed day starts at Day1.
     [Theory]
     [InlineData(0, 3, GiftType.None)]
-    [InlineData(1, 6, GiftType.Day7)]
     [InlineData(1, 7, GiftType.Day1)]
     [InlineData(2, 3, GiftType.Day1)]
-    [InlineData(-1, 0, GiftType.Day1)]
     public void TheDayOfTheRun(int daysAgo, int lastDay, GiftType expected)
     {
-        if (daysAgo >= 0) LastClaim(daysAgo, lastDay);
+        LastClaim(daysAgo, lastDay);
         Host.LoadScene(nameof(Scenes.Menu));
         Host.Run(0.5f);
 

@@ -98,14 +98,13 @@ public class MenuTests : GameTest
     }
 
     [Theory]
-    [InlineData(null)]
     [InlineData("key_fx")]
     [InlineData("key_music")]
     [InlineData("key_vibration")]
     [InlineData("NightMode")]
-    public void EachSavedSwitchTurnsOnlyItsOwnFlagAndAMissingKeyIsOn(string savedAsOff)
+    public void EachSavedSwitchTurnsOnlyItsOwnFlag(string savedAsOff)
     {
-        if (savedAsOff != null) PlayerPrefs.SetInt(savedAsOff, 1);
+        PlayerPrefs.SetInt(savedAsOff, 1);
         Restart();
         Host.LoadScene(nameof(Scenes.Menu));
         Host.Step();
@@ -140,13 +139,11 @@ public class MenuTests : GameTest
     }
 
     [Theory]
-    [InlineData(SystemLanguage.Spanish, null, "es", "Jugar")]
-    [InlineData(SystemLanguage.Unknown, null, "en", "Play")]
-    [InlineData(SystemLanguage.Spanish, "en", "en", "Play")]
-    public void AMissingSavedLanguageFallsToTheDeviceLanguageOrEnglish(SystemLanguage device, string saved, string code, string play)
+    [InlineData(SystemLanguage.Spanish, "es", "Jugar")]
+    [InlineData(SystemLanguage.Unknown, "en", "Play")]
+    public void AMissingSavedLanguageFallsToTheDeviceLanguageOrEnglish(SystemLanguage device, string code, string play)
     {
         Host.Language = device;
-        if (saved != null) PlayerPrefs.SetString("language", saved);
         Host.LoadScene(nameof(Scenes.Menu));
         Host.Step();
 

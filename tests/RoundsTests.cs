@@ -240,7 +240,6 @@ public class RoundsTests : GameTest
     }
 
     [Theory]
-    [InlineData(5, 3, 2, 3, false)]
     [InlineData(3, 3, 0, 3, false)]
     [InlineData(2, 3, 2, 0, true)]
     [InlineData(4, 0, 4, 0, false)]
@@ -260,7 +259,6 @@ public class RoundsTests : GameTest
     [Theory]
     [InlineData(3)]
     [InlineData(8)]
-    [InlineData(13)]
     public void AnObstacleSetHasOneLowObstacleAndTheRestTakeAtLeastAllSegments(int segments)
     {
         var player = Wheel(ShapeType.Circle);

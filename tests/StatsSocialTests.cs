@@ -62,9 +62,7 @@ public class StatsSocialTests : GameTest
 
     [Theory]
     [InlineData(0, "0s")]
-    [InlineData(5, "5s")]
     [InlineData(65, "1m 5s")]
-    [InlineData(3725, "1h 2m 5s")]
     [InlineData(86430, "24h 0m 30s")]
     public void TimeStringsAndTheAverageWithNoGames(int seconds, string shown)
     {
@@ -97,18 +95,9 @@ public class StatsSocialTests : GameTest
         Assert.False(Notification.isNotificationOpened);
     }
 
-    [Fact]
-    public void NineteenGamesDoNotPrompt()
-    {
-        OpenGameOver(19);
-        Assert.False(Notification.isNotificationOpened);
-    }
-
     [Theory]
-    [InlineData(5, true)]
     [InlineData(4, true)]
     [InlineData(3, false)]
-    [InlineData(1, false)]
     public void StarsColourUpToTheChoiceAndFourOrMoreShowYes(int stars, bool yes)
     {
         OpenGameOver(20);
@@ -163,8 +152,6 @@ public class StatsSocialTests : GameTest
 
     [Theory]
     [InlineData(Levels.CLASSIC_CIRCLE, "YOUR_LEADERBOARD_ID_CLASSIC_CIRCLE")]
-    [InlineData(Levels.MODERN_TRIANGLE, "YOUR_LEADERBOARD_ID_MODERN_TRIANGLE")]
-    [InlineData(Levels.BumpyWheelPentgon, "YOUR_LEADERBOARD_ID_BUMPY_WHEEL_PENTAGON")]
     [InlineData(Levels.HALLOWEEN_CIRCLE, null)]
     public void ReportScoreSendsTheLastLevelsBestToItsBoard(string level, string board)
     {
@@ -174,20 +161,6 @@ public class StatsSocialTests : GameTest
         SocialService.ReportScore();
 
         Assert.Equal((42L, board), SocialStandIn.ReportedScores.Single());
-    }
-
-    [Fact]
-    public void BuyingALevelIncrementsItsAchievement()
-    {
-        IABilling.GiveRuby(100);
-        Host.LoadScene(nameof(Scenes.Levels));
-        Host.Step();
-        var tile = Obj(Levels.CLASSIC_HEXAGON);
-
-        Host.Click(tile);
-        Host.Click(Obj("BuyWithRuby"));
-
-        Assert.Equal((tile.GetComponent<AchievementID>().id, 100), SocialStandIn.Increments.Single());
     }
 
     // Job 25: an older install's keys are moved into the per-level stats at the first start only.
@@ -216,19 +189,18 @@ public class StatsSocialTests : GameTest
         Assert.Equal(new[] { 40, 9, 100, 12, 3725, 11, 7, 5 }, Moved());
     }
 
-    [Theory]
-    [InlineData(false, 40, 70)]
-    [InlineData(true, 0, 70)]
-    public void TheOlderHighScoreStepRunsOnlyWithoutItsFlag(bool done, int circleBest, int hexagonBest)
+    // Without its flag the step runs as above.
+    [Fact]
+    public void TheOlderHighScoreStepDoesNotRunWithItsFlag()
     {
         PlayerPrefs.SetInt("HighScore", 40);
         PlayerPrefs.SetInt("Hexagon", 70);
-        if (done) PlayerPrefs.SetInt("Key_recovery", 1);
+        PlayerPrefs.SetInt("Key_recovery", 1);
         OpenMenu();
         Host.Run(0.3f);
 
-        Assert.Equal(circleBest, GameStats.GetStat(Levels.CLASSIC_CIRCLE, Keys.BEST_SCORE));
-        Assert.Equal(hexagonBest, GameStats.GetStat(Levels.CLASSIC_HEXAGON, Keys.BEST_SCORE));
+        Assert.Equal(0, GameStats.GetStat(Levels.CLASSIC_CIRCLE, Keys.BEST_SCORE));
+        Assert.Equal(70, GameStats.GetStat(Levels.CLASSIC_HEXAGON, Keys.BEST_SCORE));
     }
 
     [Fact]

@@ -1,7 +1,9 @@
-// Jobs 4, 14, 15, 16 and FreeRuby: level unlock, ball shop, ruby packs, remove ads, through the Soomla stand-in.
+// Jobs 4, 14, 15, 16 and FreeRuby: level unlock (and its achievement), ball shop, ruby packs, remove ads, through the Soomla stand-in.
+using System.Linq;
 using GoogleMobileAds.Api;
 using Soomla.Store;
 using UnityEngine;
+using UnityEngine.SocialPlatforms;
 using UnityEngine.UI;
 using Xunit;
 
@@ -42,6 +44,7 @@ public class StoreTests : GameTest
 
         Click("BuyWithRuby");
         Assert.Equal(10, IABilling.GetTotalRuby());
+        Assert.Equal((Obj(Levels.CLASSIC_HEXAGON).GetComponent<AchievementID>().id, 100), SocialStandIn.Increments.Single());
         Assert.False(Locked(Levels.CLASSIC_HEXAGON));
         Assert.True(Popups.successPopup.gameObject.activeInHierarchy);
         Host.Run(0.3f);
