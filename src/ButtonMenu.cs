@@ -84,11 +84,18 @@ public class ButtonMenu : MonoBehaviour
 	
 	public void WatchAdPlayBonusRound ()
 	{
-		if (Vungle.isAdvertAvailable ())
+		if (Vungle.isAdvertAvailable ()) {
+			Vungle.onAdFinishedEvent += OnBonusAdFinished;
 			Vungle.playAd (false, string.Empty, 6);
-		else {
+		} else {
 			Navigation.LoadScene (Scenes.Bonus, 0);
 		}
+	}
+
+	void OnBonusAdFinished (AdFinishedEventArgs args)
+	{
+		Vungle.onAdFinishedEvent -= OnBonusAdFinished;
+		PlayBonusRound ();
 	}
 
 }

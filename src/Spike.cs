@@ -33,13 +33,13 @@ public class Spike : MonoBehaviour {
 		// Cells are found under the "SpikeCells" child by tag; their order is not guaranteed, so
 		// sortSpikes reorders them next.
 		spikeCell = Actions.FindGameObjectsWithTagInChild (gameObject.transform.Find("SpikeCells").gameObject,CONSTENT.SPIKE_CELL_TAG);
+		// Sorting must come before any index walk, since nextIndex assumes neighbouring indices
+		// are neighbouring cells, and before the sprite list, which follows the sorted cells.
+		sortSpikes ();
 		spikeCellSprite = new GameObject[spikeCell.Length];
 		for (int i = 0; i < spikeCell.Length; i++) {
 			spikeCellSprite [i] = spikeCell [i].transform.Find ("Sprite").gameObject;
 		}
-		// Sorting must come before any index walk, since nextIndex assumes neighbouring indices
-		// are neighbouring cells.
-		sortSpikes ();
 		setupSpikeRules ();
 		// Any value outside 0..Length-1 means no cell is reserved for a shield.
 		usedSpikeNumber = spikeCell.Length + 5;

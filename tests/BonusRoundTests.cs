@@ -9,19 +9,22 @@ public class BonusRoundTests : GameTest
 {
     public BonusRoundTests() => GiftTakenToday();
 
-    [Fact]
-    public void TheBonusButtonPlaysThirteenSecondsAndAWatchedVideoDoublesThePearlsTaken()
+    // The bonus button plays the Vungle ad when one is available, and the round follows its end.
+    [Theory]
+    [InlineData(true)]
+    [InlineData(false)]
+    public void TheBonusButtonPlaysThirteenSecondsAndAWatchedVideoDoublesThePearlsTaken(bool adAvailable)
     {
         // A classic round ends into the sixth game over, which offers the bonus round.
         GameOver.BONUS_OFFER_COUNT = GameOver.BONUS_OFFER_FREQ;
         Host.Trigger(PlayRound(Levels.CLASSIC_CIRCLE), Obj("BorderHitCheck"));
         Assert.True(Host.RunUntil(() => Scene == nameof(Scenes.GameOver), 2f));
         Host.Step();
-        // With a Vungle ad available the button plays it and nothing loads Bonus afterwards (nothing listens for its end).
-        AdsStandIn.VungleAdAvailable = false;
+        AdsStandIn.VungleAdAvailable = adAvailable;
         Assert.True(Host.Click(Obj("BonusRound")));
         Host.Step();
         Assert.Equal(nameof(Scenes.Bonus), Scene);
+        Assert.Equal(adAvailable ? 1 : 0, AdsStandIn.VungleAdsPlayed);
         Host.Step();
 
         var ball = Find<Ball>().gameObject;

@@ -93,12 +93,24 @@ public class ClassicRoundTests : GameTest
         Assert.All(Regex.Matches(rim, "0+"), gap => Assert.True(gap.Length >= 3, rim));
     }
 
-    [Fact]
-    public void AShieldTakenFromASpikeGroupBreaksOnTheFirstSpikeAndTheSecondEndsTheRound()
+    // The shield stands in its group of raised spikes, on a cell of its own, whichever way Spike chains the rim from its
+    // first cell (cell 1 or cell 39 a hair nearer).
+    [Theory]
+    [InlineData(1)]
+    [InlineData(39)]
+    public void AShieldTakenFromASpikeGroupBreaksOnTheFirstSpikeAndTheSecondEndsTheRound(int fartherCell)
     {
+        Host.RegisterScene(nameof(Scenes.ClassicCircle), () =>
+        {
+            GameScenes.ClassicCircle();
+            Obj("SpikeCells").transform.GetChild(fartherCell).position *= 1.001f;
+        });
         StartRound();
         Score(25);  // past the first shield offer (20 to 24 points)
         HitWall();
+        var spikes = Spikes();
+        int cell = Array.FindIndex(spikes, s => s.transform.parent.position == Find<Shield>().transform.position);
+        Assert.Equal(new[] { true, false, true }, new[] { 39, 0, 1 }.Select(k => Shown(spikes[(cell + k) % 40])));
         Host.Trigger(ball, Find<Shield>().gameObject);
         Host.Run(0.5f);
         var ballScript = ball.GetComponent<Ball>();
