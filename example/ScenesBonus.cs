@@ -17,7 +17,7 @@ public static partial class GameScenes
         offer.AddComponent<Button>().onClick.AddListener(menu.WatchAdPlayBonusRound);
     }
 
-    /// <summary>Bonus: the round's base without spikes, pearls around the circle and the Timer.</summary>
+    /// <summary>Bonus: the round's base without spikes, pearls around the circle, the Timer and Santa (off screen to the left).</summary>
     public static void Bonus()
     {
         Services();
@@ -29,6 +29,9 @@ public static partial class GameScenes
             Object.Instantiate(PearlPrefab(), Quaternion.Euler(0, 0, i * 45) * new Vector3(0, 1.5f, 0), Quaternion.identity, gm.circle.transform).name = "Pearl";
 
         Add<Timer>("Timer").counterText = Add<Text>("TimerText");
+        var santa = Add<Santa>("Santa");
+        santa.santaSprite = santa.gameObject.AddComponent<SpriteRenderer>();
+        santa.transform.position = new Vector3(-5, 3, 0);
     }
 
     /// <summary>BonusRoundOver: camera, the circle and the texts BonusRoundOver colours and fills.</summary>

@@ -128,15 +128,8 @@ public static partial class GameScenes
         Scenery<HalloweenEffect>(gm.ball).batAnim.SetActive(false);
     }
 
-    /// <summary>ChristmasCircle: the classic round, its scenery and music (ChristmasEffect) and Santa, off screen to the left.</summary>
-    public static void ChristmasCircle()
-    {
-        var gm = Round();
-        Scenery<ChristmasEffect>(gm.ball);
-        var santa = Add<Santa>("Santa");
-        santa.santaSprite = santa.gameObject.AddComponent<SpriteRenderer>();
-        santa.transform.position = new Vector3(-5, 3, 0);
-    }
+    /// <summary>ChristmasCircle: the classic round, its scenery and music (ChristmasEffect).</summary>
+    public static void ChristmasCircle() => Scenery<ChristmasEffect>(Round().ball);
 
     // A scenery script's inspector fields: each GameObject a sprite, each component its own child, the Transform the ball's.
     static T Scenery<T>(GameObject ball) where T : MonoBehaviour

@@ -1,4 +1,5 @@
 // The host's part for the store screens: the ball shop (Purchase scene) and the service object's shop balls and ruby pop-up.
+using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -42,11 +43,17 @@ public static partial class GameScenes
         theme.closeImage = RubyButton(p, RubyOffers.Close).gameObject.AddComponent<Image>();
     }
 
-    // Levels: the four BumpyWheel tiles, open and outside LevelHandler's lock list (their names are no store item).
+    // Levels: the four BumpyWheel tiles, open and outside LevelHandler's lock list (their names are no store item);
+    // a tile's click also chooses its shape (ShapeHandler.SetShape).
     static void BumpyWheelTiles(LevelHandler handler)
     {
-        foreach (var name in new[] { global::Levels.BumpyWheelCircle, global::Levels.BumpyWheelPentgon, global::Levels.BumpyWheelHexagon, global::Levels.BumpyWheelHeptagon })
-            Tile(handler, name, null).GetComponent<Level>().levelLock.SetActive(false);
+        var shapes = handler.gameObject.AddComponent<ShapeHandler>();
+        foreach (ThreeSixty.ShapeType shape in Enum.GetValues(typeof(ThreeSixty.ShapeType)))
+        {
+            var tile = Tile(handler, "BumpyWheel" + shape, null);
+            tile.GetComponent<Level>().levelLock.SetActive(false);
+            tile.GetComponent<Button>().onClick.AddListener(() => shapes.SetShape((int)shape));
+        }
     }
 
     static BuyRuby RubyButton(Transform parent, RubyOffers offer)

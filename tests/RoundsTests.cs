@@ -155,7 +155,7 @@ public class RoundsTests : GameTest
     }
 
     [Fact]
-    public void ChristmasSceneryTurnsWithTheCircleItsMusicFollowsTheSwitchAndSantaComesAndGoes()
+    public void ChristmasSceneryTurnsWithTheCircleAndItsMusicFollowsTheSwitch()
     {
         Host.LoadScene(nameof(Scenes.ChristmasCircle));
         Host.Step();
@@ -171,21 +171,27 @@ public class RoundsTests : GameTest
         Assert.False(fx.christmasBG.isPlaying);
         SoundManager.ToggleMusic();
         Assert.True(fx.christmasBG.isPlaying);
+    }
 
+    // Santa comes in at the bonus round's start and leaves once its Timer falls below 6 (8 s in).
+    [Fact]
+    public void SantaComesAtTheBonusRoundsStartAndGoesOnItsCountdown()
+    {
+        Host.LoadScene(nameof(Scenes.Bonus));
         var santa = Obj("Santa").transform;
         Host.Run(3.2f);
         Assert.InRange(santa.position.x, 0.1f, 0.3f);
-        // Santa leaves on the bonus round's countdown (Timer), below 6.
-        Timer.counter = 5;
-        Host.Run(2.2f);
+        Host.Run(4.7f);
+        Assert.InRange(santa.position.x, 0.1f, 0.3f);
+        Host.Run(2.4f);
         Assert.InRange(santa.position.x, 4.9f, 5.1f);
     }
 
-    // The BumpyWheel scene with the shape chosen as the level screen's button does.
+    // The BumpyWheel scene as the level screen's tile for the shape loads it.
     static ThreeSixtyPlayer Wheel(ShapeType shape)
     {
-        new GameObject("ShapeButton").AddComponent<ShapeHandler>().SetShape((int)shape);
-        Host.LoadScene(nameof(Scenes.BumpyWheel));
+        Host.LoadScene(nameof(Scenes.Levels));
+        Assert.True(Host.Click(Obj("BumpyWheel" + shape)));
         Host.Step();
         return ThreeSixtyPlayer.Instance;
     }
@@ -193,7 +199,6 @@ public class RoundsTests : GameTest
     [Fact]
     public void BumpyWheelShowsTheShapeStartsOnTapAndPointsObstaclesStarsAndASpikeDoTheirPart()
     {
-        Levels.SetLastPlayedLevel(Levels.BumpyWheelHexagon);
         var player = Wheel(ShapeType.Hexagon);
         var ball = player.gameObject;
         Assert.Equal(ShapeType.Hexagon, ThreeSixtyManager.shapeType);

@@ -62,6 +62,7 @@ public class StoreTests : GameTest
         Click(Levels.BumpyWheelPentgon);
         Assert.Equal(nameof(Scenes.BumpyWheel), Scene);
         Assert.Equal(Levels.BumpyWheelPentgon, Levels.GetLastPlayedLevel());
+        Assert.Equal(ThreeSixty.ShapeType.Pentgon, ThreeSixty.ThreeSixtyManager.shapeType);
     }
 
     // One ruby short: the ruby pop-up opens, nothing is taken or given.
