@@ -41,6 +41,9 @@ public static partial class GameScenes
         s.AddComponent<Localization>();
         s.AddComponent<DataRecovery>();
         s.AddComponent<GiftManager>();
+        // Share's parts keep their first instance and Permission its plug-in subscriptions: made once, as the services are.
+        s.AddComponent<Sharing>();
+        s.AddComponent<Permission>();
         // Every round's Ball takes its skin from the shop's first ball unless another is chosen.
         var ball = Add<BallPurchase>("Item (1)", s.transform);
         ball.ballId = IACONSTENT.ITEM_BALL_1_ID;
@@ -72,7 +75,12 @@ public static partial class GameScenes
         n.ratePopup = Popup<RatePopup>(p);
         n.ratePopup.yesButton = n.ratePopup.transform.Find("Submit").GetComponent<Button>();
         n.ratePopup.noButton = PopupButton(n.ratePopup.transform, "Cancel", NotificationButtonType.Negetive);
-        n.ratePopup.rateImages = Enumerable.Range(1, 5).Select(i => Add<Image>("Star" + i, n.ratePopup.transform)).ToArray();
+        n.ratePopup.rateImages = Enumerable.Range(1, 5).Select(i =>
+        {
+            var star = Add<Image>("Star" + i, n.ratePopup.transform);
+            InspectorClick(star.gameObject.AddComponent<Button>(), n.ratePopup, nameof(RatePopup.RateImage), i);
+            return star;
+        }).ToArray();
         n.giftPopup = Popup<GiftPopup>(p);
         n.giftPopup.starActiveSprite = new Sprite();
         n.giftPopup.starDeactiveSprite = new Sprite();
@@ -113,7 +121,7 @@ public static partial class GameScenes
         return button;
     }
 
-    /// <summary>Menu: MenuUI's panels and fade, ButtonMenu with the Play button.</summary>
+    /// <summary>Menu: MenuUI's panels and fade, ButtonMenu with the Play button, the settings, more games and stats screens.</summary>
     public static void Menu()
     {
         Services();
@@ -123,12 +131,14 @@ public static partial class GameScenes
         Set(ui, "loadingPanel", Add<Image>("LoadingPanel", ui.transform));
         Settings(ui);
         var menu = ui.gameObject.AddComponent<ButtonMenu>();
-        var play = Add<Button>("Play", ui.menuPanel.transform);
-        play.onClick.AddListener(() => menu.Play(play.gameObject));
+        MenuButton("Play", ui.menuPanel.transform, menu.Play);
+        MenuButton("Shop", ui.menuPanel.transform, menu.GoToPurchase);
         MenuAds(ui);
+        MenuStats(menu);
     }
 
-    /// <summary>Levels: the 16 mode/shape tiles (named as Levels.LEVELS), LevelHandler, LevelBgSetter and the buy-level pop-up.</summary>
+    /// <summary>Levels: the 16 mode/shape tiles (named as Levels.LEVELS; the second to fourth of a mode with their unlock
+    /// achievement), LevelHandler with Back, LevelBgSetter and the buy-level pop-up (BuyWithRuby, Buy, Close).</summary>
     public static void Levels()
     {
         Services();
@@ -139,12 +149,16 @@ public static partial class GameScenes
         handler.txt_unlockThisLevelNow = Add<Text>("UnlockThisLevelNow", popup.transform);
         handler.txt_youNeed10Achievement = Add<Text>("YouHave", popup.transform);
         handler.txt_buYWithRuby = Add<Text>("BuyWithRubyText", popup.transform);
-        Add<Button>("BuyWithRuby", popup.transform).onClick.AddListener(handler.BuyWithRuby);
+        MenuButton("BuyWithRuby", popup.transform, handler.BuyWithRuby);
+        MenuButton("Buy", popup.transform, handler.Buy);
+        MenuButton("Close", popup.transform, popup.Close);
         popup.gameObject.SetActive(false);
         handler.buyLevelPopUp = popup.gameObject;
+        MenuButton("Back", handler.transform, handler.Back);
 
+        var unlock = new[] { null, GPGSIds.achievement_unlock_level_2, GPGSIds.achievement_unlock_level_3, GPGSIds.achievement_unlock_level_4 };
         var modes = Enumerable.Range(0, 4).Select(m => Enumerable.Range(0, 4)
-            .Select(k => Tile(handler, global::Levels.LEVELS[m * 4 + k], k == 0 ? null : global::Levels.LEVELS[m * 4 + k - 1])).ToArray()).ToArray();
+            .Select(k => Tile(handler, global::Levels.LEVELS[m * 4 + k], k == 0 ? null : global::Levels.LEVELS[m * 4 + k - 1], unlock[k])).ToArray()).ToArray();
         handler.levels = modes.SelectMany(x => x).ToArray();
         BumpyWheelTiles(handler);
         var bg = handler.gameObject.AddComponent<LevelBgSetter>();
@@ -154,7 +168,7 @@ public static partial class GameScenes
         bg.modernLevels = modes[3];
     }
 
-    static GameObject Tile(LevelHandler handler, string name, string previous)
+    static GameObject Tile(LevelHandler handler, string name, string previous, string achievement = null)
     {
         var level = Add<Level>(name, handler.transform);
         level.levelBgImage = Add<Image>("Background", level.transform);
@@ -162,6 +176,7 @@ public static partial class GameScenes
         level.levelLock = Obj("Lock", level.transform);
         level.levelLock.SetActive(!global::Levels.IsDefaultLevel(name));
         var id = level.gameObject.AddComponent<AchievementID>();
+        id.id = achievement;
         id.prevLevelName = previous;
         id.cost = 50;
         id.costS = "50";
@@ -273,8 +288,9 @@ public static partial class GameScenes
         return cam.AddComponent<Camera>();
     }
 
-    /// <summary>GameOver: GameOver with its score texts' positions and bonus button, ScoreHandler (score, best, party),
-    /// the tier and shape achievements (AchievementUnlock, AchivementHandler with its four disabled parts), GameOverTheme.</summary>
+    /// <summary>GameOver: GameOver with its score texts' positions, bonus button and Home and Play (ButtonMenu), ScoreHandler
+    /// (score, best, party), the tier and shape achievements (AchievementUnlock, AchivementHandler with its four disabled parts),
+    /// GameOverTheme.</summary>
     public static void GameOver()
     {
         Services();
@@ -282,6 +298,9 @@ public static partial class GameScenes
         over.bonusRoundButton = Obj("BonusRound", over.transform);
         BonusButton(over.bonusRoundButton);
         over.bonusRoundButton.SetActive(false);
+        var menu = over.gameObject.AddComponent<ButtonMenu>();
+        MenuButton("Home", over.transform, menu.GoToMenu);
+        MenuButton("Play", over.transform, menu.Play);
         over.gameOverTitleText = Add<RectTransform>("Title", over.transform);
         over.gameOverScoreText = Add<RectTransform>("ScoreText", over.transform);
         over.gameOverHighScoreText = Add<RectTransform>("HighScoreText", over.transform);

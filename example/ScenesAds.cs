@@ -24,10 +24,16 @@ public static partial class GameScenes
         video.AddComponent<VideoPlayer>();
         var promo = cross.AddComponent<CrossPromotion>();
         promo.bundleId = BundleId;
-        video.AddComponent<Button>();
-        var click = video.AddComponent<InspectorClick>();
-        click.target = cross;
-        click.method = nameof(CrossPromotion.OpenThumbnailLink);
+        InspectorClick(video.AddComponent<Button>(), promo, nameof(CrossPromotion.OpenThumbnailLink));
+    }
+
+    // A button on a prefab with its On Click call (Instantiate keeps it).
+    static void InspectorClick(Button button, MonoBehaviour target, string method, int argument = 0)
+    {
+        var click = button.gameObject.AddComponent<InspectorClick>();
+        click.target = target;
+        click.method = method;
+        click.argument = argument;
     }
 
     // The "MoreGames" button opens the more-games panel (MoreGamesUi lists its items at its first showing);
@@ -65,11 +71,17 @@ public static partial class GameScenes
     }
 }
 
-/// <summary>A button's On Click call set in the inspector: unlike AddListener's, Instantiate keeps it (on the copy's own target).</summary>
+/// <summary>A button's On Click call set in the inspector (the target's method, given the int argument when it takes one):
+/// unlike AddListener's, Instantiate keeps it (on the copy's own target).</summary>
 public class InspectorClick : MonoBehaviour
 {
-    public GameObject target;
+    public MonoBehaviour target;
     public string method;
+    public int argument;
 
-    void Awake() => GetComponent<Button>().onClick.AddListener(() => target.SendMessage(method));
+    void Awake() => GetComponent<Button>().onClick.AddListener(() =>
+    {
+        var call = target.GetType().GetMethod(method);
+        call.Invoke(target, call.GetParameters().Length == 0 ? null : new object[] { argument });
+    });
 }

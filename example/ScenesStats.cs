@@ -4,15 +4,12 @@ using UnityEngine.UI;
 
 public static partial class GameScenes
 {
-    static readonly string[] StatNames = { "BestScore", "GamePlayed", "TotalScore", "AverageScore", "TimeSpent" };
+    public static readonly string[] StatNames = { "BestScore", "GamePlayed", "TotalScore", "AverageScore", "TimeSpent" };
 
-    /// <summary>The Menu with the achievement, leaderboard, sign-in and sign-out buttons (ButtonMenu's fields),
-    /// GPGService, and the stats screen: StatsTotal, one StatsShow per level (named as the level), the share button
-    /// with Sharing and Permission.</summary>
-    public static void StatsMenu()
+    /// <summary>The Menu's achievement, leaderboard, sign-in and sign-out buttons (ButtonMenu's fields), GPGService, and the
+    /// stats screen: StatsTotal, one StatsShow per level (named as the level), the share button.</summary>
+    static void MenuStats(ButtonMenu menu)
     {
-        Menu();
-        var menu = GameObject.Find("MenuUI").GetComponent<ButtonMenu>();
         var panel = menu.GetComponent<MenuUI>().menuPanel.transform;
         menu.achivement = MenuButton("Achievements", panel, SocialService.ShowAchievementsUI);
         menu.leaderboard = MenuButton("Leaderboard", panel, SocialService.ShowLeaderboardUI);
@@ -39,8 +36,6 @@ public static partial class GameScenes
                 Add<Text>("Point", row);
             }
         }
-        stats.AddComponent<Sharing>();
-        stats.AddComponent<Permission>();
         MenuButton("Share", stats.transform, menu.Share);
     }
 
@@ -49,5 +44,13 @@ public static partial class GameScenes
         var button = Add<Button>(name, parent);
         button.onClick.AddListener(onClick);
         return button.gameObject;
+    }
+
+    // A button whose handler takes the button's object (ButtonMenu's scene loads).
+    static GameObject MenuButton(string name, Transform parent, System.Action<GameObject> onClick)
+    {
+        var button = Add<Button>(name, parent).gameObject;
+        button.GetComponent<Button>().onClick.AddListener(() => onClick(button));
+        return button;
     }
 }

@@ -84,11 +84,13 @@ public static partial class GameScenes
         return ball;
     }
 
-    /// <summary>Purchase (ball shop): the carousel of 14 balls (tap chooses), Buy, the video and random-ball offers, the remove-ads button.</summary>
+    /// <summary>Purchase (ball shop): the carousel of 14 balls (tap chooses), Buy, the video and random-ball offers, the remove-ads
+    /// button, Home (ButtonMenu).</summary>
     public static void Purchase()
     {
         Services();
         var shop = Add<PurchaseScene>("PurchaseScene");
+        MenuButton("Home", shop.transform, shop.gameObject.AddComponent<ButtonMenu>().GoToMenu);
         var align = Add<AlignCenter>("Carousel", shop.transform);
         align.characterContainer = Add<RectTransform>("Container", align.transform);
         var items = Enumerable.Range(1, 14).Select(n => ShopBall(align.characterContainer, n)).ToArray();

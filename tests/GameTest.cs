@@ -39,6 +39,8 @@ public abstract class GameTest : IDisposable
         SocialStandIn.Reset();
         AdsStandIn.Reset();
         DeviceStandIn.Reset();
+        // The plug-in's events outlive a run, and Permission subscribes to them at Start.
+        Zero(typeof(NativeActivity), "OnPermissionGranted", "OnPermissionDeniedOnce", "OnPermissionDeniedForever");
         // Singletons (Instance fields) of the last test's scenes.
         foreach (var t in typeof(GameManager).Assembly.GetTypes())
             foreach (var f in t.GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static))

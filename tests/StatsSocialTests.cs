@@ -8,13 +8,7 @@ using Xunit;
 
 public class StatsSocialTests : GameTest
 {
-    public StatsSocialTests()
-    {
-        // The plug-in's events outlive a test, and Permission subscribes to them at Start.
-        Zero(typeof(NativeActivity), "OnPermissionGranted", "OnPermissionDeniedOnce", "OnPermissionDeniedForever");
-        Host.RegisterScene(nameof(Scenes.Menu), GameScenes.StatsMenu);
-        GiftTakenToday();
-    }
+    public StatsSocialTests() => GiftTakenToday();
 
     static void OpenMenu()
     {
@@ -84,7 +78,7 @@ public class StatsSocialTests : GameTest
         var rate = Find<RatePopup>();
         Assert.True(Notification.isNotificationOpened);
 
-        rate.RateImage(opensStore ? 5 : 2);
+        Assert.True(Host.Click(Obj(opensStore ? "Star5" : "Star2")));
         Press(rate.transform.Find(answer).gameObject);
         Host.Run(0.5f);
 
@@ -103,7 +97,7 @@ public class StatsSocialTests : GameTest
         OpenGameOver(20);
         var rate = Find<RatePopup>();
 
-        rate.RateImage(stars);
+        Assert.True(Host.Click(Obj("Star" + stars)));
 
         Assert.Equal(stars, rate.rateImages.Count(i => i.color == Color.yellow));
         Assert.Equal(5 - stars, rate.rateImages.Count(i => i.color == Color.black));
@@ -183,7 +177,6 @@ public class StatsSocialTests : GameTest
         PlayerPrefs.SetInt("Hexagon", 60);
         GameStats.SetStat(Levels.CLASSIC_CIRCLE, Keys.GAME_PLAYED, 9);
         Restart();
-        Host.RegisterScene(nameof(Scenes.Menu), GameScenes.StatsMenu);
         OpenMenu();
         Host.Run(0.3f);
         Assert.Equal(new[] { 40, 9, 100, 12, 3725, 11, 7, 5 }, Moved());
@@ -231,5 +224,25 @@ public class StatsSocialTests : GameTest
         Assert.Equal(CONSTENT.SHARE_STAT_MSG(), DeviceStandIn.SharedMessage);
         var png = File.ReadAllBytes(DeviceStandIn.SharedImagePath);
         Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, png.Take(4));
+    }
+
+    // Share's parts are made once with the services: the Menu, Levels, the Menu again; with the permission taken back in the
+    // phone's settings in between, one press asks again and shares once (a first visit's copy would share too).
+    [Fact]
+    public void ShareAfterComingBackToTheMenuSharesOnce()
+    {
+        OpenMenu();
+        Press(Obj("Share"));
+        Host.Step(2);
+        Press(Obj("Play"));
+        Host.Step();
+        Press(Obj("Back"));
+        Host.Step();
+        DeviceStandIn.GrantedPermissions.Clear();
+
+        Press(Obj("Share"));
+        Host.Step(2);
+
+        Assert.Equal(2, DeviceStandIn.Shares);
     }
 }

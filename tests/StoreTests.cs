@@ -44,7 +44,7 @@ public class StoreTests : GameTest
 
         Click("BuyWithRuby");
         Assert.Equal(10, IABilling.GetTotalRuby());
-        Assert.Equal((Obj(Levels.CLASSIC_HEXAGON).GetComponent<AchievementID>().id, 100), SocialStandIn.Increments.Single());
+        Assert.Equal((GPGSIds.achievement_unlock_level_2, 100), SocialStandIn.Increments.Single());
         Assert.False(Locked(Levels.CLASSIC_HEXAGON));
         Assert.True(Popups.successPopup.gameObject.activeInHierarchy);
         Host.Run(0.3f);
