@@ -94,17 +94,18 @@ public class ClassicRoundTests : GameTest
     }
 
     // The shield stands in its group of raised spikes, on a cell of its own, whichever way Spike chains the rim from its
-    // first cell (cell 1 or cell 39 a hair nearer).
+    // first cell: on the round as built (its float tie takes cell 39 next), and with cell 39 a hair farther out (cell 1 next).
     [Theory]
-    [InlineData(1)]
-    [InlineData(39)]
-    public void AShieldTakenFromASpikeGroupBreaksOnTheFirstSpikeAndTheSecondEndsTheRound(int fartherCell)
+    [InlineData(false)]
+    [InlineData(true)]
+    public void AShieldTakenFromASpikeGroupBreaksOnTheFirstSpikeAndTheSecondEndsTheRound(bool chainedForwards)
     {
-        Host.RegisterScene(nameof(Scenes.ClassicCircle), () =>
-        {
-            GameScenes.ClassicCircle();
-            Obj("SpikeCells").transform.GetChild(fartherCell).position *= 1.001f;
-        });
+        if (chainedForwards)
+            Host.RegisterScene(nameof(Scenes.ClassicCircle), () =>
+            {
+                GameScenes.ClassicCircle();
+                Obj("SpikeCells").transform.GetChild(39).position *= 1.001f;
+            });
         StartRound();
         Score(25);  // past the first shield offer (20 to 24 points)
         HitWall();
