@@ -52,7 +52,7 @@ public abstract class GameTest : IDisposable
         Zero(RewardBasedVideoAd.Instance, "loaded", "OnAdLoaded", "OnAdClosed", "OnAdRewarded");
         Zero(typeof(Notification), "isNotificationOpened", "isProgressbarOpened", "isClicked", "isPauseCoundownActive", "currentNotificationType");
         Zero(typeof(GiftManager), "giftType", "pendingDate");
-        Zero(typeof(GlobalData), "score", "isInGamePlay", "isInPause", "lastPlayedLevel");
+        Zero(typeof(GlobalData), "score", "isInGamePlay", "isInPause", "lastPlayedLevel", "isRubyShowing");
         GlobalData.isThereWillBeAd = true;
         // Read back from the saved data as a new run's first use does (day after DeleteAll).
         ThemeManager.currentTheme = (Theme)typeof(ThemeManager).GetMethod("SavedTheme", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
