@@ -49,8 +49,7 @@ public static partial class GameScenes
     // A button whose handler takes the button's object (ButtonMenu's scene loads).
     static GameObject MenuButton(string name, Transform parent, System.Action<GameObject> onClick)
     {
-        var button = Add<Button>(name, parent).gameObject;
-        button.GetComponent<Button>().onClick.AddListener(() => onClick(button));
-        return button;
+        GameObject button = null;
+        return button = MenuButton(name, parent, () => onClick(button));
     }
 }
