@@ -127,7 +127,7 @@ public class Actions : MonoBehaviour
 
 	public static void RotateAgainstObject (GameObject obj, GameObject target)
 	{
-		Quaternion newRotation = Quaternion.LookRotation (obj.transform.position + target.transform.position, Vector3.forward);
+		Quaternion newRotation = Quaternion.LookRotation (obj.transform.position - target.transform.position, Vector3.forward);
 		newRotation.x = 0;
 		newRotation.y = 0;
 		

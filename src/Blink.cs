@@ -242,6 +242,8 @@ public class Blink : MonoBehaviour
     {
         gameObject.SetActive(true);
         SetAllCollidersStatus(true);
+        // A bar brought back takes its fresh countdown even if it was the last one hit.
+        lastName = string.Empty;
         ResetBlink();
         duration = 0.2f;
         // Reverses the count added when Flicker deactivated the bar.

@@ -30,7 +30,7 @@ public class ColorPoint : MonoBehaviour
         point.transform.rotation = Quaternion.Euler(Vector3.forward);
 	}
     public void ShowHidePearl(){
-        if(GlobalData.score > minShowPearlScore){
+        if(GlobalData.score > minShowPearlScore && !isPearlShowing){
             // The threshold is raised before the pearl is shown, so each later pearl needs another
             // 10 to 14 points.
             minShowPearlScore += UnityEngine.Random.Range(10,15);

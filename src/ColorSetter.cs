@@ -9,7 +9,7 @@ public class ColorSetter : MonoBehaviour
     public SpriteRenderer slice2;
     public Color color;
 
-    private void rStart()
+    private void Start()
     {
         color = ColorBank.instance.GetColor();
         slice1.color = color;

@@ -244,12 +244,12 @@ public class CrossPromotion : MonoBehaviour
 
     private IEnumerator GetJSONFromServer(Action<bool> gotJson)
     {
-        WWW www = new WWW(APIBridge.API_URL);
+        WWW www = new WWW(URLAntiCacheRandomizer(APIBridge.API_URL));
         yield return www;
 
         if (www.error == null || www.error == string.Empty)
         {
-            string data = URLAntiCacheRandomizer(www.text);
+            string data = www.text;
             node = JSON.Parse(data);
 
             interstitialIndex = PlayerPrefs.GetInt(INTERSTITIAL_INDEX_KEY);
@@ -337,6 +337,8 @@ public class CrossPromotion : MonoBehaviour
         // once.
         if (Time.timeScale == 0)
         {
+            isShowed = false;
+            isShowing = false;
             canvasObj.SetActive(false);
             return;
         }
@@ -461,8 +463,8 @@ public class CrossPromotion : MonoBehaviour
 
         string[] persistName = IO.Directory.GetFiles(Application.persistentDataPath);
 
-        // The callback only runs on success, so downloadSuccess stays false on a network error or
-        // empty URL.
+        // The callback only runs on success, so downloadSuccess stays false on a network or HTTP
+        // error or an empty URL.
         yield return DownloadData(videoUrl, (status, dowloadData) =>
         {
             downloadSuccess = status;
@@ -485,13 +487,16 @@ public class CrossPromotion : MonoBehaviour
                 yield return null;
             }
 
-            if (webRequest.isNetworkError)
+            if (webRequest.isNetworkError || webRequest.isHttpError)
             {
+                webRequest.Dispose();
                 yield break;
             }
 
-            // Reached only without a network error, so the first argument is always true here.
+            // Reached only without a network or HTTP error, so the first argument is always true
+            // here.
             result(!webRequest.isNetworkError, webRequest.downloadHandler.data);
+            webRequest.Dispose();
         }
 
         yield return null;
@@ -502,9 +507,10 @@ public class CrossPromotion : MonoBehaviour
     {
         try
         {
-            IO.FileStream fs = new IO.FileStream(saveDir, IO.FileMode.Create);
-            fs.Write(vidData, 0, vidData.Length);
-            fs.Close();
+            using (IO.FileStream fs = new IO.FileStream(saveDir, IO.FileMode.Create))
+            {
+                fs.Write(vidData, 0, vidData.Length);
+            }
             // The video counts as downloaded only after the file write completes; any failure
             // leaves the flag unchanged.
             isThumbnailDownloaded = true;

@@ -23,6 +23,9 @@ public class FBGiveGift : MonoBehaviour {
 		// Marks a popup as open for the whole sequence; it is cleared only at the end, so
 		// disabling the object midway leaves it set.
 		PopUp.isOpen=true;
+		giftBox.SetActive(true);
+		glow.SetActive(false);
+		text.SetActive(false);
 		SoundHandler.Play(giftSound1);
 		yield return new WaitForSeconds(1.3f);
 		giftBox.SetActive(false);

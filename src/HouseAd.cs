@@ -150,11 +150,11 @@ public sealed class HouseAd : MonoBehaviour
 		if(string.IsNullOrEmpty(www.error)) {
 			jsonString = www.text;
 			_isJsonLoaded = true;
-			OnJsonRequestComplete(true,www.text);
+			if(OnJsonRequestComplete != null) OnJsonRequestComplete(true,www.text);
 		} else {
 			jsonString = null;
 			_isJsonLoaded = false;
-			OnJsonRequestComplete(false, null);
+			if(OnJsonRequestComplete != null) OnJsonRequestComplete(false, null);
 		}
 	}
 	
@@ -213,6 +213,8 @@ public sealed class HouseAd : MonoBehaviour
 					if(!string.IsNullOrEmpty(featuredWww.error)) {
 						allHouseAdInfo[i].featuredAdInfo.texture = null;
 						allHouseAdInfo[i].featuredAdInfo.isBroken = true;
+						// Forgets the stored update time, so the next launch downloads this ad again.
+						PlayerPrefs.DeleteKey(buildId);
 						if(debug) Debug.Log("HOUSE AD : ERROR WHEN DOWNLOADING FEATURED AD.. " +buildId);
 						if(debug) Debug.Log("HOUSE AD : ERROR "+ featuredWww.error);
 					} else {
@@ -221,7 +223,7 @@ public sealed class HouseAd : MonoBehaviour
 						DeleteFromDisc(tempPath.ToString());
 						allHouseAdInfo[i].featuredAdInfo.texture = featuredWww.texture;
 						allHouseAdInfo[i].featuredAdInfo.isBroken = false;
-						totalPerfectFeaturedAdInfo ++;
+						if(!allHouseAdInfo[i].isBroken) totalPerfectFeaturedAdInfo ++;
 						if(debug) Debug.Log("HOUSE AD : DOWNLOADING COMPLETE FEATURED AD "+buildId);
 						SaveToDisc(tempPath.ToString(), featuredWww.texture);
 					}
@@ -298,7 +300,7 @@ public sealed class HouseAd : MonoBehaviour
 
 	public static bool GetRandomFeaturedAd(out HouseAdInfo featuredAdInfo, bool getLastOne = false) {
 		featuredAdInfo = new HouseAdInfo();
-		if(getLastOne == true) {
+		if(getLastOne == true && totalPerfectFeaturedAd > 0) {
 			featuredAdInfo = GetRandomFeaturedAd(allPerfectFeaturedAd);
 			return true;
 		}
@@ -359,7 +361,7 @@ public sealed class HouseAd : MonoBehaviour
 				//featured ad resources
 				if(node[GAMES][i][FEATURED].AsBool) {
 					Texture2D featuredTexture = (Texture2D) Resources.Load(PRE_LOADED_FEATURED_AD_DIRECTORY + node[GAMES][i][BUILD_ID].Value);
-					if(featuredTexture != null) {
+					if(featuredTexture != null && texture != null) {
 						totalPerfectPreloadedFeaturedAdInfo++;
 						allPreloadedHouseAdInfo[i].featuredAdInfo.isBroken = false;
 					} else {
@@ -378,7 +380,7 @@ public sealed class HouseAd : MonoBehaviour
 					allPerfectPreloadedHouseAdInfo[_allPerfectHouseAdInfo] = allPreloadedHouseAdInfo[i];
 					_allPerfectHouseAdInfo++;
 				}
-				if(!allPreloadedHouseAdInfo[i].isBroken && allPreloadedHouseAdInfo[i].featured) {
+				if(!allPreloadedHouseAdInfo[i].isBroken && allPreloadedHouseAdInfo[i].featured && !allPreloadedHouseAdInfo[i].featuredAdInfo.isBroken) {
 					allPerfectPreloadedFeaturedAdInfo[_allPerfectFeaturedAdInfo] = allPreloadedHouseAdInfo[i];
 					_allPerfectFeaturedAdInfo++;
 				}

@@ -110,7 +110,9 @@ public class JSONService : UnityEngine.MonoBehaviour {
 			// A failed download never calls done, so the count stops short and nothing is saved
 			// for this run.
 			if(www.error == null) {
-				byte[] bytes = www.texture.EncodeToPNG ();
+				Texture2D t = www.texture;
+				byte[] bytes = t.EncodeToPNG ();
+				Destroy (t);
 
 				imageByteList.Add(bytes);
 				imageNameList.Add (imageName);

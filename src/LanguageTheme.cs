@@ -45,8 +45,7 @@ public class LanguageTheme : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Paints every button as deselected; the selected button must be restyled afterwards through
-	/// SetSelectedButtonUI.
+	/// Paints every button as deselected, then restyles the current language's button as selected.
 	/// </summary>
 	void OnThemeChange(){
 		ThemeManager.SetCameraColor (mainCamera);
@@ -68,6 +67,10 @@ public class LanguageTheme : MonoBehaviour {
 				languageButton.languageFlagBgImage.color = nightButtonBgColor;
 			}
 			break;
+		}
+		for (int i = 0; i < length; i++) {
+			if (Localize.currentLanguage == Language.Instance.languages [i].languageName)
+				SetSelectedButtonUI (Language.Instance.languages [i]);
 		}
 	}
 

@@ -94,8 +94,7 @@ public class MovableOctPart : MonoBehaviour
         float endPos = transform.localPosition.y + value;
         for (float t = 0; t < 1f; t += Time.deltaTime / aTime)
         {
-            // The Y value is interpolated but written into x, so the part moves along x.
-            transform.localPosition = new Vector3(Mathf.Lerp(initPos, endPos, t), transform.localPosition.y, transform.localPosition.z);
+            transform.localPosition = new Vector3(transform.localPosition.x, Mathf.Lerp(initPos, endPos, t), transform.localPosition.z);
             yield return null;
         }
     }

@@ -356,6 +356,10 @@ public class Notification : MonoBehaviour {
 
     public static void Cancel()
     {
+        //Stop multiple clicks on Cancel, or Cancel after Submit
+        if (isClicked) return;
+        isClicked = true;
+
         switch (currentNotificationType)
         {
             case NotificationType.Rate:
@@ -418,6 +422,8 @@ public class Notification : MonoBehaviour {
             {
                 Instance.parentProgressBar.SetActive(false);
                 isProgressbarOpened = false;
+                // The canvas stays up only for a pop-up that is still open.
+                if (!isNotificationOpened) Instance.canvas.SetActive(false);
             });
         }
     }

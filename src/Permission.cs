@@ -22,6 +22,13 @@ public class Permission : MonoBehaviour
         NativeActivity.OnPermissionDeniedForever += OnPermissionDeniedForever;
     }
 
+    void OnDestroy()
+    {
+        NativeActivity.OnPermissionGranted -= OnPermissionGranted;
+        NativeActivity.OnPermissionDeniedOnce -= OnPermissionDenied;
+        NativeActivity.OnPermissionDeniedForever -= OnPermissionDeniedForever;
+    }
+
 
     public Texture2D screenShot;
 

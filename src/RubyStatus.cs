@@ -5,14 +5,14 @@ public class RubyStatus : MonoBehaviour {
 	public GameObject rubyStatus;
 
 	/// <summary>
-	/// Both branches hide the status, so it is hidden every frame whatever isRubyShowing is.
+	/// Shows the status while a pearl's ruby is showing, and hides it otherwise.
 	/// </summary>
 	void Update ()
 	{
 		if (rubyStatus == null)
 			return;
 		if (GlobalData.isRubyShowing) {
-			rubyStatus.SetActive(false);
+			rubyStatus.SetActive(true);
 		}else{
 			rubyStatus.SetActive(false);
 		}

@@ -78,6 +78,7 @@ public class AdsTests : GameTest
         Assert.Equal(Path.Combine(DataDir, "video.mp4"), player.url);
         Assert.Equal(Served("crosspromo.example/videos/app02.mp4"), File.ReadAllBytes(player.url));
         Assert.Equal(1, PlayerPrefs.GetInt("THUMBNAIL_INDEX_KEY"));
+        Assert.Matches(@"^crosspromo\.example/api\?p=\d+$", Hits("crosspromo.example/api").Single());
         Wait(() => Hit("crosspromo.example/hits/thumb/com.example.app01/com.example.app02"));
 
         Host.Click(video);
@@ -151,6 +152,7 @@ public class AdsTests : GameTest
         var items = Obj("Content").GetComponentsInChildren<MoreGameUiItem>();
         Assert.Equal(2, items.Length);
         Assert.False(FeaturedAdUi.isOpen);
+        Assert.False(HouseAd.GetRandomFeaturedAd(out _, true));
         Host.PointerEvent(items[1].gameObject, "click");
         Assert.Equal(new[] { "https://play.example/store/apps/com.example.app03" }, Host.OpenedUrls);
     }

@@ -127,6 +127,8 @@ public class MenuTests : GameTest
         Host.Click(languages[1].gameObject);
 
         Assert.Equal(("DeselectedDay", "Selected"), (languages[0].languageBgImage.sprite.name, languages[1].languageBgImage.sprite.name));
+        ThemeManager.ToggelDayNightMode();
+        Assert.Equal(("DeselectedNight", "Selected"), (languages[0].languageBgImage.sprite.name, languages[1].languageBgImage.sprite.name));
         Assert.Equal("Idioma", UITopBar.Instance.titleText.text);
         Assert.Equal("Jugar", Localize.GetTextValue("play"));
         Assert.Equal("Jugar", Localization.instance.languageManager.GetTextValue("play"));
@@ -184,6 +186,17 @@ public class MenuTests : GameTest
         Host.Run(0.5f);
         Press(exit.transform.Find("Submit").gameObject);
         Assert.True(Host.QuitRequested);
+    }
+
+    [Fact]
+    public void TheProgressBarShownWithNoPopUpTakesItsCanvasAwayWhenHidden()
+    {
+        StartMenu();
+        Notification.ShowProgressBar();
+        Host.Run(0.5f);
+        Notification.HideProgressBar();
+        Host.Run(0.5f);
+        Assert.False(Find<Notification>().canvas.activeSelf);
     }
 
     [Fact]

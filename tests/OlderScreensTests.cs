@@ -113,7 +113,7 @@ public class OlderScreensTests : GameTest
     }
 
     [Fact]
-    public void RubyStatusHidesItsStatusEveryFrameWhetherOrNotAPearlsRubyIsShowing()
+    public void RubyStatusShowsItsStatusWhileAPearlsRubyIsShowing()
     {
         Host.LoadScene(nameof(Scenes.Bonus));
         Host.Step();
@@ -123,11 +123,9 @@ public class OlderScreensTests : GameTest
         Assert.False(GlobalData.isRubyShowing || status.activeSelf);
 
         Host.Trigger(Find<Ball>().gameObject, Find<Pearl>().gameObject);
-        status.SetActive(true);
         Host.Step();
-        Assert.True(GlobalData.isRubyShowing);
-        Assert.False(status.activeSelf);
+        Assert.True(GlobalData.isRubyShowing && status.activeSelf);
         Host.Run(3);
-        Assert.False(GlobalData.isRubyShowing);
+        Assert.False(GlobalData.isRubyShowing || status.activeSelf);
     }
 }

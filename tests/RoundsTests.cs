@@ -48,6 +48,9 @@ public class RoundsTests : GameTest
         Assert.True(fading.gameObject.activeSelf);
         Assert.All(fading.GetComponentsInChildren<PolygonCollider2D>(), c => Assert.True(c.enabled));
         Assert.Equal(0, BlinkManager.Instance.inactiveBarCount);
+        // Though it was the bar hit last, it comes back with its colour and a fresh countdown.
+        Host.Run(0.3f);
+        Assert.False(faded(fading));
     }
 
     [Theory]
@@ -106,6 +109,19 @@ public class RoundsTests : GameTest
         Assert.Equal(4, seen.Count);
     }
 
+    [Fact]
+    public void AColorSetterGivesBothSlicesOneColourOfTheBank()
+    {
+        var bank = new GameObject("ColorBank").AddComponent<ColorBank>();
+        bank.colors = Enumerable.Range(0, 4).Select(i => new Color(i / 4f, 0, 0)).ToArray();
+        var setter = new GameObject("ColorSetter").AddComponent<ColorSetter>();
+        setter.slice1 = new GameObject("Slice1").AddComponent<SpriteRenderer>();
+        setter.slice2 = new GameObject("Slice2").AddComponent<SpriteRenderer>();
+        Host.Step();
+        Assert.Contains(setter.slice1.color, bank.colors);
+        Assert.Equal(setter.slice1.color, setter.slice2.color);
+    }
+
     [Theory]
     [InlineData(nameof(Scenes.ModernCircle))]
     [InlineData(nameof(Scenes.ModernOctagon))]
@@ -131,6 +147,17 @@ public class RoundsTests : GameTest
         Assert.True(part.localPosition.y > 0.03f);
         Host.Run(0.3f);
         Assert.InRange(part.localPosition.y, -0.015f, 0.015f);
+    }
+
+    [Fact]
+    public void ASlidingPartSetToMoveAlongYMovesUpAndKeepsItsX()
+    {
+        Host.LoadScene(nameof(Scenes.ModernRectangle));
+        var gap = Obj("Gap").transform;
+        gap.GetComponent<MovableOctPart>().isMoveX = false;
+        Host.Run(0.7f);
+        Assert.Equal(-0.9f, gap.localPosition.x);
+        Assert.InRange(gap.localPosition.y, MovableOctPart.moveDelta - 0.001f, MovableOctPart.moveDelta + 0.001f);
     }
 
     [Fact]
@@ -259,6 +286,35 @@ public class RoundsTests : GameTest
         Assert.Equal(left, player.currentNoOfSegments);
         Assert.Equal(score, GlobalData.score);
         Assert.Equal(dead, player.isDead);
+    }
+
+    [Fact]
+    public void ABlinkObstacleThatWentOutIsAliveAgainOnceReset()
+    {
+        var player = Wheel(ShapeType.Circle);
+        var obstacle = Find<ThreeSixtyObstacle>();
+        ThreeSixtyBlinkObstacle blink = null;
+        Host.Build(() => (blink = obstacle.gameObject.AddComponent<ThreeSixtyBlinkObstacle>()).obstacle = obstacle);
+        player.isPlayed = true;
+        Assert.True(Host.RunUntil(() => blink.isObstacleDead, 10f));
+        blink.ResetBlink();
+        Assert.False(blink.isObstacleDead);
+        Assert.True(obstacle.obstacleSpriteRenderer.enabled);
+    }
+
+    [Fact]
+    public void RotateAgainstObjectTurnsTheSameWayWhereverThePairStands()
+    {
+        float Turned(Vector3 at)
+        {
+            var obj = new GameObject("Obj");
+            obj.transform.position = at;
+            var target = new GameObject("Target");
+            target.transform.position = at + Vector3.right;
+            for (int i = 0; i < 100; i++) Actions.RotateAgainstObject(obj, target);
+            return obj.transform.eulerAngles.z;
+        }
+        Assert.InRange(Turned(new Vector3(5, 5, 0)), Turned(Vector3.zero) - 0.5f, Turned(Vector3.zero) + 0.5f);
     }
 
     [Theory]

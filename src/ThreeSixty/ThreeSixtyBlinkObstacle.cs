@@ -143,6 +143,7 @@ namespace ThreeSixty
                 }
 
                 obstacle.obstacleSpriteRenderer.enabled = true;
+                isObstacleDead = false;
                 obstacle.obstacleSpriteRenderer.DOColor(fromColor, .25f);
                 if (myColorTo != null)
                 {
