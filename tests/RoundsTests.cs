@@ -314,7 +314,8 @@ public class RoundsTests : GameTest
             for (int i = 0; i < 100; i++) Actions.RotateAgainstObject(obj, target);
             return obj.transform.eulerAngles.z;
         }
-        Assert.InRange(Turned(new Vector3(5, 5, 0)), Turned(Vector3.zero) - 0.5f, Turned(Vector3.zero) + 0.5f);
+        float atOrigin = Turned(Vector3.zero);
+        Assert.InRange(Turned(new Vector3(5, 5, 0)), atOrigin - 0.5f, atOrigin + 0.5f);
     }
 
     [Theory]
