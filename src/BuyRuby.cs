@@ -10,7 +10,7 @@ public class BuyRuby : MonoBehaviour
     public Text rubyText;
     public RubyOffers rubyOffer;
 
-    bool isPlayPressed;
+    bool isPressed;
 
     private void Reset()
     {
@@ -28,11 +28,11 @@ public class BuyRuby : MonoBehaviour
     }
     public void ButtonAction()
     {
-        if (!isPlayPressed)
+        if (!isPressed)
         {
             // Cleared again before returning, so this only blocks a nested call made during Buy or
             // ClosePopup.
-            isPlayPressed = true;
+            isPressed = true;
 
             SoundManager.PlayButtonSound();
 
@@ -54,7 +54,7 @@ public class BuyRuby : MonoBehaviour
                 RubyPurchase.ClosePopup();
             }
 
-            isPlayPressed = false;
+            isPressed = false;
         }
     }
 }

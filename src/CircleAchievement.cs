@@ -15,12 +15,12 @@ public class CircleAchievement : MonoBehaviour
 	public const string COLLECTED_250_DIAMOND_IN_1_ROUND = "ACHIEVEMENT_ID_CIRCLE_250_DIAMOND";
 
 	public const string COLLECTED_5_PEARLS_IN_1_ROUND = "ACHIEVEMENT_ID_CIRCLE_5_PEARLS";
-	public const string COLLECTED_100_DIAMOND_ALL_PEARLS_IN_1_ROUND = "ACHIEVEMENT_ID_CIRCLE_100_DIAMOND_NO_PEARLS";
+	public const string COLLECTED_100_DIAMOND_NO_PEARLS_IN_1_ROUND = "ACHIEVEMENT_ID_CIRCLE_100_DIAMOND_NO_PEARLS";
 
 	public const string COLLECTED_5_SHIELD_IN_1_ROUND = "ACHIEVEMENT_ID_CIRCLE_5_SHIELD";
-	public const string COLLECTED_100_DIAMOND_ALL_SHIELDS_IN_1_ROUND = "ACHIEVEMENT_ID_CIRCLE_100_DIAMOND_NO_SHIELDS";
+	public const string COLLECTED_100_DIAMOND_NO_SHIELDS_IN_1_ROUND = "ACHIEVEMENT_ID_CIRCLE_100_DIAMOND_NO_SHIELDS";
 
-	public const string COLLECTED_100_DIAMOND_ALL_PEARLS_ALL_SHIELD_IN_1_ROUND = "ACHIEVEMENT_ID_CIRCLE_100_DIAMOND_NO_PEARLS_NO_SHIELDS";
+	public const string COLLECTED_100_DIAMOND_NO_PEARLS_NO_SHIELDS_IN_1_ROUND = "ACHIEVEMENT_ID_CIRCLE_100_DIAMOND_NO_PEARLS_NO_SHIELDS";
 
 	public const string COLLECTED_5_DIAMOND_IN_10_BOUNCES = "ACHIEVEMENT_ID_CIRCLE_5_DIAMOND_10_BOUNCES";
 
@@ -71,7 +71,7 @@ public class CircleAchievement : MonoBehaviour
 
 		//100 Diamonds but No Pearls
 		if (GlobalData.score > 99 && GlobalData.countTotalShowedPEARL == 0)
-			UnlockAchivement (COLLECTED_100_DIAMOND_ALL_PEARLS_IN_1_ROUND);
+			UnlockAchivement (COLLECTED_100_DIAMOND_NO_PEARLS_IN_1_ROUND);
 	}
 
 	/// <summary>
@@ -86,7 +86,7 @@ public class CircleAchievement : MonoBehaviour
 
 		//100 Diamonds but no Shields
 		if (GlobalData.score > 99 && GlobalData.countTotalShowedSHIELD == 0)
-			UnlockAchivement (COLLECTED_100_DIAMOND_ALL_SHIELDS_IN_1_ROUND);
+			UnlockAchivement (COLLECTED_100_DIAMOND_NO_SHIELDS_IN_1_ROUND);
 	}
 
 	/// <summary>
@@ -101,7 +101,7 @@ public class CircleAchievement : MonoBehaviour
 
 		//100 diamond w/o pearl or Shields
 		if (GlobalData.score > 99 && GlobalData.countTotalShowedPEARL == 0 && GlobalData.countTotalShowedSHIELD == 0)
-			UnlockAchivement (COLLECTED_100_DIAMOND_ALL_PEARLS_ALL_SHIELD_IN_1_ROUND);
+			UnlockAchivement (COLLECTED_100_DIAMOND_NO_PEARLS_NO_SHIELDS_IN_1_ROUND);
 
 
 		//250 Diamonds without a Shield in 1 Round

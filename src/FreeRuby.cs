@@ -13,7 +13,7 @@ public class FreeRuby : MonoBehaviour {
 	void GiveFreeRuby (){
 
 		if(!PlayerPrefs.HasKey("RubyBought")){
-			StoreInventory.GiveItem("currency_ruby", 10000);
+			StoreInventory.GiveItem(IACONSTENT.RUBY_CURRENCY_ITEM_ID, 10000);
 			PlayerPrefs.SetInt("RubyBought", 1);
 		}
 

@@ -66,8 +66,7 @@ public class IABilling : MonoBehaviour {
 	}
 
 	public static void GiveRuby(int amount){
-		// "currency_ruby" must match the currency id defined in IAStoreAssets.
-		StoreInventory.GiveItem("currency_ruby", amount);
+		StoreInventory.GiveItem(IACONSTENT.RUBY_CURRENCY_ITEM_ID, amount);
 	}
 
 	public static void TakeItem(string item_id, int amount){
@@ -75,7 +74,7 @@ public class IABilling : MonoBehaviour {
 	}
 
 	public static int GetTotalRuby(){
-		return StoreInventory.GetItemBalance("currency_ruby");
+		return StoreInventory.GetItemBalance(IACONSTENT.RUBY_CURRENCY_ITEM_ID);
 	}
 
 	public static void GiveItem(string id){

@@ -10,7 +10,7 @@ public class Level : MonoBehaviour
     public Image levelSelectedImage;
 
     public GameObject levelLock;
-    bool isPlayPressed;
+    bool isPressed;
 
     #region MEETHODS
     /// <summary>

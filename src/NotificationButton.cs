@@ -15,7 +15,7 @@ public class NotificationButton : MonoBehaviour, IPointerUpHandler
     /// <summary>
     /// Blocks repeat presses until the pointer is released; OnPointerUp clears it.
     /// </summary>
-    bool isPlayPressed;
+    bool isPressed;
 
     /// <summary>
     /// Editor Reset only: fills defaults when the component is added.
@@ -40,9 +40,9 @@ public class NotificationButton : MonoBehaviour, IPointerUpHandler
 
     public void ButtonAction()
     {
-        if (!isPlayPressed)
+        if (!isPressed)
         {
-            isPlayPressed = true;
+            isPressed = true;
             switch (buttonType)
             {
                 case NotificationButtonType.Positive:
@@ -82,6 +82,6 @@ public class NotificationButton : MonoBehaviour, IPointerUpHandler
 
     public void OnPointerUp(PointerEventData eventData)
     {
-        isPlayPressed = false;
+        isPressed = false;
     }
 }

@@ -45,7 +45,7 @@ public class OfferBall : MonoBehaviour {
 		// If the store is not ready yet and the call throws, the check retries every 0.2 s until
 		// it succeeds.
 		try {
-			int Ruby = StoreInventory.GetItemBalance("currency_ruby");
+			int Ruby = StoreInventory.GetItemBalance(IACONSTENT.RUBY_CURRENCY_ITEM_ID);
 			if(Ruby >= 25 && IsCharacterAvailable()){
 				Offer.SetActive (true);
 			}

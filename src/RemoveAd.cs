@@ -9,7 +9,7 @@ using Soomla.Store;
 public class RemoveAd : MonoBehaviour
 {
     public Button button;
-    private bool isPlayPressed = false;
+    private bool isPressed = false;
 
     void OnEnable()
     {
@@ -50,12 +50,12 @@ public class RemoveAd : MonoBehaviour
     {
         // Guards re-entry only while Buy runs synchronously; the flag is cleared right after the
         // call returns.
-        if (isPlayPressed == false)
+        if (isPressed == false)
         {
-            isPlayPressed = true;
+            isPressed = true;
             SoundManager.PlayButtonSound();
             IAPPActions.BuyItem(IACONSTENT.ITEM_ID_NO_AD);
-            isPlayPressed = false;
+            isPressed = false;
         }
     }
 }

@@ -13,12 +13,12 @@ public class TriangleAchievement : MonoBehaviour
 	private const string COLLECTED_250_DIAMOND_IN_1_ROUND = "ACHIEVEMENT_ID_TRIANGLE_250_DIAMOND";
 
 	private const string COLLECTED_5_PEARLS_IN_1_ROUND = "ACHIEVEMENT_ID_TRIANGLE_5_PEARLS";
-	private const string COLLECTED_100_DIAMOND_ALL_PEARLS_IN_1_ROUND = "ACHIEVEMENT_ID_TRIANGLE_100_DIAMOND_NO_PEARLS";
+	private const string COLLECTED_100_DIAMOND_NO_PEARLS_IN_1_ROUND = "ACHIEVEMENT_ID_TRIANGLE_100_DIAMOND_NO_PEARLS";
 
 	private const string COLLECTED_5_SHIELD_IN_1_ROUND = "ACHIEVEMENT_ID_TRIANGLE_5_SHIELD";
-	private const string COLLECTED_100_DIAMOND_ALL_SHIELDS_IN_1_ROUND = "ACHIEVEMENT_ID_TRIANGLE_100_DIAMOND_NO_SHIELDS";
+	private const string COLLECTED_100_DIAMOND_NO_SHIELDS_IN_1_ROUND = "ACHIEVEMENT_ID_TRIANGLE_100_DIAMOND_NO_SHIELDS";
 
-	private const string COLLECTED_100_DIAMOND_ALL_PEARLS_ALL_SHIELD_IN_1_ROUND = "ACHIEVEMENT_ID_TRIANGLE_100_DIAMOND_NO_PEARLS_NO_SHIELDS";
+	private const string COLLECTED_100_DIAMOND_NO_PEARLS_NO_SHIELDS_IN_1_ROUND = "ACHIEVEMENT_ID_TRIANGLE_100_DIAMOND_NO_PEARLS_NO_SHIELDS";
 
 	private const string COLLECTED_5_DIAMOND_IN_10_BOUNCES = "ACHIEVEMENT_ID_TRIANGLE_5_DIAMOND_10_BOUNCES";
 
@@ -68,7 +68,7 @@ public class TriangleAchievement : MonoBehaviour
 
 		//100 Diamonds but No Pearls
 		if (GlobalData.score > 99 && GlobalData.countTotalShowedPEARL == 0)
-			UnlockAchivement (COLLECTED_100_DIAMOND_ALL_PEARLS_IN_1_ROUND);
+			UnlockAchivement (COLLECTED_100_DIAMOND_NO_PEARLS_IN_1_ROUND);
 	}
 
 	/// <summary>
@@ -83,7 +83,7 @@ public class TriangleAchievement : MonoBehaviour
 
 		//100 Diamonds but no Shields
 		if (GlobalData.score > 99 && GlobalData.countTotalShowedSHIELD == 0)
-			UnlockAchivement (COLLECTED_100_DIAMOND_ALL_SHIELDS_IN_1_ROUND);
+			UnlockAchivement (COLLECTED_100_DIAMOND_NO_SHIELDS_IN_1_ROUND);
 	}
 
 	/// <summary>
@@ -98,7 +98,7 @@ public class TriangleAchievement : MonoBehaviour
 
 		//100 diamond w/o pearl or Shields
 		if (GlobalData.score > 99 && GlobalData.countTotalShowedPEARL == 0 && GlobalData.countTotalShowedSHIELD == 0)
-			UnlockAchivement (COLLECTED_100_DIAMOND_ALL_PEARLS_ALL_SHIELD_IN_1_ROUND);
+			UnlockAchivement (COLLECTED_100_DIAMOND_NO_PEARLS_NO_SHIELDS_IN_1_ROUND);
 
 
 		//250 Diamonds without a Shield in 1 Round

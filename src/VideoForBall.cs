@@ -25,7 +25,7 @@ public class VideoForBall : MonoBehaviour
     public void CheckToOfferVideoForBall(string itemID)
     {
         currentItemID = itemID;
-        int currency_rubyBalance = StoreInventory.GetItemBalance("currency_ruby");
+        int currency_rubyBalance = StoreInventory.GetItemBalance(IACONSTENT.RUBY_CURRENCY_ITEM_ID);
         if(!IABilling.CheckPurchaseStatus(currentItemID) && currency_rubyBalance<25 &&  
             currentItemID!="ball_1" && AdService.IsVideoAdAvailable()&&!AdExpert.IsRemovedAd())
         {
