@@ -7,57 +7,57 @@ using System.Linq;
 
 public class Actions : MonoBehaviour
 {
-	public static IEnumerator FadeTo (GameObject obj, float aValue, float aTime)
+	public static IEnumerator FadeTo (GameObject obj, float targetAlpha, float duration)
 	{
 		float alpha = obj.GetComponent<SpriteRenderer> ().color.a;
-		// t grows by deltaTime/aTime, so the fade lasts about aTime seconds. The last frame's t is
-		// below 1, so alpha may stop just short of aValue. RGB is forced to white.
-		for (float t = 0.0f; t < 1.0f; t += Time.deltaTime / aTime) {
-			Color newColor = new Color (1, 1, 1, Mathf.Lerp (alpha, aValue, t));
+		// t grows by deltaTime/duration, so the fade lasts about duration seconds. The last frame's t is
+		// below 1, so alpha may stop just short of targetAlpha. RGB is forced to white.
+		for (float t = 0.0f; t < 1.0f; t += Time.deltaTime / duration) {
+			Color newColor = new Color (1, 1, 1, Mathf.Lerp (alpha, targetAlpha, t));
 			obj.GetComponent<SpriteRenderer> ().color = newColor;
 			yield return null;
 		}
 	}
 
-	public static IEnumerator FadeTo (Image image, float aValue, float aTime)
+	public static IEnumerator FadeTo (Image image, float targetAlpha, float duration)
 	{
 		float alpha = image.color.a;
-		for (float t = 0.0f; t < 1.0f; t += Time.deltaTime / aTime) {
-			Color newColor = new Color (1, 1, 1, Mathf.Lerp (alpha, aValue, t));
+		for (float t = 0.0f; t < 1.0f; t += Time.deltaTime / duration) {
+			Color newColor = new Color (1, 1, 1, Mathf.Lerp (alpha, targetAlpha, t));
 			image.color = newColor;
 			yield return null;
 		}
 	}
 
-    public static IEnumerator FadeToWithColor (Image image, float aValue, float aTime)
+    public static IEnumerator FadeToWithColor (Image image, float targetAlpha, float duration)
 	{
 		float alpha = image.color.a;
-		for (float t = 0.0f; t < 1.0f; t += Time.deltaTime / aTime) {
+		for (float t = 0.0f; t < 1.0f; t += Time.deltaTime / duration) {
 			// Keeps the image's current RGB, unlike FadeTo(Image), which resets it to white.
-			Color newColor = new Color (image.color.r, image.color.g, image.color.b , Mathf.Lerp (alpha, aValue, t));
+			Color newColor = new Color (image.color.r, image.color.g, image.color.b , Mathf.Lerp (alpha, targetAlpha, t));
 			image.color = newColor;
 			yield return null;
 		}
 	}
 
-	public static IEnumerator FadeTo (Text text, float aValue, float aTime)
+	public static IEnumerator FadeTo (Text text, float targetAlpha, float duration)
 	{
 		float alpha = text.color.a;
-		for (float t = 0.0f; t < 1.0f; t += Time.deltaTime / aTime) {
-			Color newColor = new Color (1, 1, 1, Mathf.Lerp (alpha, aValue, t));
+		for (float t = 0.0f; t < 1.0f; t += Time.deltaTime / duration) {
+			Color newColor = new Color (1, 1, 1, Mathf.Lerp (alpha, targetAlpha, t));
 			text.color = newColor;
 			yield return null;
 		}
 	}
 
 
-	public static IEnumerator FadeTo (TextMesh text, float aValue, float aTime)
+	public static IEnumerator FadeTo (TextMesh text, float targetAlpha, float duration)
 	{
 		float alpha = text.color.a;
 
-        for (float t = 0.0f; t < 1.0f; t += Time.deltaTime / aTime)
+        for (float t = 0.0f; t < 1.0f; t += Time.deltaTime / duration)
         {
-            Color newColor = new Color (text.color.r, text.color.g, text.color.b, Mathf.Lerp (alpha, aValue, t));
+            Color newColor = new Color (text.color.r, text.color.g, text.color.b, Mathf.Lerp (alpha, targetAlpha, t));
 
 			text.color = newColor;
 			yield return null;
@@ -66,26 +66,25 @@ public class Actions : MonoBehaviour
 
     public static IEnumerator ChangeColorTo(GameObject obj, float r, float g, float b, float duration)
     {
-        float _r = obj.GetComponent<SpriteRenderer>().color.r;
-        float _g = obj.GetComponent<SpriteRenderer>().color.g;
-        float _b = obj.GetComponent<SpriteRenderer>().color.b;
+        float fromR = obj.GetComponent<SpriteRenderer>().color.r;
+        float fromG = obj.GetComponent<SpriteRenderer>().color.g;
+        float fromB = obj.GetComponent<SpriteRenderer>().color.b;
         float alpha = obj.GetComponent<SpriteRenderer> ().color.a;
         for (float t = 0.0f; t < 1.0f; t += Time.deltaTime / duration)
         {
             // r, g and b are given in 0 to 255, so 255 becomes 1.0. Alpha always moves to 1.
-            Color newColor = new Color(Mathf.Lerp(_r, r/255f, t), Mathf.Lerp(_g, g/255f, t), Mathf.Lerp(_b, b/255f, t), Mathf.Lerp(alpha, 1.0f, t));
+            Color newColor = new Color(Mathf.Lerp(fromR, r/255f, t), Mathf.Lerp(fromG, g/255f, t), Mathf.Lerp(fromB, b/255f, t), Mathf.Lerp(alpha, 1.0f, t));
             obj.GetComponent<SpriteRenderer>().color = newColor;
             yield return null;
         }
     }
 
-    public static IEnumerator FadeTo (ParticleSystem obj, float aValue, float aTime)
+    public static IEnumerator FadeTo (ParticleSystem particles, float targetAlpha, float duration)
 	{
-        float alpha = obj.startColor.a;
-		for (float t = 0.0f; t < 1.0f; t += Time.deltaTime / aTime) {
-			Color newColor = new Color (1, 1, 1, Mathf.Lerp (alpha, aValue, t));
+        float alpha = particles.startColor.a;
+		for (float t = 0.0f; t < 1.0f; t += Time.deltaTime / duration) {
             // startColor only affects particles emitted after this change.
-            obj.startColor = new Color (1, 1, 1, Mathf.Lerp (alpha, aValue, t));
+            particles.startColor = new Color (1, 1, 1, Mathf.Lerp (alpha, targetAlpha, t));
 			yield return null;
 
 		}
@@ -158,9 +157,9 @@ public class Actions : MonoBehaviour
         while (t < 1.0f)
         {
             t += Time.deltaTime / duration;
-            Vector2 n = obj.transform.localPosition + Random.insideUnitSphere * shakeAmount;
+            Vector2 shakenPosition = obj.transform.localPosition + Random.insideUnitSphere * shakeAmount;
             // Only x shakes. Assigning a Vector2 sets z to 0 until the start position is restored.
-            obj.transform.localPosition = new Vector2(n.x, obj.transform.localPosition.y);
+            obj.transform.localPosition = new Vector2(shakenPosition.x, obj.transform.localPosition.y);
             yield return null;
         }
         obj.transform.localPosition = startPosition;

@@ -69,9 +69,9 @@ public class Ball : MonoBehaviour {
     void GetCustomizeBall()
     {
         // Falls back to the first prefab when the stored id matches no entry.
-        BallPurchase selectBall = PurchaseManager.Instance.characterPrefabs[0];
-        string getSelectedBallId = PlayerPrefs.GetString(CONSTENT.CUSTOMIZE_BALL);
-        if (getSelectedBallId != null)
+        BallPurchase selectedBall = PurchaseManager.Instance.characterPrefabs[0];
+        string selectedBallId = PlayerPrefs.GetString(CONSTENT.CUSTOMIZE_BALL);
+        if (selectedBallId != null)
         {
             // Missing prefab fields only log the exception, so the ball keeps its default sprite
             // and sounds.
@@ -79,16 +79,16 @@ public class Ball : MonoBehaviour {
             {
                 for (int i = 0; i < PurchaseManager.Instance.characterPrefabs.Length; i++)
                 {
-                    if (getSelectedBallId == PurchaseManager.Instance.characterPrefabs[i].ballId)
+                    if (selectedBallId == PurchaseManager.Instance.characterPrefabs[i].ballId)
                     {
-                        selectBall = PurchaseManager.Instance.characterPrefabs[i];
+                        selectedBall = PurchaseManager.Instance.characterPrefabs[i];
                     }
                 }
-                ballSpriteRenderer.sprite = selectBall.ballImage.sprite;
-                GameManager.Instance.explossionParticle = selectBall.explossionParticle.gameObject;
-                GameManager.Instance.ignoreNumbers = selectBall.ignoreColors.numbers;
-                SoundManager.Instance.bounceSound.clip = selectBall.bounceClip;
-                SoundManager.Instance.destroyBallSound.clip = selectBall.destroyClip;
+                ballSpriteRenderer.sprite = selectedBall.ballImage.sprite;
+                GameManager.Instance.explossionParticle = selectedBall.explossionParticle.gameObject;
+                GameManager.Instance.ignoreNumbers = selectedBall.ignoreColors.numbers;
+                SoundManager.Instance.bounceSound.clip = selectedBall.bounceClip;
+                SoundManager.Instance.destroyBallSound.clip = selectedBall.destroyClip;
             }
             catch(System.NullReferenceException error)
             {
@@ -153,7 +153,7 @@ public class Ball : MonoBehaviour {
 	/// Spawns the hit particle at z = -1 so it draws in front, and removes it after one second.
 	/// </summary>
 	IEnumerator ExplodeEffect(Transform tr){
-		GameObject instance = Instantiate (GameManager.Instance.hitParticle) as GameObject;
+		GameObject instance = Instantiate (GameManager.Instance.hitParticle);
 		instance.transform.position = new Vector3 (tr.position.x, tr.position.y, -1f);
 		yield return Wait.S_1;
 		Destroy (instance);
@@ -174,7 +174,7 @@ public class Ball : MonoBehaviour {
         Handheld.Vibrate();
         // Moves the next shield offer 20 to 24 points past the current score; the int Random.Range
         // excludes 25.
-        GameManager.Instance.spike.GetComponent<Spike>().minShowShieldScore = GlobalData.score + UnityEngine.Random.Range(20, 25);
+        GameManager.Instance.spike.GetComponent<Spike>().minShowShieldScore = GlobalData.score + Random.Range(20, 25);
         GamePlayUI.Instance.shieldInfo.SetActive(false);
         StartCoroutine(HideShield());
     }
@@ -221,7 +221,7 @@ public class Ball : MonoBehaviour {
     private void OnCollisionExit2D(Collision2D other)
     {
         // Compares the root object's tag, so a hit on any child segment of the border counts.
-        if (other.collider.transform.root.CompareTag("Border"))
+        if (other.collider.transform.root.CompareTag(CONSTENT.BORDER))
         {
             if (isBlinkRectangle)
             {
@@ -244,13 +244,12 @@ public class Ball : MonoBehaviour {
     /// </summary>
     void RandomnessForBlinkRectangle()
     {
-        Vector2 originalVel = rb.velocity;
-        Vector2 newVel = originalVel;
-        if (newVel.x > -8 && newVel.x < 0)
+        Vector2 velocity = rb.velocity;
+        if (velocity.x > -8 && velocity.x < 0)
         {
             rb.AddForce(new Vector2(-25.5f, 0.0f));
         }
-        else if (newVel.x > 0 && newVel.x <= 8)
+        else if (velocity.x > 0 && velocity.x <= 8)
         {
             rb.AddForce(new Vector2(25.5f, 0.0f));
         }
@@ -261,13 +260,12 @@ public class Ball : MonoBehaviour {
     /// </summary>
     void RandomnessForOtherBlink()
     {
-        Vector2 originalVel = rb.velocity;
-        Vector2 newVel = originalVel;
-        if (newVel.x > -6 && newVel.x < 0)
+        Vector2 velocity = rb.velocity;
+        if (velocity.x > -6 && velocity.x < 0)
         {
             rb.AddForce(new Vector2(-15.5f, 0.0f));
         }
-        else if (newVel.x > 0 && newVel.x <= 6)
+        else if (velocity.x > 0 && velocity.x <= 6)
         {
             rb.AddForce(new Vector2(15.5f, 0.0f));
         }
@@ -285,7 +283,7 @@ public class Ball : MonoBehaviour {
 
         if (x < -1.5f && y < 1.3f && y > -1.3f)
         {
-            if (UnityEngine.Random.value > 0.5)
+            if (Random.value > 0.5)
             {
                 rb.AddForce(new Vector2(1, 1), ForceMode2D.Impulse);
             }
@@ -296,7 +294,7 @@ public class Ball : MonoBehaviour {
         }
         else if (x > 1.5f && y < 1.3f && y > -1.3f)
         {
-            if (UnityEngine.Random.value > 0.5)
+            if (Random.value > 0.5)
             {
                 rb.AddForce(new Vector2(1, 1), ForceMode2D.Impulse);
             }
@@ -307,7 +305,7 @@ public class Ball : MonoBehaviour {
         }
         else if (y < -1.5f && x < 1.3f && x > -1.3f)
         {
-            if (UnityEngine.Random.value > 0.5)
+            if (Random.value > 0.5)
             {
                 rb.AddForce(new Vector2(-1, 1), ForceMode2D.Impulse);
             }
@@ -318,7 +316,7 @@ public class Ball : MonoBehaviour {
         }
         else if (y > 1.5f && x < 1.3f && x > -1.3f)
         {
-            if (UnityEngine.Random.value > 0.5)
+            if (Random.value > 0.5)
             {
                 rb.AddForce(new Vector2(-1, -1), ForceMode2D.Impulse);
             }

@@ -26,7 +26,7 @@ public class Blink : MonoBehaviour
     [SerializeField]
     private float currentColor = 1.5f;
 
-    private int scoreInterval = 3;
+    private int hitsPerBar = 3;
 
     private IEnumerator[] myColorTo;
 
@@ -37,7 +37,7 @@ public class Blink : MonoBehaviour
 
     Color32 finalColor;
 
-    float[] rands;
+    float[] startDelays;
 
     bool isActive = false;
 
@@ -78,16 +78,16 @@ public class Blink : MonoBehaviour
         ChildrenRenderer = gameObject.GetComponentsInChildren<SpriteRenderer>();
         ChildrenRendererLength = ChildrenRenderer.Length;
         myColorTo = new IEnumerator[ChildrenRendererLength];
-        rands = new float[ChildrenRendererLength];
+        startDelays = new float[ChildrenRendererLength];
         for (int i = 0; i < ChildrenRendererLength; i++)
         {
             if (isCrcle)
                 ChildrenRenderer[i].gameObject.transform.localEulerAngles = new Vector3(0, 0, -angleDiff / 2 + i * angleDiff);
             ChildrenRenderer[i].GetComponent<SpriteRenderer>().color = fromColor;
             ChildrenRenderer[i].enabled = true;
-            // The int overload of Random.Range gives 2 to 5. Only rands[0] is used, as a start
+            // The int overload of Random.Range gives 2 to 5. Only startDelays[0] is used, as a start
             // delay: at 4 per second that is 0.5 to 1.25 s.
-            rands[i] = Random.Range(2, 6);
+            startDelays[i] = Random.Range(2, 6);
             myColorTo[i] = null;
         }
     }
@@ -136,15 +136,15 @@ public class Blink : MonoBehaviour
     void Update()
     {
 
-        rands[0] -= Time.deltaTime * 4f;
+        startDelays[0] -= Time.deltaTime * 4f;
 
-        if (rands[0] > 0)
+        if (startDelays[0] > 0)
             return;
 
         collisionInterval -= Time.deltaTime;
 
         // One more bar starts fading for every 3 hits, since activeNowCount tracks hit / 3.
-        if (!isActive && activeNowCount == GlobalData.hit / scoreInterval)
+        if (!isActive && activeNowCount == GlobalData.hit / hitsPerBar)
         {
             isActive = true;
             activeNowCount++;

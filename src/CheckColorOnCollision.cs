@@ -19,15 +19,15 @@ public class CheckColorOnCollision : MonoBehaviour
     }
 
 
-    private void OnCollisionEnter2D(Collision2D collider)
+    private void OnCollisionEnter2D(Collision2D collision)
     {
-        if (collider.gameObject.tag == CONSTENT.BALL_TAG)
+        if (collision.gameObject.tag == CONSTENT.BALL_TAG)
         {
             // Colours are compared exactly, so both renderers must hold the same Color value.
             if (childRend.color != ballRend.color)
             {
-                collider.gameObject.SetActive(false);
-                StartCoroutine(ExplodeEffect(collider.transform));
+                collision.gameObject.SetActive(false);
+                StartCoroutine(ExplodeEffect(collision.transform));
                 // Only the first losing hit plays the vibration and sound and sets game over.
                 if (!GameManager.Instance.isGameOver)
                 {

@@ -29,7 +29,7 @@ public class ChristmasEffect : MonoBehaviour {
 	float deer3Adjust;
 	float santaAdjust;
 	private int prevDirection = 1;
-	private bool isToAlter = false;
+	private bool isDirectionChanged = false;
     public AudioSource christmasBG;
     private bool wasDay;
 
@@ -98,16 +98,16 @@ public class ChristmasEffect : MonoBehaviour {
 		// On a change of turning direction the ends swap and t is mirrored, so each figure stays
 		// in place and reverses smoothly instead of jumping.
 		if (direction == -1 && prevDirection == 1) {
-			isToAlter = true;
+			isDirectionChanged = true;
 			prevDirection = -1;
 		} 
 		else if (direction == 1 && prevDirection == -1) {
-			isToAlter = true;
+			isDirectionChanged = true;
 			prevDirection = 1;
 		}
 
-		if (isToAlter) {
-			isToAlter = false;
+		if (isDirectionChanged) {
+			isDirectionChanged = false;
 			float swap = maximum;
 			maximum = minimum;
 			minimum = swap;

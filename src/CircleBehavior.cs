@@ -51,11 +51,11 @@ public class CircleBehavior : MonoBehaviour
             // arrived, and the repeat is then cancelled.
             if(((int)(gameObject.transform.localEulerAngles.z + 0.2f)) % 360 != 0)
             {
-                Vector3 lEA;
-                lEA.x = 0.0f;
-                lEA.y = 0.0f;
-                lEA.z = Mathf.Lerp(from, to, t);
-                gameObject.transform.localEulerAngles = lEA;
+                Vector3 angles;
+                angles.x = 0.0f;
+                angles.y = 0.0f;
+                angles.z = Mathf.Lerp(from, to, t);
+                gameObject.transform.localEulerAngles = angles;
             }
             else
             {

@@ -28,12 +28,12 @@ public class CircleBorder : MonoBehaviour
         }
     }
 
-    void OnCollisionExit2D(Collision2D collider)
+    void OnCollisionExit2D(Collision2D collision)
     {
         if (isToCheck)
         {
             // Either ball tag triggers the spike. Spike may be left unassigned.
-            if (collider.gameObject.CompareTag(CONSTENT.BALL_TAG) || collider.gameObject.CompareTag(CONSTENT.PRE_BONUS_ROUND_BALL))
+            if (collision.gameObject.CompareTag(CONSTENT.BALL_TAG) || collision.gameObject.CompareTag(CONSTENT.PRE_BONUS_ROUND_BALL))
             {
                 if (spike != null)
                 {

@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 public class CollisionEnter : MonoBehaviour
 {
-    private bool isCalled = false;
+    private bool isHitCoolingDown = false;
 
 
     public SpriteRenderer overloadImageRend;
@@ -23,10 +23,10 @@ public class CollisionEnter : MonoBehaviour
     void OnCollisionEnter2D(Collision2D collision)
     {
 
-        // isCalled lets a burst of contacts count as one hit until the wait in IncreaseHit ends.
-        if (!isCalled)
+        // isHitCoolingDown lets a burst of contacts count as one hit until the wait in IncreaseHit ends.
+        if (!isHitCoolingDown)
         {
-            isCalled = true;
+            isHitCoolingDown = true;
 
             if (this.gameObject.activeInHierarchy)
                 StartCoroutine(IncreaseHit());
@@ -58,7 +58,7 @@ public class CollisionEnter : MonoBehaviour
     {
         GlobalData.hit++;
         yield return PV.WAIT_FOR_P2;
-        isCalled = false;
+        isHitCoolingDown = false;
     }
 
     IEnumerator ChangeColor(SpriteRenderer sRend, Color fromColor, Color toColor)

@@ -23,13 +23,13 @@ public class ColorBank : MonoBehaviour
 
         // The starting lastIndex depends on the last played level, which keeps that index out of
         // the first pick.
-        if (lastLevel == "ColourCircle")
+        if (lastLevel == Levels.COLOUR_CIRCLE)
             lastIndex = 1;
-        else if (lastLevel == "ColourOctagon")
+        else if (lastLevel == Levels.COLOUR_OCTAGON)
             lastIndex = 3;
-        else if (lastLevel == "ColourRectangle")
+        else if (lastLevel == Levels.COLOUR_RECTANGLE)
             lastIndex = 3;
-        else if (lastLevel == "ColourTriangle")
+        else if (lastLevel == Levels.COLOUR_TRIANGLE)
             lastIndex = 3;
     }
 

@@ -173,35 +173,35 @@ public class ColorList : MonoBehaviour
     {
         // Keys run 0 to 23 with no gaps. Indexing outside that range throws KeyNotFoundException,
         // and Add throws on a repeated key.
-        Dictionary<int, ArrayList> mlist = new Dictionary<int, ArrayList>();
-        mlist.Add(0, color1);
-        mlist.Add(1, color2);
-        mlist.Add(2, color3);
-        mlist.Add(3, color4);
-        mlist.Add(4, color5);
-        mlist.Add(5, color6);
+        Dictionary<int, ArrayList> colorsByIndex = new Dictionary<int, ArrayList>();
+        colorsByIndex.Add(0, color1);
+        colorsByIndex.Add(1, color2);
+        colorsByIndex.Add(2, color3);
+        colorsByIndex.Add(3, color4);
+        colorsByIndex.Add(4, color5);
+        colorsByIndex.Add(5, color6);
         // From key 6 to 9 keys stop matching field numbers: keys 6–8 hold color8–color10 and key 9
         // holds color7 (120, 251, 176).
-        mlist.Add(6, color8);
-        mlist.Add(7, color9);
-        mlist.Add(8, color10);
-        mlist.Add(9, color7);
-        mlist.Add(10, color11);
-        mlist.Add(11, color12);
-        mlist.Add(12, color13);
-        mlist.Add(13, color14);
-        mlist.Add(14, color15);
-        mlist.Add(15, color16);
-        mlist.Add(16, color17);
-        mlist.Add(17, color18);
-        mlist.Add(18, color19);
-        mlist.Add(19, color20);
-        mlist.Add(20, color21);
-        mlist.Add(21, color22);
-        mlist.Add(22, color23);
-        mlist.Add(23, color24);
+        colorsByIndex.Add(6, color8);
+        colorsByIndex.Add(7, color9);
+        colorsByIndex.Add(8, color10);
+        colorsByIndex.Add(9, color7);
+        colorsByIndex.Add(10, color11);
+        colorsByIndex.Add(11, color12);
+        colorsByIndex.Add(12, color13);
+        colorsByIndex.Add(13, color14);
+        colorsByIndex.Add(14, color15);
+        colorsByIndex.Add(15, color16);
+        colorsByIndex.Add(16, color17);
+        colorsByIndex.Add(17, color18);
+        colorsByIndex.Add(18, color19);
+        colorsByIndex.Add(19, color20);
+        colorsByIndex.Add(20, color21);
+        colorsByIndex.Add(21, color22);
+        colorsByIndex.Add(22, color23);
+        colorsByIndex.Add(23, color24);
 
-        return mlist;
+        return colorsByIndex;
     }
 
 }

@@ -19,8 +19,8 @@ public class ColorPoint : MonoBehaviour
         lastPosition = gameObject.transform.position;
         // The first pearl needs a score above 10 to 14, because the field starts at 0 and
         // Random.Range(int, int) excludes the upper bound.
-        minShowPearlScore += UnityEngine.Random.Range(10,15);
-        minShowShieldScore += UnityEngine.Random.Range(20,25);
+        minShowPearlScore += Random.Range(10,15);
+        minShowShieldScore += Random.Range(20,25);
     }
     bool isPearlShowing = false;
     GameObject activePearl;
@@ -33,7 +33,7 @@ public class ColorPoint : MonoBehaviour
         if(GlobalData.score > minShowPearlScore && !isPearlShowing){
             // The threshold is raised before the pearl is shown, so each later pearl needs another
             // 10 to 14 points.
-            minShowPearlScore += UnityEngine.Random.Range(10,15);
+            minShowPearlScore += Random.Range(10,15);
             OnShowPearl();
         }
     }
@@ -83,7 +83,7 @@ public class ColorPoint : MonoBehaviour
     }
 
     private Vector2 GetRandomPos(){
-        return new Vector2(UnityEngine.Random.Range(-rubyPos,rubyPos),UnityEngine.Random.Range(-rubyPos,rubyPos));
+        return new Vector2(Random.Range(-rubyPos,rubyPos),Random.Range(-rubyPos,rubyPos));
     }
 
 	void OnTriggerEnter2D (Collider2D collider)
@@ -95,7 +95,7 @@ public class ColorPoint : MonoBehaviour
 			// -0.2) plus up to ±0.5 in x and ±0.1 in y.
 			Vector2 p = new Vector2(-lastPosition.x, -lastPosition.y);
 			lastPosition = p;
-            gameObject.transform.position = new Vector2(p.x + UnityEngine.Random.Range(-diamondXPos,diamondXPos), p.y + UnityEngine.Random.Range(-diamondYPos,diamondYPos));
+            gameObject.transform.position = new Vector2(p.x + Random.Range(-diamondXPos,diamondXPos), p.y + Random.Range(-diamondYPos,diamondYPos));
 			GlobalData.score++;
 			SoundManager.PlaySound (SoundManager.Instance.point);
 		}

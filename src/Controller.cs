@@ -17,7 +17,7 @@ public class Controller : MonoBehaviour
     /// Static, so it is shared across scenes and keeps its last value after a scene reload.
     /// </summary>
     public static bool isInGamePLay = true;
-    public static System.Action<int> OnCircleRotate = delegate { };   
+    public static Action<int> OnCircleRotate = delegate { };   
 
 	//Private Variables
 	Rigidbody2D circleRB, spikeRB;
@@ -48,8 +48,7 @@ public class Controller : MonoBehaviour
         // or stops rotation.
         foreach (Touch touch in Input.touches)
         {
-            int fingerId = touch.fingerId;
-            if (EventSystem.current.IsPointerOverGameObject(fingerId))
+            if (EventSystem.current.IsPointerOverGameObject(touch.fingerId))
                 return;
         }
 

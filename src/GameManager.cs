@@ -127,8 +127,7 @@ public class GameManager : MonoBehaviour
     private void SetGamePlay()
     {
         // GetInt returns 0 for an unset key, so the first round stores 1.
-        int levelPlayed = PlayerPrefs.GetInt(CONSTENT.GAME_PLAYED);
-        PlayerPrefs.SetInt(CONSTENT.GAME_PLAYED, levelPlayed + 1);
+        PlayerPrefs.SetInt(CONSTENT.GAME_PLAYED, PlayerPrefs.GetInt(CONSTENT.GAME_PLAYED) + 1);
     }
 
     private void OnThemeChange()

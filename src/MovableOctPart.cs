@@ -68,31 +68,31 @@ public class MovableOctPart : MonoBehaviour
         }
     }
 
-    IEnumerator MoveItX(float value, float aTime)
+    IEnumerator MoveItX(float step, float duration)
     {
         float initPos = transform.localPosition.x;
         float endPos = 0f;
         // If the part is already exactly at lastPos, endPos stays 0.
         if (transform.localPosition.x < this.lastPos)
         {
-            endPos = transform.localPosition.x + value;
+            endPos = transform.localPosition.x + step;
         }
         if (transform.localPosition.x > this.lastPos)
         {
-            endPos = transform.localPosition.x - value;
+            endPos = transform.localPosition.x - step;
         }
-        for (float t = 0; t < 1f; t += Time.deltaTime / aTime)
+        for (float t = 0; t < 1f; t += Time.deltaTime / duration)
         {
             transform.localPosition = new Vector3(Mathf.Lerp(initPos, endPos, t), transform.localPosition.y, transform.localPosition.z);
             yield return null;
         }
     }
 
-    IEnumerator MoveItY(float value, float aTime)
+    IEnumerator MoveItY(float step, float duration)
     {
         float initPos = transform.localPosition.y;
-        float endPos = transform.localPosition.y + value;
-        for (float t = 0; t < 1f; t += Time.deltaTime / aTime)
+        float endPos = transform.localPosition.y + step;
+        for (float t = 0; t < 1f; t += Time.deltaTime / duration)
         {
             transform.localPosition = new Vector3(transform.localPosition.x, Mathf.Lerp(initPos, endPos, t), transform.localPosition.z);
             yield return null;

@@ -109,8 +109,8 @@ public class Spike : MonoBehaviour {
 		yield return null;
 	}
 
-	public void GetShieldSpace(GameObject spikeCell, GameObject secondCell){
-		StartCoroutine (ShowShield (spikeCell,secondCell));
+	public void GetShieldSpace(GameObject cell, GameObject secondCell){
+		StartCoroutine (ShowShield (cell,secondCell));
 	}
 
 
@@ -233,8 +233,7 @@ public class Spike : MonoBehaviour {
 		GameObject[] sortedSpikes = new GameObject[spikeCell.Length];
 		sortedSpikes [0] = spikeCell [0];
 		for (int i = 1; i < spikeCell.Length; i++) {
-			GameObject item = getNearestSpike (sortedSpikes[i-1], sortedSpikes);
-			sortedSpikes [i] = item;
+			sortedSpikes [i] = getNearestSpike (sortedSpikes[i-1], sortedSpikes);
 		}
 		spikeCell = sortedSpikes;
 	}

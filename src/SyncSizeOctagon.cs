@@ -43,10 +43,10 @@ public class SyncSizeOctagon : MonoBehaviour
         float from = tsLeft.lScale;
         // Only 90% of the step is taken, and both sides use the left side's starting scale.
         float to = tsLeft.lScale - moveDelta * 0.9f;
-        float aTime = 0.2f;
+        float duration = 0.2f;
 
 
-        for (float t = 0; t < 1; t += Time.deltaTime / aTime)
+        for (float t = 0; t < 1; t += Time.deltaTime / duration)
         {
             tsLeft.lScale = Mathf.Lerp(from, to, t);
             tsRight.lScale = Mathf.Lerp(from, to, t);
