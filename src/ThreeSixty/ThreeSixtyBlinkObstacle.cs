@@ -15,11 +15,11 @@ namespace ThreeSixty
         private float currentColor = 1.2f;
         Tween myColorTo;
         float duration;
-        private int scoreInterval = 1;
+        private int hitsPerBar = 1;
         private float collisionInterval = 0.1f;
         private bool coroutineStart;
         IEnumerator flicker;
-        private float rands;
+        private float startDelay;
         /// <summary>
         /// Shared by every blink obstacle; an obstacle activates only when this equals the player's
         /// hit count, so they switch on one per hit.
@@ -47,7 +47,7 @@ namespace ThreeSixty
             obstacle.obstacleSpriteRenderer.enabled = true;
             // Integer overload, so this is 2 to 5; Update burns it at 4 per second, giving a start
             // delay of 0.5 to 1.25 seconds.
-            rands = Random.Range(2, 6);
+            startDelay = Random.Range(2, 6);
             myColorTo = null;
             isObstacleDead = false;
         }
@@ -56,8 +56,8 @@ namespace ThreeSixty
         {
             if (!ThreeSixtyPlayer.Instance.isPlayed) return;
 
-            rands -= Time.deltaTime * 4f;
-            if (rands > 0)
+            startDelay -= Time.deltaTime * 4f;
+            if (startDelay > 0)
             {
                 return;
             }
@@ -66,7 +66,7 @@ namespace ThreeSixty
 
             // Only the first obstacle to see the count match claims the turn, because the
             // increment makes the match fail for the rest.
-            if (!isActive && (activeNowCount == (ThreeSixtyPlayer.Instance.hitCount / scoreInterval)))
+            if (!isActive && (activeNowCount == (ThreeSixtyPlayer.Instance.hitCount / hitsPerBar)))
             {
                isActive = true;
                 activeNowCount++;
@@ -134,7 +134,7 @@ namespace ThreeSixty
                 duration = .2f;
                 // The extra 0.2 to 1 gives each obstacle a slightly different delay before it
                 // fades again.
-                currentColor = 1.2f + UnityEngine.Random.Range(0.2f, 1f);
+                currentColor = 1.2f + Random.Range(0.2f, 1f);
                 collisionInterval = 0.2f;
                 coroutineStart = false;
                 if (flicker != null)

@@ -12,8 +12,8 @@ namespace ThreeSixty
 
         public Camera mainCamera;
         public Transform mainCameraTransform;
-        private float initCamOthoSize = 4.5f;
-        private float finalCamOthoSize = 5f;
+        private float initCamOrthoSize = 4.5f;
+        private float finalCamOrthoSize = 5f;
         private Color cameraColor = new Color(0.105882354f, 0.105882354f, 0.15555556f, 1f);
         private void Awake()
         {

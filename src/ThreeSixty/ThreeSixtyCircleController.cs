@@ -29,8 +29,7 @@ namespace ThreeSixty
             // starts or stops rotation.
             foreach (Touch t in Input.touches)
             {
-                int id = t.fingerId;
-                if (EventSystem.current.IsPointerOverGameObject(id)) return;
+                if (EventSystem.current.IsPointerOverGameObject(t.fingerId)) return;
             }
 
             if (EventSystem.current.IsPointerOverGameObject()) return;

@@ -67,7 +67,7 @@ namespace ThreeSixty
         }
         IEnumerator IE_LoadLVL_GAME_OVER()
         {
-            yield return PV.Wait(1f);
+            yield return Wait.S_1;
             Navigation.LoadScene(Scenes.GameOver, 0);
         }
         public void ActiveShape(ShapeType shapeType)
@@ -101,7 +101,7 @@ namespace ThreeSixty
         public static int currentColorIndex = 0;
         public static void SwitchToNextColor()
         {
-            int randIndex = UnityEngine.Random.Range(0, ColorManager.colorSwitchColors.Length);
+            int randIndex = Random.Range(0, ColorManager.colorSwitchColors.Length);
             // Stepping forward on a repeat guarantees a different colour whenever more than one
             // colour exists.
             if (randIndex == currentColorIndex)

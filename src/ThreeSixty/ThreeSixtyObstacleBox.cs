@@ -26,9 +26,9 @@ namespace ThreeSixty
         /// </summary>
         public void Show()
         {
-            Transform parent = obstacleSet.transform;
-            parent.localPosition = obstacleSetHiddenLocalPosition;
-            parent.gameObject.SetActive(false);
+            Transform setTransform = obstacleSet.transform;
+            setTransform.localPosition = obstacleSetHiddenLocalPosition;
+            setTransform.gameObject.SetActive(false);
 
             Transform obstacleSetParent = obstacleSet.transform;
             obstacleSetParent.transform.localPosition = obstacleSetShownLocalPosition;
@@ -41,16 +41,14 @@ namespace ThreeSixty
         public void Change()
         {
             HideAll(isDone => {
-                Transform parent = obstacleSet.transform;
-                parent.gameObject.SetActive(true);
+                Transform setTransform = obstacleSet.transform;
+                setTransform.gameObject.SetActive(true);
                 
-                ThreeSixtyObstacleSet shownSet = parent.GetComponent<ThreeSixtyObstacleSet>();
-
-                shownSet.SetValue();
-                parent.DOLocalMove(obstacleSetShownLocalPosition, 0.2f);
+                setTransform.GetComponent<ThreeSixtyObstacleSet>().SetValue();
+                setTransform.DOLocalMove(obstacleSetShownLocalPosition, 0.2f);
             });
         }
-        private void HideAll(Action<bool> isHidden)
+        private void HideAll(Action<bool> onHidden)
         {
             var Seq = DOTween.Sequence();
             GameObject go = obstacleSet.gameObject;
@@ -59,7 +57,7 @@ namespace ThreeSixty
             // hit while it is moved.
             Seq.Join(obstacleSet.transform.DOLocalMove(obstacleSetHiddenLocalPosition, 0.2f).OnComplete(() => go.SetActive(false)));
 
-            Seq.OnComplete(() => isHidden.Invoke(true));
+            Seq.OnComplete(() => onHidden.Invoke(true));
         }
     }
 }

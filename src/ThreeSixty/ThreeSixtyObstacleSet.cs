@@ -50,8 +50,8 @@ namespace ThreeSixty
             int max = ThreeSixtyPlayer.Instance.currentNoOfSegments / 2;
             for (int j = 0; j < totalLowerNumberedObstales; j++)
             {
-                int rand = UnityEngine.Random.Range(0, obstaclesList.Count);
-                int noOfSegmentsToDeduct = UnityEngine.Random.Range(min, max);
+                int rand = Random.Range(0, obstaclesList.Count);
+                int noOfSegmentsToDeduct = Random.Range(min, max);
                 ThreeSixtyObstacle obstacle = obstaclesList[rand];
                 obstacle.noOfSegmentsToDeduct = noOfSegmentsToDeduct;
                 obstacle.obstacleText.text = noOfSegmentsToDeduct.ToString();
@@ -66,7 +66,7 @@ namespace ThreeSixty
             max =(ThreeSixtyPlayer.Instance.currentNoOfSegments + 5);
             for (int j = 0; j < obstaclesList.Count; j++)
             {
-                int noOfSegmentsToDeduct = UnityEngine.Random.Range(min, max);
+                int noOfSegmentsToDeduct = Random.Range(min, max);
                 ThreeSixtyObstacle obstacle = obstaclesList[j];
                 obstacle.noOfSegmentsToDeduct = noOfSegmentsToDeduct;
                 obstacle.obstacleText.text = noOfSegmentsToDeduct.ToString();

@@ -35,8 +35,8 @@ namespace ThreeSixty
         public int currentNoOfSegments = 3;
         public GameObject customizeBallContainer;
         
-        private bool isCalled;
-        private bool isToCheckObstacleHit;
+        private bool isHitCoolingDown;
+        private bool isObstacleHitCoolingDown;
 
         private void Awake()
         {
@@ -151,9 +151,9 @@ namespace ThreeSixty
                 ThreeSixtyObstacleManager.Instance.ChangeSet();
                 // Contacts within 0.2 s of a counted one are not counted, so one bounce touching
                 // several border colliders adds one hit.
-                if (!isCalled)
+                if (!isHitCoolingDown)
                 {
-                    isCalled = true;
+                    isHitCoolingDown = true;
                     // StartCoroutine fails on an inactive object, so the hit is skipped then.
                     if (gameObject.activeInHierarchy)
                     {
@@ -166,8 +166,8 @@ namespace ThreeSixty
         IEnumerator IncreaseHit()
         {
             hitCount++;
-            yield return PV.Wait(0.2f);
-            isCalled = false;
+            yield return PV.WAIT_FOR_P2;
+            isHitCoolingDown = false;
         }
 
         private void OnCollisionExit2D(Collision2D collisionInfo)
@@ -189,7 +189,7 @@ namespace ThreeSixty
 
             var playerPosition_Y = transform.position.y;
 
-            int ii = 0, jj = 0;
+            int pushX = 0, pushY = 0;
 
             var random = Random.value;
             // Each quadrant maps to a diagonal pointing back toward the origin; on an axis no
@@ -197,25 +197,25 @@ namespace ThreeSixty
             if (playerPosition_X > 0 && playerPosition_Y > 0)
             {
 
-                ii = -1;
-                jj = -1;
+                pushX = -1;
+                pushY = -1;
             }
             else if (playerPosition_X > 0 && playerPosition_Y < 0)
             {
-                ii = -1;
-                jj = 1;
+                pushX = -1;
+                pushY = 1;
             }
             else if (playerPosition_X < 0 && playerPosition_Y > 0)
             {
-                ii = 1;
-                jj = -1;
+                pushX = 1;
+                pushY = -1;
             }
             else if (playerPosition_X < 0 && playerPosition_Y < 0)
             {
-                ii = 1;
-                jj = 1;
+                pushX = 1;
+                pushY = 1;
             }
-            rb.AddForce(new Vector2(ii, jj), ForceMode2D.Impulse);
+            rb.AddForce(new Vector2(pushX, pushY), ForceMode2D.Impulse);
 
         }
 
@@ -224,7 +224,7 @@ namespace ThreeSixty
             // Reopens obstacle hits after the wait, so one pass through an obstacle reduces it
             // once.
             yield return PV.WAIT_FOR_P5;
-            isToCheckObstacleHit = false;
+            isObstacleHitCoolingDown = false;
         }
 
         private void OnTriggerEnter2D(Collider2D triggerInfo)
@@ -239,15 +239,14 @@ namespace ThreeSixty
 
                 if (threeSixtyPoint != null)
                 {
-                    var pointValue = threeSixtyPoint.pointValue;
-                    Add(pointValue);
+                    Add(threeSixtyPoint.pointValue);
                     ThreeSixtyPointManager.Instance.DeactivePoint(threeSixtyPoint);
                     SoundManager.PlaySound(SoundManager.Instance.point);
                 }
             }
-            if (triggerInfo.gameObject.layer == ThreeSixtyLayers.OBSTACLE && !isToCheckObstacleHit)
+            if (triggerInfo.gameObject.layer == ThreeSixtyLayers.OBSTACLE && !isObstacleHitCoolingDown)
             {
-                isToCheckObstacleHit = true;
+                isObstacleHitCoolingDown = true;
                 StartCoroutine(CheckObstacleHit());
                 // Assumes every obstacle-layer collider carries ThreeSixtyObstacleCollider;
                 // without it this throws.

@@ -13,7 +13,7 @@ namespace ThreeSixty
         public GameObject bonusPoint;
         public Color[] blinkColors;
         public Color finalColor;
-        public  static int index;
+        public  static int blinkColorIndex;
         public int MAX_SPIKE_PER_REGION = 8;
         public int MAX_SPIKE_SCORE = 100;
         public int MIN_SPIKE_PER_REGION = 2;
@@ -21,7 +21,8 @@ namespace ThreeSixty
         public int MIN_GAP_BETWEEN_SPIKE_SET = 3;
         public int SURPRISE_SPIKE_LENGTH = 3;
         /// <summary>
-        /// Five rows of two values, read elsewhere; the meaning of the columns is not set here.
+        /// Not read in this mode; laid out as GameManager.SURPRISE_STEP, one row per surprise level:
+        /// the 1-in-N chance, then the score that moves on to the next row.
         /// </summary>
         public int[,] SURPRISE_STEP = new int[,]
         {
@@ -37,17 +38,17 @@ namespace ThreeSixty
             Instance = this;
         }
         /// <summary>
-        /// Cycles the blink colours in order; the index is static, so the cycle is shared by every
+        /// Cycles the blink colours in order; blinkColorIndex is static, so the cycle is shared by every
         /// instance. An empty array throws.
         /// </summary>
         public  Color GetSequenceBlinkColor()
         {
-            var color = blinkColors[index];
+            var color = blinkColors[blinkColorIndex];
 
-            index++;
-            if (index >= blinkColors.Length)
+            blinkColorIndex++;
+            if (blinkColorIndex >= blinkColors.Length)
             {
-                index = 0;
+                blinkColorIndex = 0;
             }
             return color;
         }
