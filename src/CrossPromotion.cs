@@ -5,9 +5,9 @@ using SimpleJSON;
 using System;
 using UnityEngine.Video;
 using System.Collections.Generic;
-using IO = System.IO;
-using Networking = UnityEngine.Networking;
-using Linq = System.Linq;
+using System.IO;
+using UnityEngine.Networking;
+using System.Linq;
 
 /// <summary>
 /// Awake also runs in the editor because of this attribute, so Initialize checks
@@ -72,7 +72,7 @@ public class CrossPromotion : MonoBehaviour
     private GameObject thumbnailBG;
     private VideoPlayer videoPlayer;
     private static bool isThumbnailShown;
-    private static String playbackDir;
+    private static String playbackPath;
     private static bool isThumbnailDownloaded;
 
 
@@ -130,8 +130,8 @@ public class CrossPromotion : MonoBehaviour
             // The impression request is fired and not awaited; its result is never read.
             WWW www = new WWW(APIBridge.THUMBNAIL_VIDEO_IMPRESSION_URL + "/" + Instance.bundleId + "/" + Instance
                                   .thumbnailBuildID);
-            Instance.StartCoroutine(Instance.PlayVideo(CrossPromotion.playbackDir));
-            Instance.thumbnailGameName.text = CrossPromotion.thumbnailName;
+            Instance.StartCoroutine(Instance.PlayVideo(playbackPath));
+            Instance.thumbnailGameName.text = thumbnailName;
 
             OnThumbnailOpen();
         }
@@ -147,10 +147,10 @@ public class CrossPromotion : MonoBehaviour
 
     private bool IsThumbnailVideoAvailable()
     {
-        string[] persistName = IO.Directory.GetFiles(Application.persistentDataPath);
-        // GetFiles returns full paths, and playbackDir is built with Path.Combine on the same
+        string[] savedFiles = Directory.GetFiles(Application.persistentDataPath);
+        // GetFiles returns full paths, and playbackPath is built with Path.Combine on the same
         // folder, so an exact match works.
-        return Linq.Enumerable.Contains(persistName, CrossPromotion.playbackDir);
+        return savedFiles.Contains(playbackPath);
     }
 
 
@@ -249,8 +249,7 @@ public class CrossPromotion : MonoBehaviour
 
         if (www.error == null || www.error == string.Empty)
         {
-            string data = www.text;
-            node = JSON.Parse(data);
+            node = JSON.Parse(www.text);
 
             interstitialIndex = PlayerPrefs.GetInt(INTERSTITIAL_INDEX_KEY);
             thumbnailInex = PlayerPrefs.GetInt(THUMBNAIL_INDEX_KEY);
@@ -291,8 +290,7 @@ public class CrossPromotion : MonoBehaviour
 
     private int GetLastShownIndex(int length)
     {
-        int lastShownIndex = PlayerPrefs.GetInt(INTERSTITIAL_INDEX_KEY);
-        return lastShownIndex;
+        return PlayerPrefs.GetInt(INTERSTITIAL_INDEX_KEY);
     }
 
 
@@ -303,9 +301,9 @@ public class CrossPromotion : MonoBehaviour
 
     private bool IsAlreadyInstalled(string buildId, string urlScheme)
     {
-        AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        AndroidJavaObject ca = up.GetStatic<AndroidJavaObject>("currentActivity");
-        AndroidJavaObject packageManager = ca.Call<AndroidJavaObject>("getPackageManager");
+        AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
+        AndroidJavaObject packageManager = currentActivity.Call<AndroidJavaObject>("getPackageManager");
         AndroidJavaObject launchIntent = null;
         try
         {
@@ -361,9 +359,9 @@ public class CrossPromotion : MonoBehaviour
         isThumbnailClicked = true;
 
         CloseThumbnail();
-        String buinId = APIBridge.THUMBNAIL_VIDEO_CLICK_URL + "/" + Instance.bundleId + "/" + Instance.thumbnailBuildID;
-        print(buinId);
-        var www = new WWW(buinId);
+        String clickUrl = APIBridge.THUMBNAIL_VIDEO_CLICK_URL + "/" + Instance.bundleId + "/" + Instance.thumbnailBuildID;
+        print(clickUrl);
+        var www = new WWW(clickUrl);
         Application.OpenURL(thumbnailAppUrl);
     }
 
@@ -453,15 +451,15 @@ public class CrossPromotion : MonoBehaviour
 
     IEnumerator DownloadThumbnailVideo(string videoUrl, string saveFileName)
     {
-        string saveDir = IO.Path.Combine(Application.persistentDataPath, saveFileName);
+        string savePath = Path.Combine(Application.persistentDataPath, saveFileName);
 
         // Set before downloading, so this path is what the availability check and playback use.
-        playbackDir = saveDir;
+        playbackPath = savePath;
 
         bool downloadSuccess = false;
         byte[] vidData = null;
 
-        string[] persistName = IO.Directory.GetFiles(Application.persistentDataPath);
+        string[] savedFiles = Directory.GetFiles(Application.persistentDataPath);
 
         // The callback only runs on success, so downloadSuccess stays false on a network or HTTP
         // error or an empty URL.
@@ -472,7 +470,7 @@ public class CrossPromotion : MonoBehaviour
         });
         if (downloadSuccess)
         {
-            SaveVideoFile(saveDir, vidData);
+            SaveVideoFile(savePath, vidData);
         }
     }
 
@@ -480,7 +478,7 @@ public class CrossPromotion : MonoBehaviour
     {
         if (!videoUrl.Equals(string.Empty))
         {
-            var webRequest = Networking.UnityWebRequest.Get(videoUrl);
+            var webRequest = UnityWebRequest.Get(videoUrl);
             webRequest.Send();
             while (!webRequest.isDone)
             {
@@ -503,11 +501,11 @@ public class CrossPromotion : MonoBehaviour
     }
 
 
-    bool SaveVideoFile(string saveDir, byte[] vidData)
+    bool SaveVideoFile(string savePath, byte[] vidData)
     {
         try
         {
-            using (IO.FileStream fs = new IO.FileStream(saveDir, IO.FileMode.Create))
+            using (FileStream fs = new FileStream(savePath, FileMode.Create))
             {
                 fs.Write(vidData, 0, vidData.Length);
             }

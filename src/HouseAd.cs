@@ -144,7 +144,7 @@ public sealed class HouseAd : MonoBehaviour
 			if(debug) Debug.Log("House Ad : buildId can not be empty.");
 		}
 	}
-	private System.Collections.IEnumerator JSONRequest(string url) {
+	private IEnumerator JSONRequest(string url) {
 		WWW www = new WWW(url);
 		yield return www;
 		if(string.IsNullOrEmpty(www.error)) {
@@ -158,73 +158,72 @@ public sealed class HouseAd : MonoBehaviour
 		}
 	}
 	
-	private void OnRequestComplete(bool complete, string json) {
-		if(complete) {
+	private void OnRequestComplete(bool success, string json) {
+		if(success) {
 			StartCoroutine(LoadHouseAdInfo(json));
 		}
-		if(debug) Debug.Log("HOUSE AD : JSON LOAD COMPLETE. SUCCESS " +complete);
+		if(debug) Debug.Log("HOUSE AD : JSON LOAD COMPLETE. SUCCESS " +success);
 	}
 	#endregion
 	
 	#region METHODS
-	private System.Collections.IEnumerator LoadHouseAdInfo(string json) {
+	private IEnumerator LoadHouseAdInfo(string json) {
 		JSONNode node = JSON.Parse(json);
 		totalHouseAdInfo = node[GAMES].Count;
 		allHouseAdInfo = new HouseAdInfo[totalHouseAdInfo];
 		for(int i = 0;i < totalHouseAdInfo; i++) {
 			allHouseAdInfo[i] = new HouseAdInfo();
-			string buildId = node[GAMES][i][BUILD_ID];
+			string adBuildId = node[GAMES][i][BUILD_ID];
 			//Load from remote when content has been updated.
-			bool condition2 = IsAdInfoUpdated(PlayerPrefs.GetInt(buildId),node[GAMES][i][UPDATED].AsInt);
-			if(condition2) {
+			if(IsAdInfoUpdated(PlayerPrefs.GetInt(adBuildId),node[GAMES][i][UPDATED].AsInt)) {
 				//LOAD HOUSE AD IMAGE
-				if(debug) Debug.Log("HOUSE AD : DOWNLOADING HOUSE AD.. " +buildId);
+				if(debug) Debug.Log("HOUSE AD : DOWNLOADING HOUSE AD.. " +adBuildId);
 				tempPath.Length = 0;
 				tempPath.Append(node[GAMES][i][IMAGE_URL].Value);
 				WWW www = new WWW(tempPath.ToString());
-				if(OnDownloadingAd != null) OnDownloadingAd(buildId);
+				if(OnDownloadingAd != null) OnDownloadingAd(adBuildId);
 				yield return www;
 				if(!string.IsNullOrEmpty(www.error)) {
 					allHouseAdInfo[i].texture = null;
 					allHouseAdInfo[i].isBroken = true;
-					if(debug) Debug.Log("HOUSE AD : ERROR WHEN DOWNLOADING HOUSE AD.. " +buildId);
+					if(debug) Debug.Log("HOUSE AD : ERROR WHEN DOWNLOADING HOUSE AD.. " +adBuildId);
 					if(debug) Debug.Log("HOUSE AD : ERROR "+ www.error);
 				} else {
 					//Save To Disc
-					PlayerPrefs.SetInt(buildId, node[GAMES][i][UPDATED].AsInt);
+					PlayerPrefs.SetInt(adBuildId, node[GAMES][i][UPDATED].AsInt);
 					tempPath.Length = 0;
-					tempPath.Append(persistentPath).Append(buildId).Append(".png");
+					tempPath.Append(persistentPath).Append(adBuildId).Append(".png");
 					DeleteFromDisc(tempPath.ToString());
 					allHouseAdInfo[i].texture = www.texture;
 					allHouseAdInfo[i].isBroken = false;
 					totalPerfectHouseAdInfo ++;
-					if(debug) Debug.Log("HOUSE AD : DOWNLOADING COMPLETE HOUSE AD "+buildId);
+					if(debug) Debug.Log("HOUSE AD : DOWNLOADING COMPLETE HOUSE AD "+adBuildId);
 					SaveToDisc(tempPath.ToString(), www.texture);
 				}
 				if(node[GAMES][i][FEATURED].AsBool) {
 					//LOAD FEATURED AD IMAGE
-					if(debug) Debug.Log("HOUSE AD : DOWNLOADING FEATURED AD.. " +buildId);
+					if(debug) Debug.Log("HOUSE AD : DOWNLOADING FEATURED AD.. " +adBuildId);
 					tempPath.Length = 0;
 					tempPath.Append(node[GAMES][i][FEATURED_IMAGE_URL].Value);
 					WWW featuredWww = new WWW(tempPath.ToString());
-					if(OnDownloadingAd != null) OnDownloadingAd(buildId);
+					if(OnDownloadingAd != null) OnDownloadingAd(adBuildId);
 					yield return featuredWww;
 	
 					if(!string.IsNullOrEmpty(featuredWww.error)) {
 						allHouseAdInfo[i].featuredAdInfo.texture = null;
 						allHouseAdInfo[i].featuredAdInfo.isBroken = true;
 						// Forgets the stored update time, so the next launch downloads this ad again.
-						PlayerPrefs.DeleteKey(buildId);
-						if(debug) Debug.Log("HOUSE AD : ERROR WHEN DOWNLOADING FEATURED AD.. " +buildId);
+						PlayerPrefs.DeleteKey(adBuildId);
+						if(debug) Debug.Log("HOUSE AD : ERROR WHEN DOWNLOADING FEATURED AD.. " +adBuildId);
 						if(debug) Debug.Log("HOUSE AD : ERROR "+ featuredWww.error);
 					} else {
 						tempPath.Length = 0;
-						tempPath.Append(persistentPath).Append(buildId).Append(FEATURED_STRING).Append(".png");
+						tempPath.Append(persistentPath).Append(adBuildId).Append(FEATURED_STRING).Append(".png");
 						DeleteFromDisc(tempPath.ToString());
 						allHouseAdInfo[i].featuredAdInfo.texture = featuredWww.texture;
 						allHouseAdInfo[i].featuredAdInfo.isBroken = false;
 						if(!allHouseAdInfo[i].isBroken) totalPerfectFeaturedAdInfo ++;
-						if(debug) Debug.Log("HOUSE AD : DOWNLOADING COMPLETE FEATURED AD "+buildId);
+						if(debug) Debug.Log("HOUSE AD : DOWNLOADING COMPLETE FEATURED AD "+adBuildId);
 						SaveToDisc(tempPath.ToString(), featuredWww.texture);
 					}
 				}
@@ -232,10 +231,10 @@ public sealed class HouseAd : MonoBehaviour
 				allHouseAdInfo[i].loadedFromDisc = false;
 			} else {
 				tempPath.Length = 0;
-				tempPath.Append(persistentPath).Append(buildId).Append(".png");
+				tempPath.Append(persistentPath).Append(adBuildId).Append(".png");
 				Texture2D texture = null;
 				if(IsInImageDirectory(tempPath.ToString()) && File.Exists(tempPath.ToString())) {
-					byte[] _bytes = System.IO.File.ReadAllBytes(tempPath.ToString());
+					byte[] _bytes = File.ReadAllBytes(tempPath.ToString());
 					texture = new Texture2D(1,1);
 					texture.LoadImage(_bytes);
 				}
@@ -250,9 +249,9 @@ public sealed class HouseAd : MonoBehaviour
 				allHouseAdInfo[i].loadedFromDisc = true;
 				if(node[GAMES][i][FEATURED].AsBool) {
 					tempPath.Length = 0;
-					tempPath.Append(persistentPath).Append(buildId).Append(FEATURED_STRING).Append(".png");
+					tempPath.Append(persistentPath).Append(adBuildId).Append(FEATURED_STRING).Append(".png");
 					if(IsInImageDirectory(tempPath.ToString()) && File.Exists(tempPath.ToString())) {
-						byte[] bytes = System.IO.File.ReadAllBytes(tempPath.ToString());
+						byte[] bytes = File.ReadAllBytes(tempPath.ToString());
 						Texture2D featuredTexture = new Texture2D(1,1);
 						featuredTexture.LoadImage(bytes);
 						if(texture != null) {
@@ -282,16 +281,16 @@ public sealed class HouseAd : MonoBehaviour
 		PlayerPrefs.SetInt(HOUSE_AD_LOADED_COUNTER, _houseAdLoadedCounter);
 		allPerfectHouseAdInfo = new HouseAdInfo[totalPerfectHouseAdInfo];
 		allPerfectFeaturedAdInfo = new HouseAdInfo[totalPerfectFeaturedAdInfo];
-		int _allPerfectHouseAdInfo = 0;
-		int _allPerfectFeaturedAdInfo = 0;
+		int perfectHouseAdCount = 0;
+		int perfectFeaturedAdCount = 0;
 		for(int i = 0;i < totalHouseAdInfo; i++) {
 			if(!allHouseAdInfo[i].isBroken) {
-				allPerfectHouseAdInfo[_allPerfectHouseAdInfo] = allHouseAdInfo[i];
-				_allPerfectHouseAdInfo++;
+				allPerfectHouseAdInfo[perfectHouseAdCount] = allHouseAdInfo[i];
+				perfectHouseAdCount++;
 			}
 			if(!allHouseAdInfo[i].isBroken && allHouseAdInfo[i].featured && !allHouseAdInfo[i].featuredAdInfo.isBroken) {
-				allPerfectFeaturedAdInfo[_allPerfectFeaturedAdInfo] = allHouseAdInfo[i];
-				_allPerfectFeaturedAdInfo++;
+				allPerfectFeaturedAdInfo[perfectFeaturedAdCount] = allHouseAdInfo[i];
+				perfectFeaturedAdCount++;
 			}
 		}
 		if(OnHouseAdLoadComplete != null) OnHouseAdLoadComplete();
@@ -311,15 +310,15 @@ public sealed class HouseAd : MonoBehaviour
 					return true;
 				}
 				int lastShowedAdUpdateTime = PlayerPrefs.GetInt(LAST_SHOWED_FEATURED_AD_STRING);
-				HouseAdInfo[] _allPerfectFeaturedAd = new HouseAdInfo[totalPerfectFeaturedAd-1];
+				HouseAdInfo[] featuredAdsExceptLastShown = new HouseAdInfo[totalPerfectFeaturedAd-1];
 				int j = 0;
 				for(int i = 0;i <totalPerfectFeaturedAd; i++) {
-					if(allPerfectFeaturedAd[i].updated != lastShowedAdUpdateTime && j < _allPerfectFeaturedAd.Length) {
-						_allPerfectFeaturedAd[j] = allPerfectFeaturedAd[i];
+					if(allPerfectFeaturedAd[i].updated != lastShowedAdUpdateTime && j < featuredAdsExceptLastShown.Length) {
+						featuredAdsExceptLastShown[j] = allPerfectFeaturedAd[i];
 						j++;
 					}
 				}
-				featuredAdInfo = GetRandomFeaturedAd(_allPerfectFeaturedAd);
+				featuredAdInfo = GetRandomFeaturedAd(featuredAdsExceptLastShown);
 			} else {
 				featuredAdInfo = GetRandomFeaturedAd(allPerfectFeaturedAd);
 			}
@@ -373,16 +372,16 @@ public sealed class HouseAd : MonoBehaviour
 			}
 			allPerfectPreloadedHouseAdInfo = new HouseAdInfo[self.totalPerfectPreloadedHouseAdInfo];
 			allPerfectPreloadedFeaturedAdInfo = new HouseAdInfo[self.totalPerfectPreloadedFeaturedAdInfo];
-			int _allPerfectHouseAdInfo = 0;
-			int _allPerfectFeaturedAdInfo = 0;
+			int perfectHouseAdCount = 0;
+			int perfectFeaturedAdCount = 0;
 			for(int i = 0;i < total; i++) {
 				if(!allPreloadedHouseAdInfo[i].isBroken) {
-					allPerfectPreloadedHouseAdInfo[_allPerfectHouseAdInfo] = allPreloadedHouseAdInfo[i];
-					_allPerfectHouseAdInfo++;
+					allPerfectPreloadedHouseAdInfo[perfectHouseAdCount] = allPreloadedHouseAdInfo[i];
+					perfectHouseAdCount++;
 				}
 				if(!allPreloadedHouseAdInfo[i].isBroken && allPreloadedHouseAdInfo[i].featured && !allPreloadedHouseAdInfo[i].featuredAdInfo.isBroken) {
-					allPerfectPreloadedFeaturedAdInfo[_allPerfectFeaturedAdInfo] = allPreloadedHouseAdInfo[i];
-					_allPerfectFeaturedAdInfo++;
+					allPerfectPreloadedFeaturedAdInfo[perfectFeaturedAdCount] = allPreloadedHouseAdInfo[i];
+					perfectFeaturedAdCount++;
 				}
 			}
 		} 

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 using SimpleJSON;
 
-public class JSONService : UnityEngine.MonoBehaviour {
+public class JSONService : MonoBehaviour {
 
 	public static JSONService Instance;
 	public static bool hasUpdated;
@@ -40,7 +40,7 @@ public class JSONService : UnityEngine.MonoBehaviour {
 		}
 	}
 	
-	private void UpdateJSON(Action<bool> updated) {
+	private void UpdateJSON(Action<bool> onUpdated) {
 		// On the first run the list and icons come from the bundled Resources; only after that
 		// first full save is the remote list fetched.
 		if (PlayerPrefs.GetInt("FirstTimeMoreGames") == 0) {
@@ -57,7 +57,7 @@ public class JSONService : UnityEngine.MonoBehaviour {
 						// first batch in a run; with an empty list the callback never runs and the
 						// flag is never set.
 						if (progress == jsonNode.Count) {
-							updated (true);
+							onUpdated (true);
                             
 
                             PlayerPrefs.SetInt ("FirstTimeMoreGames", 1);
@@ -81,7 +81,7 @@ public class JSONService : UnityEngine.MonoBehaviour {
 								progress++;
 
 								if (progress == jsonNode.Count) {
-									updated (true);
+									onUpdated (true);
 								}
 							}
 						}));
@@ -94,8 +94,8 @@ public class JSONService : UnityEngine.MonoBehaviour {
 	private IEnumerator DownloadImage (string imageName, Action<bool> done) {
 		if (PlayerPrefs.GetInt("FirstTimeMoreGames") == 0) {			
 			// Load from local
-			Texture2D t = (Texture2D)Resources.Load ("_MoreGames/_ActiveDir/" + imageName);
-			byte[] bytes = t.EncodeToPNG ();			
+			Texture2D texture = (Texture2D)Resources.Load ("_MoreGames/_ActiveDir/" + imageName);
+			byte[] bytes = texture.EncodeToPNG ();			
 
 			imageByteList.Add(bytes);
 			imageNameList.Add (imageName);
@@ -110,9 +110,9 @@ public class JSONService : UnityEngine.MonoBehaviour {
 			// A failed download never calls done, so the count stops short and nothing is saved
 			// for this run.
 			if(www.error == null) {
-				Texture2D t = www.texture;
-				byte[] bytes = t.EncodeToPNG ();
-				Destroy (t);
+				Texture2D texture = www.texture;
+				byte[] bytes = texture.EncodeToPNG ();
+				Destroy (texture);
 
 				imageByteList.Add(bytes);
 				imageNameList.Add (imageName);
@@ -164,11 +164,11 @@ public class JSONService : UnityEngine.MonoBehaviour {
         return File.ReadAllText(GetPath() + "_MoreGames/games.json");
     }
 
-	private IEnumerator GetJSONFromRemote(Action<string> jsonData) {
+	private IEnumerator GetJSONFromRemote(Action<string> onLoaded) {
 		WWW www = new WWW("https://www.gamestudio.example/common/more.php");
 		yield return www;
 
-		jsonData (www.text);
+		onLoaded (www.text);
 	}
     
 	public static Texture2D LoadImage (string imageName) {
