@@ -9,7 +9,7 @@ public class AchivementHandler : MonoBehaviour
 	/// </summary>
 	void Start ()
 	{
-		string level = Levels.Bypass (GameManager.Instance.currentLevelName);
+		string level = Levels.GetOlderName (GameManager.Instance.currentLevelName);
 		if (level == CONSTENT.LVL_CIRCLE)
 			GetComponent<CircleAchievement> ().enabled = true;
 		else if (level == CONSTENT.LVL_RECTANGLE)

@@ -62,9 +62,9 @@ public class ButtonMenu : MonoBehaviour
 		
 	}
 	
-	public void PlayeLevel (Text t)
+	public void PlayeLevel (Text levelNameText)
 	{	
-		Application.LoadLevel (t.text.ToString ());
+		Application.LoadLevel (levelNameText.text);
 	}
 	
 	public void PlayBonusRound ()

@@ -30,7 +30,7 @@ public class IABilling : MonoBehaviour {
 		AdService.Instance.Init ();
 	}
 
-	public void OnItemPurchased(Soomla.Store.PurchasableVirtualItem pv, string item_id){
+	public void OnItemPurchased(PurchasableVirtualItem pv, string item_id){
 
 		// Success and failure are single shared static delegates; whoever assigned them last gets
 		// the event, whatever item was bought.
@@ -39,7 +39,7 @@ public class IABilling : MonoBehaviour {
 		}
 	}
 
-	public void OnMarketPurchaseCancelled(Soomla.Store.PurchasableVirtualItem pv){
+	public void OnMarketPurchaseCancelled(PurchasableVirtualItem pv){
 
 		if (OnPurchaseFailed != null) {
 			OnPurchaseFailed ();

@@ -1,4 +1,7 @@
-public class IAPPActions :  UnityEngine.MonoBehaviour
+using Soomla.Store;
+using UnityEngine;
+
+public class IAPPActions :  MonoBehaviour
 {
 
 	/// <summary>
@@ -9,11 +12,11 @@ public class IAPPActions :  UnityEngine.MonoBehaviour
 	{
         try
         {
-            Soomla.Store.StoreInventory.BuyItem(item_id);
+            StoreInventory.BuyItem(item_id);
         }
         catch (System.Exception ex)
         {
-            UnityEngine.Debug.Log("SOOMLA/UNITY" + ex.Message);
+            Debug.Log("SOOMLA/UNITY" + ex.Message);
         }
 	}
 
@@ -24,11 +27,11 @@ public class IAPPActions :  UnityEngine.MonoBehaviour
 	{
         try
         {
-            Soomla.Store.StoreInventory.TakeItem(item_id, 1);
+            StoreInventory.TakeItem(item_id, 1);
         }
         catch (System.Exception ex)
         {
-            UnityEngine.MonoBehaviour.print (ex.Message);
+            print (ex.Message);
         }		
 	}
 
@@ -37,12 +40,12 @@ public class IAPPActions :  UnityEngine.MonoBehaviour
 	/// </summary>
 	public static void GiveItem(string item_id,int amount)
 	{		
-        Soomla.Store.StoreInventory.GiveItem(item_id,amount);
+        StoreInventory.GiveItem(item_id,amount);
     }
 
 	//This function is called To Remove Ad
 	//Call when app initiat & also when scene loded
-	public static void RemoveAds(UnityEngine.GameObject noAdButton)
+	public static void RemoveAds(GameObject noAdButton)
 	{
 		// Ad state follows the purchase status of the no-ad item on every call, so it is also
 		// refreshed after a scene load.

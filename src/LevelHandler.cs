@@ -19,7 +19,7 @@ public class LevelHandler : MonoBehaviour
     private void Start()
     {
         isClickable = true;
-        GetLocalizedText();
+        SetLocalizedTexts();
         CheckLevelAvailability(levels);
     }
 
@@ -42,29 +42,29 @@ public class LevelHandler : MonoBehaviour
         // Credits whichever level was last tapped while locked, since any success event reaches
         // this handler.
         AchivementHandler.IncrementAchivement(activeLevelAchievement, 100);
-        Notification.OpenPopUp(Localize.GetTextValue("congratulation"),
+        Notification.OpenPopUp(Localize.GetTextValue(LANGUAGE_KEY.CONGRATULATION),
             Localize.GetTextValue("successfully_purchased"), NotificationType.Success);
     }
 
     private void OnPurchaseFailed()
     {
-        Notification.OpenPopUp(string.Empty, Localize.GetTextValue("woops"), NotificationType.Error);
+        Notification.OpenPopUp(string.Empty, Localize.GetTextValue(LANGUAGE_KEY.WOOPS), NotificationType.Error);
     }
 
-    private void GetLocalizedText()
+    private void SetLocalizedTexts()
     {
         txt_unlockThisLevelNow.text = Localize.GetTextValue("unlock_level_now");
         // A total of 0 or 1 uses the singular "ruby" text; 2 or more uses "rubies".
         if (IABilling.GetTotalRuby() <= 1)
         {
             txt_youNeed10Achievement.text = Localize.GetTextValue("you_have") + " " + IABilling.GetTotalRuby() + " "
-                                            + Localize.GetTextValue("ruby") + " " + Localize.GetTextValue("you.can.unlock") + " "
+                                            + Localize.GetTextValue(LANGUAGE_KEY.RUBY) + " " + Localize.GetTextValue("you.can.unlock") + " "
                                             + Localize.GetTextValue("you.can.unlock2");
         }
         else
         {
             txt_youNeed10Achievement.text = Localize.GetTextValue("you_have") + " " + IABilling.GetTotalRuby() + " "
-                                            + Localize.GetTextValue("rubies") + " " + Localize.GetTextValue("you.can.unlock") + " "
+                                            + Localize.GetTextValue(LANGUAGE_KEY.RUBIES) + " " + Localize.GetTextValue("you.can.unlock") + " "
                                             + Localize.GetTextValue("you.can.unlock2");
         }
     }
@@ -95,23 +95,23 @@ public class LevelHandler : MonoBehaviour
 
     public void LevelButton(GameObject level)
     {
-        Level levelL = level.GetComponent<Level>();
+        Level levelTile = level.GetComponent<Level>();
         SoundManager.PlayButtonSound();
-        tempBg = levelL.levelBgImage.sprite;
+        tempBg = levelTile.levelBgImage.sprite;
         if (isClickable)
         {
             // Taps are ignored until this is reset: a locked level resets it at once, while an
             // open level leaves it false as its scene loads.
             isClickable = false;
-            levelL.levelBgImage.sprite = tempBg;
+            levelTile.levelBgImage.sprite = tempBg;
             CheckLevelAvailability(level);
         }
     }
 
     private void CheckLevelAvailability(GameObject level)
     {
-        Level levelL = level.GetComponent<Level>();
-        if (levelL.levelLock.activeSelf)
+        Level levelTile = level.GetComponent<Level>();
+        if (levelTile.levelLock.activeSelf)
         {
             isClickable = true;
             activeLevelAchievement = level.GetComponent<AchievementID>().id;
@@ -124,8 +124,8 @@ public class LevelHandler : MonoBehaviour
             Levels.SetLastPlayedLevel(level.name);
             // The four BumpyWheel variants share one scene; which one to play is passed on through
             // the recorded last played level.
-            if (level.name == "BumpyWheelCircle" || level.name == "BumpyWheelPentgon" || level.name == "BumpyWheelHexagon" ||
-                level.name == "BumpyWheelHeptagon")
+            if (level.name == Levels.BumpyWheelCircle || level.name == Levels.BumpyWheelPentgon || level.name == Levels.BumpyWheelHexagon ||
+                level.name == Levels.BumpyWheelHeptagon)
             {
                 Navigation.LoadScene(Scenes.BumpyWheel, 0);
             }
@@ -133,8 +133,7 @@ public class LevelHandler : MonoBehaviour
             {
                 // Level names other than the four BumpyWheel ones must match a Scenes member
                 // exactly, or Enum.Parse throws.
-                Scenes s = (Scenes) Enum.Parse(typeof(Scenes), level.name);
-                Navigation.LoadScene(s, 0);
+                Navigation.LoadScene((Scenes) Enum.Parse(typeof(Scenes), level.name), 0);
             }
 
             GlobalData.lastPlayedLevel = level.name;
@@ -152,12 +151,12 @@ public class LevelHandler : MonoBehaviour
         }
         else
         {
-            txt_buYWithRuby.text = Localize.GetTextValue("buy");
+            txt_buYWithRuby.text = Localize.GetTextValue(LANGUAGE_KEY.BUY);
         }
 
-        // Uses the same Bypass key that the lock check tests with IsPurchased, so buying this item
-        // unlocks this level.
-        activeLevelItem = Levels.Bypass(levelName);
+        // Uses the same older name that the lock check passes to IABilling.CheckPurchaseStatus, so
+        // buying this item unlocks this level.
+        activeLevelItem = Levels.GetOlderName(levelName);
         buyLevelPopUp.SetActive(true);
         buyLevelPopUp.GetComponent<BuyLevelPopUp>().levelName = prevLevel;
         buyLevelPopUp.GetComponent<BuyLevelPopUp>().cost = cost;
@@ -171,23 +170,22 @@ public class LevelHandler : MonoBehaviour
             // Default levels are skipped, so their lock keeps its scene state.
             if (!Levels.IsDefaultLevel(levels[i].name))
             {
-                GameObject level = levels[i];
-                GameObject levelL = level.GetComponent<Level>().levelLock;
-                if (IABilling.CheckPurchaseStatus(Levels.Bypass(levels[i].name)))
+                GameObject levelLock = levels[i].GetComponent<Level>().levelLock;
+                if (IABilling.CheckPurchaseStatus(Levels.GetOlderName(levels[i].name)))
                 {
-                    levelL.SetActive(false);
+                    levelLock.SetActive(false);
                 }
                 else
                 {
-                    levelL.SetActive(true);
+                    levelLock.SetActive(true);
                 }
             }
         }
     }
 
     /// <summary>
-    /// Runs every frame so a lock disappears as soon as IAPStore reports the level's item
-    /// purchased, with no reload of this screen.
+    /// Runs every frame so a lock disappears as soon as IABilling.CheckPurchaseStatus reports the
+    /// level's item purchased, with no reload of this screen.
     /// </summary>
     private void Update()
     {

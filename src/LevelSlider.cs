@@ -32,7 +32,7 @@ public class LevelSlider : MonoBehaviour {
 			float percentage = t/time;
 			content.anchoredPosition = Vector3.Lerp( content.anchoredPosition, to, percentage );
 
-			if((int) content.anchoredPosition.y == -435)
+			if((int) content.anchoredPosition.y == endPos.y)
 			break;
 			
 			yield return null;

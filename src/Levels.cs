@@ -137,10 +137,10 @@ public class Levels
     {
         switch (name)
         {
-            case Levels.CLASSIC_CIRCLE:
-            case Levels.BLINK_CIRCLE:
-            case Levels.COLOUR_CIRCLE:
-            case Levels.MODERN_CIRCLE:
+            case CLASSIC_CIRCLE:
+            case BLINK_CIRCLE:
+            case COLOUR_CIRCLE:
+            case MODERN_CIRCLE:
                 return true;
         }
 
@@ -161,7 +161,7 @@ public class Levels
     /// Maps Classic and Blink level names to older names, for example BlinkOctagon to "Octagon_v2".
     /// Every other name, including null, comes back unchanged.
     /// </summary>
-    public static string Bypass(string levelName)
+    public static string GetOlderName(string levelName)
     {
         if (levelName != null)
         {

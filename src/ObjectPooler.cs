@@ -80,7 +80,7 @@ public class ObjectPooler : MonoBehaviour {
 		
 	GameObject Create(GameObject prefab)
 	{
-		GameObject createdObject = (GameObject)Instantiate(prefab);
+		GameObject createdObject = Instantiate(prefab);
 		// Drops the "(Clone)" suffix so Pool's name comparison matches the prefab.
 		createdObject.name = prefab.name;
 		createdObject.transform.parent = this.parent;

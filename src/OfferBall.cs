@@ -13,7 +13,7 @@ public class OfferBall : MonoBehaviour {
 	/// Skins ball_2 through ball_14 are candidates. ball_1 is never offered.
 	/// </summary>
 	int totalBall = 14;
-	string characterFirstName = "ball_";
+	string ballIdPrefix = "ball_";
 
 	public Sprite[] characters;
 	public GameObject Offer;
@@ -45,8 +45,7 @@ public class OfferBall : MonoBehaviour {
 		// If the store is not ready yet and the call throws, the check retries every 0.2 s until
 		// it succeeds.
 		try {
-			int Ruby = StoreInventory.GetItemBalance(IACONSTENT.RUBY_CURRENCY_ITEM_ID);
-			if(Ruby >= 25 && IsCharacterAvailable()){
+			if(StoreInventory.GetItemBalance(IACONSTENT.RUBY_CURRENCY_ITEM_ID) >= CONSTENT.BALL_PRICE && IsCharacterAvailable()){
 				Offer.SetActive (true);
 			}
 		} catch (Exception) {
@@ -57,24 +56,23 @@ public class OfferBall : MonoBehaviour {
 	/// <summary>
 	/// Returns null when every candidate skin is owned.
 	/// </summary>
-	string GetUniqueCharacterId() {
-		List<string> characters = new List<string> ();
+	string GetRandomLockedBallId() {
+		List<string> lockedBallIds = new List<string> ();
 		for (int i = 2; i <= totalBall; i++) {
-			string Cid = characterFirstName + i;
+			string Cid = ballIdPrefix + i;
 			if (!IABilling.CheckPurchaseStatus (Cid)) {
-				characters.Add (Cid);
+				lockedBallIds.Add (Cid);
 			}
 		}
-		if(characters.Count > 0) {
-			int id = UnityEngine.Random.Range (0, characters.Count);
-			return characters [id];
+		if(lockedBallIds.Count > 0) {
+			return lockedBallIds [UnityEngine.Random.Range (0, lockedBallIds.Count)];
 		}
 		return null;
 	}
 
 	bool IsCharacterAvailable(){
 		for (int i = 2; i <= totalBall; i++) {
-			string Cid = characterFirstName + i;
+			string Cid = ballIdPrefix + i;
 			if (!IABilling.CheckPurchaseStatus (Cid)) {
 				return true;
 			}
@@ -86,14 +84,14 @@ public class OfferBall : MonoBehaviour {
 		Offer.SetActive (false);
 		// The pick is random among locked skins only. IsCharacterAvailable gated the offer, so one
 		// should exist.
-		string characterID = GetUniqueCharacterId ();
+		string characterID = GetRandomLockedBallId ();
 		IAPPActions.BuyItem (characterID);
 
 		// The sprite index is zero-based: "ball_7" gives index 6.
-		int Cid = GetNumber (characterID);
+		int spriteIndex = GetNumber (characterID);
 		success.SetActive (true);
-		success.transform.Find ("Image").GetComponent<Image> ().sprite = characters [Cid];
-		SetCustomizeBall (Cid);
+		success.transform.Find ("Image").GetComponent<Image> ().sprite = characters [spriteIndex];
+		SetCustomizeBall (spriteIndex);
 		// Follows the sound switch. Stopping first restarts the clip if it is already playing.
 		if (SoundManager.isFxOn) {
 			celebration.Stop ();
@@ -108,9 +106,9 @@ public class OfferBall : MonoBehaviour {
 		return Int32.Parse (item_id) - 1;
 	}
 
-	void SetCustomizeBall(int item_id) {
+	void SetCustomizeBall(int spriteIndex) {
 		// The index is converted back to the one-based ball id: index 6 is stored as "ball_7".
-		string Pid = "ball_" + (item_id+1);
-		PlayerPrefs.SetString (CONSTENT.CUSTOMIZE_BALL, Pid);
+		string ballId = ballIdPrefix + (spriteIndex+1);
+		PlayerPrefs.SetString (CONSTENT.CUSTOMIZE_BALL, ballId);
 	}
 }

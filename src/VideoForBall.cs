@@ -26,7 +26,7 @@ public class VideoForBall : MonoBehaviour
     {
         currentItemID = itemID;
         int currency_rubyBalance = StoreInventory.GetItemBalance(IACONSTENT.RUBY_CURRENCY_ITEM_ID);
-        if(!IABilling.CheckPurchaseStatus(currentItemID) && currency_rubyBalance<25 &&  
+        if(!IABilling.CheckPurchaseStatus(currentItemID) && currency_rubyBalance<CONSTENT.BALL_PRICE &&  
             currentItemID!="ball_1" && AdService.IsVideoAdAvailable()&&!AdExpert.IsRemovedAd())
         {
             VideoForBallButton.SetActive(true);
