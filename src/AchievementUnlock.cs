@@ -23,7 +23,7 @@ public class AchievementUnlock : MonoBehaviour
     /// Shared completion callback passed to every report. It ignores the result, so a failed report
     /// is neither retried nor logged.
     /// </summary>
-    private static System.Action<bool> OnComplete = (bool success) =>
+    private static Action<bool> OnComplete = (bool success) =>
     {
         if (success)
         {
@@ -101,9 +101,7 @@ public class AchievementUnlock : MonoBehaviour
     /// </summary>
     private void UnlockAchievement(string achievementId, double progress)
     {
-        string _achievementId = achievementId;
-        double _progress = progress;
-        UnityEngine.Social.ReportProgress(_achievementId, _progress, OnComplete);
+        Social.ReportProgress(achievementId, progress, OnComplete);
     }
 
     private void CheckToUnlockAchievements()

@@ -86,39 +86,39 @@ public class DataRecovery : MonoBehaviour {
         int AvgScore = TotalScore / System.Math.Max(GamePlayed, 1);
         int TimeSpent = GetInt(key_TimeSpent_PV);
 
-        GameStats.SetStat(Keys.GetKey("ClassicCircle", "BestScore"), highscore);
-        GameStats.SetStat(Keys.GetKey("ClassicCircle", key_GamePlayed_PV), GamePlayed);
-        GameStats.SetStat(Keys.GetKey("ClassicCircle", key_TotalScore_PV), TotalScore);
-        GameStats.SetStat(Keys.GetKey("ClassicCircle", "AverageScore"), AvgScore);
-        GameStats.SetStat(Keys.GetKey("ClassicCircle", "TimeSpent"), TimeSpent);
+        GameStats.SetStat(Keys.GetKey(Levels.CLASSIC_CIRCLE, Keys.BEST_SCORE), highscore);
+        GameStats.SetStat(Keys.GetKey(Levels.CLASSIC_CIRCLE, key_GamePlayed_PV), GamePlayed);
+        GameStats.SetStat(Keys.GetKey(Levels.CLASSIC_CIRCLE, key_TotalScore_PV), TotalScore);
+        GameStats.SetStat(Keys.GetKey(Levels.CLASSIC_CIRCLE, Keys.AVERAGE_SCORE), AvgScore);
+        GameStats.SetStat(Keys.GetKey(Levels.CLASSIC_CIRCLE, Keys.TIME_SPENT), TimeSpent);
 
     }
 
     void RecoverLevelHS()
     {
-        GameStats.SetStat("ClassicCircle", "BestScore", GameStats.GetStat(LVL_CIRCLE));
-        GameStats.SetStat("ClassicHexagon", "BestScore", GameStats.GetStat(LVL_HEXAGON));
-        GameStats.SetStat("ClassicRectangle", "BestScore", GameStats.GetStat(LVL_RECTANGLE));
-        GameStats.SetStat("ClassicTriangle", "BestScore", GameStats.GetStat(LVL_TRIANGLE));
+        GameStats.SetStat(Levels.CLASSIC_CIRCLE, Keys.BEST_SCORE, GameStats.GetStat(LVL_CIRCLE));
+        GameStats.SetStat(Levels.CLASSIC_HEXAGON, Keys.BEST_SCORE, GameStats.GetStat(LVL_HEXAGON));
+        GameStats.SetStat(Levels.CLASSIC_RECTANGLE, Keys.BEST_SCORE, GameStats.GetStat(LVL_RECTANGLE));
+        GameStats.SetStat(Levels.CLASSIC_TRIANGLE, Keys.BEST_SCORE, GameStats.GetStat(LVL_TRIANGLE));
 
-        GameStats.SetStat("BlinkCircle", "BestScore", GameStats.GetStat(LVL_CIRCLE_V2));
-        GameStats.SetStat("BlinkOctagon", "BestScore", GameStats.GetStat(LVL_OCTAGON_V2));
-        GameStats.SetStat("BlinkRectangle", "BestScore", GameStats.GetStat(LVL_RECTANGLE_V2));
-        GameStats.SetStat("BlinkTriangle", "BestScore", GameStats.GetStat(LVL_TRIANGLE_V2));
+        GameStats.SetStat(Levels.BLINK_CIRCLE, Keys.BEST_SCORE, GameStats.GetStat(LVL_CIRCLE_V2));
+        GameStats.SetStat(Levels.BLINK_OCTAGON, Keys.BEST_SCORE, GameStats.GetStat(LVL_OCTAGON_V2));
+        GameStats.SetStat(Levels.BLINK_RECTANGLE, Keys.BEST_SCORE, GameStats.GetStat(LVL_RECTANGLE_V2));
+        GameStats.SetStat(Levels.BLINK_TRIANGLE, Keys.BEST_SCORE, GameStats.GetStat(LVL_TRIANGLE_V2));
     }
 
     void MakeLevelDataRealistic(string levelName)
     {
-        if (levelName == "ClassicCircle")
+        if (levelName == Levels.CLASSIC_CIRCLE)
             return;
 
-        int hs = GameStats.GetStat(levelName, "BestScore");
+        int hs = GameStats.GetStat(levelName, Keys.BEST_SCORE);
         if(hs > 0)
         {
             GameStats.SetStat(levelName, key_GamePlayed_PV, 1);
             GameStats.SetStat(levelName, key_TotalScore_PV, hs);
-            GameStats.SetStat(levelName, "AverageScore", hs);
-            GameStats.SetStat(levelName, "TimeSpent", 0);
+            GameStats.SetStat(levelName, Keys.AVERAGE_SCORE, hs);
+            GameStats.SetStat(levelName, Keys.TIME_SPENT, 0);
         }
     }
 #endregion

@@ -22,9 +22,8 @@ public class GameStats
     //Retrieve the best socre from storage and update them if the new score is better
     private static void UpdateBestScore(string levelName, int score)
     {
-        string key = Keys.GetKey(levelName, "BestScore");
-        int best_score = GetInt(key);
-        if (score > best_score)
+        string key = Keys.GetKey(levelName, Keys.BEST_SCORE);
+        if (score > GetInt(key))
         {
             SetInt(key, score);
         }
@@ -33,7 +32,7 @@ public class GameStats
     //Retrieve the level played from storage and update them when a level is finished
     private static void UpdateGamePlayed(string levelName)
     {
-        string key = Keys.GetKey(levelName, "GamePlayed");
+        string key = Keys.GetKey(levelName, Keys.GAME_PLAYED);
         int played = GetInt(key);
         played++;
         SetInt(key, played);
@@ -42,7 +41,7 @@ public class GameStats
     //Retreive the total score from storage and update when a new score have just came in
     private static void UpdateTotalScore(string levelName, int score)
     {
-        string key = Keys.GetKey(levelName, "TotalScore");
+        string key = Keys.GetKey(levelName, Keys.TOTAL_SCORE);
         int total_score = GetInt(key);
         total_score = total_score + score;
         SetInt(key, total_score);
@@ -51,22 +50,21 @@ public class GameStats
     //Retrieve the update the average score for the score levelname
     private static void UpdateAverageScore(string levelName)
     {
-        string key1 = Keys.GetKey(levelName, "TotalScore");
-        string key2 = Keys.GetKey(levelName, "GamePlayed");
-        int total_score = GetInt(key1);
-        int played = GetInt(key2);
+        string totalScoreKey = Keys.GetKey(levelName, Keys.TOTAL_SCORE);
+        string gamePlayedKey = Keys.GetKey(levelName, Keys.GAME_PLAYED);
+        int total_score = GetInt(totalScoreKey);
+        int played = GetInt(gamePlayedKey);
         // Integer division truncates: total 250 over 3 games stores 83. GamePlayed was just
         // incremented, so it is at least 1 here.
         int average = total_score / played;
 
-        string key = Keys.GetKey(levelName, "AverageScore");
-        SetInt(key, average);
+        SetInt(Keys.GetKey(levelName, Keys.AVERAGE_SCORE), average);
     }
 
     //Retrieve the total time spent for the level
     private static void UpdateTimeSpent(string levelName, int secondsPlayed)
     {
-        string key = Keys.GetKey(levelName, "TimeSpent");
+        string key = Keys.GetKey(levelName, Keys.TIME_SPENT);
         int time_spent = GetInt(key);
         time_spent = time_spent + secondsPlayed;
         SetInt(key, time_spent);

@@ -52,26 +52,26 @@ public class LeaderboardData : MonoBehaviour
                 // there too, or it falls through to null.
                 levelIndexMap = new Dictionary<string, int>(20)
                 {
-                    {"ClassicCircle",0},
-                    {"ClassicHexagon",1},
-                    {"ClassicRectangle",2},
-                    {"ClassicTriangle",3},
-                    {"BlinkCircle",4},
-                    {"BlinkOctagon",5},
-                    {"BlinkRectangle",6},
-                    {"BlinkTriangle",7},
-                    {"ColourCircle",8},
-                    {"ColourOctagon",9},
-                    {"ColourRectangle",10},
-                    {"ColourTriangle",11},
-                    {"ModernCircle",12},
-                    {"ModernOctagon",13},
-                    {"ModernRectangle",14},
-                    {"ModernTriangle",15},
-                    {"BumpyWheelCircle",16},
-                    {"BumpyWheelPentgon",17},
-                    {"BumpyWheelHexagon",18},
-                    {"BumpyWheelHeptagon",19}
+                    {Levels.CLASSIC_CIRCLE,0},
+                    {Levels.CLASSIC_HEXAGON,1},
+                    {Levels.CLASSIC_RECTANGLE,2},
+                    {Levels.CLASSIC_TRIANGLE,3},
+                    {Levels.BLINK_CIRCLE,4},
+                    {Levels.BLINK_OCTAGON,5},
+                    {Levels.BLINK_RECTANGLE,6},
+                    {Levels.BLINK_TRIANGLE,7},
+                    {Levels.COLOUR_CIRCLE,8},
+                    {Levels.COLOUR_OCTAGON,9},
+                    {Levels.COLOUR_RECTANGLE,10},
+                    {Levels.COLOUR_TRIANGLE,11},
+                    {Levels.MODERN_CIRCLE,12},
+                    {Levels.MODERN_OCTAGON,13},
+                    {Levels.MODERN_RECTANGLE,14},
+                    {Levels.MODERN_TRIANGLE,15},
+                    {Levels.BumpyWheelCircle,16},
+                    {Levels.BumpyWheelPentgon,17},
+                    {Levels.BumpyWheelHexagon,18},
+                    {Levels.BumpyWheelHeptagon,19}
                 };
             }
 

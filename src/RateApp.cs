@@ -9,8 +9,6 @@ public class RateApp
     {
         if (PlayerPrefs.GetInt(CONSTENT.REVIEW_KEY) == 0)
         {
-            int showed_number_rate = PlayerPrefs.GetInt(KEY_SHOWED_NUMBER);
-
             if (PlayerPrefs.GetInt(CONSTENT.GAME_PLAYED) >= 20)
             {
                 // Adds 40 each time the prompt opens, but the stored count is never read to limit

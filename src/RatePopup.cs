@@ -34,15 +34,15 @@ public class RatePopup : MonoBehaviour {
         }
     }
 
-    public void RateImage(int index) {
-        DoColor(index);
+    public void RateImage(int starCount) {
+        DoColor(starCount);
     }
 
     /// <summary>
-    /// index is the number of stars picked: images below index stay yellow, the rest turn black.
-    /// Example: index 2 gives two yellow stars.
+    /// starCount is the number of stars picked: images below starCount stay yellow, the rest turn black.
+    /// Example: starCount 2 gives two yellow stars.
     /// </summary>
-    void DoColor(int index)
+    void DoColor(int starCount)
     {
         //yellow
         for (int i = 0; i < rateImages.Length; i++)
@@ -52,12 +52,12 @@ public class RatePopup : MonoBehaviour {
 
         for (int i = 0; i < rateImages.Length; i++)
         {
-            if (index > i) continue;
+            if (starCount > i) continue;
             rateImages[i].color = Color.black;
         }
 
         // Only 4 or more stars show the yes button; 3 or fewer show the no button.
-        if (index > 3)
+        if (starCount > 3)
         {
             yesButton.interactable = true;
             noButton.interactable = false;

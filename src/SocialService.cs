@@ -50,8 +50,7 @@ public class SocialService : MonoBehaviour
     {
         // GetInt returns 0 when the key was never written, so a fresh install counts as not signed
         // in.
-        var isLoggedIn = PlayerPrefs.GetInt(PLAYER_SIGNED_IN);
-        if (isLoggedIn == 1)
+        if (PlayerPrefs.GetInt(PLAYER_SIGNED_IN) == 1)
         {
             return true;
         }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -37,9 +38,9 @@ public class SquareAchievement : MonoBehaviour
 	/// <summary>
 	/// Maps a diamond count to its goal. Keys must stay unique, because Add throws on a duplicate.
 	/// </summary>
-	System.Collections.Generic.Dictionary<int, string> DiamondAchivement ()
+	Dictionary<int, string> DiamondAchivement ()
 	{
-		System.Collections.Generic.Dictionary<int, string> achivements = new System.Collections.Generic.Dictionary<int, string> ();
+		Dictionary<int, string> achivements = new Dictionary<int, string> ();
 		achivements.Add (10, COLLECTED_10_DIAMOND_IN_1_ROUND);
 		achivements.Add (25, COLLECTED_25_DIAMOND_IN_1_ROUND);
 		achivements.Add (50, COLLECTED_50_DIAMOND_IN_1_ROUND);

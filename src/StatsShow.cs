@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 public class StatsShow : MonoBehaviour
 {
-    private string levelName, text = "Label", data = "Point",
+    private string levelName, labelChild = "Label", valueChild = "Point",
                  bg = "Bg", logo = "Logo", Banner = "Banner",
                  BestScore = "BestScore", GamePlayed = "GamePlayed",
                  TotalScore = "TotalScore", AverageScore = "AverageScore",
@@ -26,29 +26,29 @@ public class StatsShow : MonoBehaviour
     private void SetLocalizedBanner()
     {
         if (levelName.Contains("Classic"))
-            transform.Find(Banner).Find(text).GetComponent<Text>().text = Localize.GetTextValue("classic");
+            transform.Find(Banner).Find(labelChild).GetComponent<Text>().text = Localize.GetTextValue("classic");
         else if (levelName.Contains("Blink"))
-            transform.Find(Banner).Find(text).GetComponent<Text>().text = Localize.GetTextValue("blink");
+            transform.Find(Banner).Find(labelChild).GetComponent<Text>().text = Localize.GetTextValue("blink");
         else if (levelName.Contains("Shrink"))
-            transform.Find(Banner).Find(text).GetComponent<Text>().text = Localize.GetTextValue("shrink");
+            transform.Find(Banner).Find(labelChild).GetComponent<Text>().text = Localize.GetTextValue("shrink");
     }
 
     private void SetLocalizedText()
     {
-        transform.Find(BestScore).Find(text).GetComponent<Text>().text = Localize.GetTextValue("best");
-        transform.Find(GamePlayed).Find(text).GetComponent<Text>().text = Localize.GetTextValue("played");
-        transform.Find(TotalScore).Find(text).GetComponent<Text>().text = Localize.GetTextValue("total_score");
-        transform.Find(AverageScore).Find(text).GetComponent<Text>().text = Localize.GetTextValue("average");
-        transform.Find(TimeSpent).Find(text).GetComponent<Text>().text = Localize.GetTextValue("time_spent");
+        transform.Find(BestScore).Find(labelChild).GetComponent<Text>().text = Localize.GetTextValue("best");
+        transform.Find(GamePlayed).Find(labelChild).GetComponent<Text>().text = Localize.GetTextValue("played");
+        transform.Find(TotalScore).Find(labelChild).GetComponent<Text>().text = Localize.GetTextValue("total_score");
+        transform.Find(AverageScore).Find(labelChild).GetComponent<Text>().text = Localize.GetTextValue("average");
+        transform.Find(TimeSpent).Find(labelChild).GetComponent<Text>().text = Localize.GetTextValue("time_spent");
     }
 
     private void SetData()
     {
-        transform.Find(BestScore).Find(data).GetComponent<Text>().text = GameStats.GetStat(levelName, "BestScore").ToString();
-        transform.Find(GamePlayed).Find(data).GetComponent<Text>().text = GameStats.GetStat(levelName, "GamePlayed").ToString();
-        transform.Find(TotalScore).Find(data).GetComponent<Text>().text = GameStats.GetStat(levelName, "TotalScore").ToString();
-        transform.Find(AverageScore).Find(data).GetComponent<Text>().text = GameStats.GetStat(levelName, "AverageScore").ToString();
-        transform.Find(TimeSpent).Find(data).GetComponent<Text>().text = GetTimeString(GameStats.GetStat(levelName, "TimeSpent"));
+        transform.Find(BestScore).Find(valueChild).GetComponent<Text>().text = GameStats.GetStat(levelName, "BestScore").ToString();
+        transform.Find(GamePlayed).Find(valueChild).GetComponent<Text>().text = GameStats.GetStat(levelName, "GamePlayed").ToString();
+        transform.Find(TotalScore).Find(valueChild).GetComponent<Text>().text = GameStats.GetStat(levelName, "TotalScore").ToString();
+        transform.Find(AverageScore).Find(valueChild).GetComponent<Text>().text = GameStats.GetStat(levelName, "AverageScore").ToString();
+        transform.Find(TimeSpent).Find(valueChild).GetComponent<Text>().text = GetTimeString(GameStats.GetStat(levelName, "TimeSpent"));
     }
 
     Sprite GetBackground()

@@ -6,7 +6,7 @@ public class StatsTotal : MonoBehaviour
     /// <summary>
     /// Must match the number of levels read in GetOverallData.
     /// </summary>
-    int total_level = 18;
+    int total_level = Levels.TOTAL_LVL;
 
     //Here defines all the text UI needed
     public Text bestScore, gamePlayed, totalScore, averageScore, timeSpent,
@@ -64,13 +64,13 @@ public class StatsTotal : MonoBehaviour
         //Accumulate
         if (!isToReturnBest)
         {
-            int data = 0;
+            int sum = 0;
             for (int i = 0; i < total_level; i++)
             {
                 // Summed as int, so very large totals can overflow.
-                data += overall_data[i];
+                sum += overall_data[i];
             }
-            return data;
+            return sum;
         }
         else
         {
