@@ -35,7 +35,7 @@ public class GiftPopup : MonoBehaviour
         giftType = GiftManager.giftType;
         switch(giftType)
         {
-            // None leaves the boxes as they were; every Day value passes its enum integer as n.
+            // None leaves the boxes as they were; every Day value passes its enum integer as day.
             case GiftType.None:
                 break;
             case GiftType.Day1:
@@ -63,10 +63,10 @@ public class GiftPopup : MonoBehaviour
     }
 
     /// <summary>
-    /// n is 1-based: boxes before n-1 are claimed, n-1 is today. Example: n = 3 marks boxes 0 and 1
-    /// done and highlights box 2. Requires 1 &lt;= n &lt;= giftBoxs.Length.
+    /// day is 1-based: boxes before day-1 are claimed, day-1 is today. Example: day = 3 marks boxes 0 and 1
+    /// done and highlights box 2. Requires 1 &lt;= day &lt;= giftBoxs.Length.
     /// </summary>
-    private void SetAppropriateArtWork(int n)
+    private void SetAppropriateArtWork(int day)
     {
         // All Set To Normal
         for (int i = 0; i < giftBoxs.Length; i++)
@@ -80,7 +80,7 @@ public class GiftPopup : MonoBehaviour
         }
 
         // Previous Set
-        for (int i = 0; i < n - 1; i++)
+        for (int i = 0; i < day - 1; i++)
         {
             giftBoxs[i].giftDoneImage.gameObject.SetActive(true);
             giftBoxs[i].giftBoxBgImage.color = bgImagePreviousColor;
@@ -89,10 +89,10 @@ public class GiftPopup : MonoBehaviour
         }
 
         // Current And Future
-        giftBoxs[n - 1].giftBoxBgImage.color = bgImageCurrentColor;
-        giftBoxs[n - 1].giftBoxDayText.text = string.Empty;        
+        giftBoxs[day - 1].giftBoxBgImage.color = bgImageCurrentColor;
+        giftBoxs[day - 1].giftBoxDayText.text = string.Empty;        
 
-        giftBoxs[n - 1].PlayTween();
+        giftBoxs[day - 1].PlayTween();
     }
 
     public void SetText(string title, string description)

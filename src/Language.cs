@@ -51,15 +51,13 @@ public class Language : MonoBehaviour
     /// Deselects the current language's button, selects the tapped one, and then switches the
     /// language.
     /// </summary>
-    public void LanguageButton(GameObject g)
+    public void LanguageButton(GameObject buttonObject)
     {
         // Taps that arrive while the list is being dragged are ignored, so a scroll does not
         // change the language.
         if (isScrolling) { return; }
 
-        int length = languagesLength;
-
-        for (int i = 0; i < length; i++)
+        for (int i = 0; i < languagesLength; i++)
         {
             if (Localize.currentLanguage == languages[i].languageName)
             {
@@ -68,14 +66,14 @@ public class Language : MonoBehaviour
             }
         }
 
-        LanguageButton languageButton = g.GetComponent<LanguageButton>();
+        LanguageButton languageButton = buttonObject.GetComponent<LanguageButton>();
 
         LanguageTheme.SetSelectedButtonUI(languageButton);
 
         Localize.ChangeLanguage(languageButton.languageName);
 
         // When lagnuage changes, need to manually call Localize to update
-        UITopBar.Instance.titleText.text = Localize.GetTextValue("language");
+        UITopBar.Instance.titleText.text = Localize.GetTextValue(LANGUAGE_KEY.LANGUAGE);
     }
 
     public void StartDrag()

@@ -1,10 +1,11 @@
 using SmartLocalization;
 using System.Collections.Generic;
+using UnityEngine;
 
 /// <summary>
 /// Picks the interface language at start and saves the player's own choice in PlayerPrefs.
 /// </summary>
-public class Localization : UnityEngine.MonoBehaviour
+public class Localization : MonoBehaviour
 {
     /// <summary>
     /// The first instance to wake becomes the shared one; later copies stay in the scene but are
@@ -50,26 +51,26 @@ public class Localization : UnityEngine.MonoBehaviour
     {
         return new Dictionary<string, string>
         {
-            { UnityEngine.SystemLanguage.English.ToString(), ENGLISH },
-            { UnityEngine.SystemLanguage.Spanish.ToString(), SPANISH },
-            { UnityEngine.SystemLanguage.Arabic.ToString(), ARABIC },
-            { UnityEngine.SystemLanguage.Chinese.ToString(), CHINESE },
-            { UnityEngine.SystemLanguage.Korean.ToString(), KOREA },
-            { UnityEngine.SystemLanguage.Indonesian.ToString(), INDONESIA },
-            { UnityEngine.SystemLanguage.Dutch.ToString(), DUTCH },
-            { UnityEngine.SystemLanguage.Swedish.ToString(), SWIDISH },
-            { UnityEngine.SystemLanguage.Russian.ToString(), RUSSIAN },
-            { UnityEngine.SystemLanguage.Hebrew.ToString(), HEBREW },            
-            { UnityEngine.SystemLanguage.Polish.ToString(), POLISH },            
-            { UnityEngine.SystemLanguage.Italian.ToString(), ITALIAN },            
-            { UnityEngine.SystemLanguage.French.ToString(), FRENCH },            
-            { UnityEngine.SystemLanguage.Turkish.ToString(), TURKISH },                        
-            { UnityEngine.SystemLanguage.Romanian.ToString(), ROMANIA },                        
-            { UnityEngine.SystemLanguage.Vietnamese.ToString(), VIETNAM },                        
-            { UnityEngine.SystemLanguage.Greek.ToString(), GREEK },                        
-            { UnityEngine.SystemLanguage.German.ToString(), GERMAN },                        
-            { UnityEngine.SystemLanguage.Portuguese.ToString(), PORTU },           
-            { UnityEngine.SystemLanguage.Japanese.ToString(), JAPAN }            
+            { SystemLanguage.English.ToString(), ENGLISH },
+            { SystemLanguage.Spanish.ToString(), SPANISH },
+            { SystemLanguage.Arabic.ToString(), ARABIC },
+            { SystemLanguage.Chinese.ToString(), CHINESE },
+            { SystemLanguage.Korean.ToString(), KOREA },
+            { SystemLanguage.Indonesian.ToString(), INDONESIA },
+            { SystemLanguage.Dutch.ToString(), DUTCH },
+            { SystemLanguage.Swedish.ToString(), SWIDISH },
+            { SystemLanguage.Russian.ToString(), RUSSIAN },
+            { SystemLanguage.Hebrew.ToString(), HEBREW },            
+            { SystemLanguage.Polish.ToString(), POLISH },            
+            { SystemLanguage.Italian.ToString(), ITALIAN },            
+            { SystemLanguage.French.ToString(), FRENCH },            
+            { SystemLanguage.Turkish.ToString(), TURKISH },                        
+            { SystemLanguage.Romanian.ToString(), ROMANIA },                        
+            { SystemLanguage.Vietnamese.ToString(), VIETNAM },                        
+            { SystemLanguage.Greek.ToString(), GREEK },                        
+            { SystemLanguage.German.ToString(), GERMAN },                        
+            { SystemLanguage.Portuguese.ToString(), PORTU },           
+            { SystemLanguage.Japanese.ToString(), JAPAN }            
         };
     }
 
@@ -98,14 +99,14 @@ public class Localization : UnityEngine.MonoBehaviour
     {
         // An empty string means the player never picked a language, since GetString returns empty
         // when the key is missing.
-        var curLanguage = UnityEngine.PlayerPrefs.GetString(LANGUAGE_KEY);
+        var curLanguage = PlayerPrefs.GetString(LANGUAGE_KEY);
         if(curLanguage == string.Empty)
         {
-            if (LanguageMap().ContainsKey(UnityEngine.Application.systemLanguage.ToString()))
+            if (LanguageMap().ContainsKey(Application.systemLanguage.ToString()))
             {
                 // The map is built anew on each call; for example, SystemLanguage.German gives
                 // "de-CH".
-                languageManager.ChangeLanguage(LanguageMap()[UnityEngine.Application.systemLanguage.ToString()]);    
+                languageManager.ChangeLanguage(LanguageMap()[Application.systemLanguage.ToString()]);    
             }
             else
             {
@@ -126,6 +127,6 @@ public class Localization : UnityEngine.MonoBehaviour
     public void ChangeLanguage(string lang)
     {   
         languageManager.ChangeLanguage(lang);
-        UnityEngine.PlayerPrefs.SetString(LANGUAGE_KEY, lang);
+        PlayerPrefs.SetString(LANGUAGE_KEY, lang);
     }
 }

@@ -39,7 +39,7 @@ public class Manage : MonoBehaviour
 	public GameObject ball;
 	public GameObject pause;
 
-	private GameObject _pause;
+	private GameObject pauseOverlay;
 	public GameObject statusLayer;
 	public GameObject explossionParticle;
 	public GameObject hitParticle;
@@ -129,8 +129,8 @@ public class Manage : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Runs for the scene's lifetime; Wait.S_1 is a shared object, and whether it pauses with
-	/// Time.timeScale = 0 depends on what it is.
+	/// Runs for the scene's lifetime; Wait.S_1 is a shared WaitForSeconds(1) (see Wait.cs), which
+	/// waits in scaled time, so the count stops while Time.timeScale is 0.
 	/// </summary>
 	IEnumerator timeCount ()
 	{
@@ -179,7 +179,7 @@ public class Manage : MonoBehaviour
 		if (!isPause) {
 			isPause = true;
 			statusLayer.SetActive (false);
-			_pause = Instantiate (pause);
+			pauseOverlay = Instantiate (pause);
 			// Freezes scaled time; DoResume must set it back to 1 or the game stays frozen.
 			Time.timeScale = 0;
 
@@ -193,7 +193,7 @@ public class Manage : MonoBehaviour
 		Time.timeScale = 1;
 		// DoResume has no guard, so calling it while not paused still sets timeScale to 1 and
 		// destroys a null reference.
-		Destroy (_pause);
+		Destroy (pauseOverlay);
 	}
 
 }

@@ -1,12 +1,13 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 public class ModeLocalizer : MonoBehaviour {
 
-	public UnityEngine.UI.Text mode;
-	public UnityEngine.UI.Text classic;
-	public UnityEngine.UI.Text blink;
-	public UnityEngine.UI.Text colour;
-	public UnityEngine.UI.Text modern;
+	public Text mode;
+	public Text classic;
+	public Text blink;
+	public Text colour;
+	public Text modern;
 
 	// Use this for initialization
 	void Start () {

@@ -290,14 +290,14 @@ public class Notification : MonoBehaviour {
         // Blocks ClosePopup until the countdown completes.
         isPauseCoundownActive = true;
         // Captured by the callback; SetLoops(3) runs it three times, showing 3, 2, 1.
-        int tempCoundownInt = 3;
+        int countdownNumber = 3;
         DOTween.Sequence()
             .Append(Instance.pauseCountDownText.transform.DOScale(Vector3.one * 1.1f, 0.2f))
             .SetUpdate(true)
             .AppendCallback(() =>
             {
-                Instance.pauseCountDownText.text = tempCoundownInt.ToString();
-                tempCoundownInt--;
+                Instance.pauseCountDownText.text = countdownNumber.ToString();
+                countdownNumber--;
             })
             .Append(Instance.pauseCountDownText.transform.DOScale(Vector3.one * 1f, 0.2f))
             .SetUpdate(true)

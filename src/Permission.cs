@@ -32,7 +32,7 @@ public class Permission : MonoBehaviour
 
     public Texture2D screenShot;
 
-    public System.Action ShareCallback = null;
+    public Action ShareCallback = null;
 
     public void OpenPermissionPopup()
     {
@@ -64,7 +64,7 @@ public class Permission : MonoBehaviour
         }
     }
 
-    public void AskWritePermission(System.Action callback = null)
+    public void AskWritePermission(Action callback = null)
     {
         if (callback != null)
         {
