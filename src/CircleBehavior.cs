@@ -44,8 +44,8 @@ public class CircleBehavior : MonoBehaviour
             to = gameObject.transform.localEulerAngles.z + degree;
         }
 
-        float aTime = 0.3f;
-        for (float t = 0; t < 1; t += Time.deltaTime / aTime)
+        float duration = 0.3f;
+        for (float t = 0; t < 1; t += Time.deltaTime / duration)
         {
             // Adding 0.2 before truncating treats angles just under a whole multiple of 360 as
             // arrived, and the repeat is then cancelled.

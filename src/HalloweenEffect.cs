@@ -37,7 +37,7 @@ public class HalloweenEffect : MonoBehaviour
     /// </summary>
     private static float t = 0.0f;
 
-    private bool isToAlter;
+    private bool isDirectionChanged;
     private int prevDirection = 1;
     private bool wasDay = false;
 
@@ -128,19 +128,19 @@ public class HalloweenEffect : MonoBehaviour
         // piece carries on from where it is instead of jumping.
         if (direction == -1 && prevDirection == 1)
         {
-            isToAlter = true;
+            isDirectionChanged = true;
             prevDirection = -1;
         }
         else if (direction == 1 && prevDirection == -1)
         {
-            isToAlter = true;
+            isDirectionChanged = true;
             prevDirection = 1;
         }
 
 
-        if (isToAlter)
+        if (isDirectionChanged)
         {
-            isToAlter = false;
+            isDirectionChanged = false;
             float swap = maximum;
             maximum = minimum;
             minimum = swap;

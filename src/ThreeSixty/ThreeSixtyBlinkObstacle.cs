@@ -15,7 +15,7 @@ namespace ThreeSixty
         private float currentColor = 1.2f;
         Tween myColorTo;
         float duration;
-        private int hitsPerBar = 1;
+        private int hitsPerObstacle = 1;
         private float collisionInterval = 0.1f;
         private bool coroutineStart;
         IEnumerator flicker;
@@ -66,7 +66,7 @@ namespace ThreeSixty
 
             // Only the first obstacle to see the count match claims the turn, because the
             // increment makes the match fail for the rest.
-            if (!isActive && (activeNowCount == (ThreeSixtyPlayer.Instance.hitCount / hitsPerBar)))
+            if (!isActive && (activeNowCount == (ThreeSixtyPlayer.Instance.hitCount / hitsPerObstacle)))
             {
                isActive = true;
                 activeNowCount++;

@@ -38,8 +38,8 @@ namespace ThreeSixty
             Instance = this;
         }
         /// <summary>
-        /// Cycles the blink colours in order; blinkColorIndex is static, so the cycle is shared by every
-        /// instance. An empty array throws.
+        /// Cycles the blink colours in order; blinkColorIndex is static, so the cycle is shared by
+        /// every instance. An empty array throws.
         /// </summary>
         public  Color GetSequenceBlinkColor()
         {
